@@ -1,0 +1,29 @@
+using System;
+using TALRITIX.eHealth.IK.Model.Enum;
+
+namespace TALRITIX.eHealth.IK.Model.Recepti
+{
+	#region MODELS
+
+	// ReSharper disable once InconsistentNaming
+	public interface ISistemskoSporociloRezultatIskanja
+	{
+		string Sporocilo { get; set; }
+		string PosiljateljBPI { get; set; }
+		string PosiljateljNaziv { get; set; }
+		string InstitucijaPosiljateljaBPI { get; set; }
+		string InstitucijaPosiljateljaNaziv { get; set; }
+
+		DateTime CasSporocila { get; set; }
+
+		string PredpisId { get; set; }
+		string PacientId { get; set; }
+		string PacientNaziv { get; set; }
+		/// <summary>
+		/// The one member that sets this apart from an ordinary message result.
+		/// </summary>
+		TipSistemskegaSporocila TipSistemskegaSporocila { get; set; }
+	}
+
+	#endregion
+}

@@ -1,0 +1,26 @@
+using TALRITIX.eHealth.IK.Model.Interakcije;
+using TALRITIX.eHealth.IK.Model.Enum;
+
+namespace TALRITIX.eHealth.IK.Model.Vmesniki
+{
+    /// <summary>
+    /// Vmesnik odgovora servisa, ki vrne informacije o kontraindikacijah.
+    /// </summary>
+    public interface IAnalizaKontraindikacij2024Odgovor : IOdgovor
+    {
+        /// <summary>
+        /// Statusno polje z informacijo o tem ali je bila operacija izvedena pravilno ali ne.
+        /// </summary>
+        S11StatusOperacije Status { get; set; }
+
+        /// <summary>
+        /// Seznam sporočil.
+        /// </summary>
+        Sporocilo[] SeznamSporocil { get; set; }
+
+        /// <summary>
+        /// Podatki o kontraindikacijah.
+        /// </summary>
+        Kontraindikacije2024 Kontraindikacije { get; set; }
+    }
+}

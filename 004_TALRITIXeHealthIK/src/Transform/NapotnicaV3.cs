@@ -1,0 +1,515 @@
+#pragma warning disable 1591
+
+namespace TALRITIX.eHealth.IK.Transform {
+    using System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
+    static internal partial class NapotnicaV3 {
+        
+        private static global::System.Type[] ebTypes;
+        
+        private static System.Xml.XPath.XPathNavigator SyncToNavigator(System.Xml.XPath.XPathNavigator cached, System.Xml.XPath.XPathNavigator target) {
+            if (((cached != null) 
+                        && cached.MoveTo(target))) {
+                return cached;
+            }
+            return target.Clone();
+        }
+        
+        private static void Execute(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+            {
+                Root(runtime);
+                return;
+            }
+        }
+        
+        private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartRoot();{
+                ciq(runtime, runtime.ExternalContext.DefaultDataSource);
+            }
+            output.WriteEndRoot();
+        }
+        
+        private static void chx(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+                global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+                output.WriteStartElementLocalName("html");
+                output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+                output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+                output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+                output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+                output.StartElementContentUnchecked();
+                {
+                    output.WriteStartElementUnchecked("STYLE");
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked(
+                        "\n\t\t\t\t\t\t.box{" +
+                        "\n\t\t\t\t\t\t\t/* Permalink - use to edit and share this gradient: http://colorzilla.com/gradient-editor/#ffffff+0,86a686+100 */" +
+                        "\n\t\t\t\t\t\tbackground: #ffffff; /* Old browsers */" +
+                        "\n\t\t\t\t\t\tbackground: -moz-linear-gradient(top,  #ffffff 0%, #CDFBC2 100%); /* FF3.6-15 */" +
+                        "\n\t\t\t\t\t\tbackground: -webkit-linear-gradient(top,  #ffffff 0%,#CDFBC2 100%); /* Chrome10-25,Safari5.1-6 */" +
+                        "\n\t\t\t\t\t\tbackground: linear-gradient(to bottom,  #ffffff 0%,#CDFBC2 100%); /* W3C, IE10+, FF16+, Chrome26+, Opera12+, Safari7+ */" +
+                        "\n\t\t\t\t\t\tfilter: progid:DXImageTransform.Microsoft.gradient( startColorstr='#ffffff', endColorstr='#CDFBC2',GradientType=0 ); /* IE6-9 */" +
+                        "\n\t\t\t\t\t\t" +
+                        "\n\t\t\t\t\t\t\twidth: 410px;" +
+                        "\n\t\t\t\t\t\t\tdisplay: inline-block;" +
+                        "\n\t\t\t\t\t\t\tborder: 1px solid black;" +
+                        "\n\t\t\t\t\t\t\tborder-radius:4px;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t.box-white{" +
+                        "\n\t\t\t\t\t\t\tbackground-color:white;" +
+                        "\n\t\t\t\t\t\t\tdisplay: inline-block;" +
+                        "\n\t\t\t\t\t\t\tborder: 1px solid black;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t.box-title{" +
+                        "\n\t\t\t\t\t\t\tfont-weight: 900;" +
+                        "\n\t\t\t\t\t\t\tpadding: 2px;" +
+                        "\n\t\t\t\t\t\t\tpadding-left: 10px;" +
+                        "\n\t\t\t\t\t\t\tborder-bottom: 1px solid black;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t.box-content{" +
+                        "\n\t\t\t\t\t\t\tpadding: 5px;" +
+                        "\n\t\t\t\t\t\t\tpadding-left: 15px;" +
+                        "\n\t\t\t\t\t\t\tfont-size:14px;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t.left{" +
+                        "\n\t\t\t\t\t\t\tfloat:left;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t.right{" +
+                        "\n\t\t\t\t\t\t\tfloat:right;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t\t\t\t" +
+                        "\n\t\t\t\t\t\thtml{" +
+                        "\n\t\t\t\t\t\t\tfont-family: Arial, 'Helvetica Neue', Helvetica, sans-serif;" +
+                        "\n\t\t\t\t\t\t\tfont-size: 80%;" +
+                        "\n\t\t\t\t\t\t\tword-break:break-all;" +
+                        "\n\t\t\t\t\t\t}" +
+                        "\n\t\t\t");
+                    output.WriteEndElementUnchecked("STYLE");
+                    output.WriteStartElementLocalName("div");
+                    output.WriteStartAttributeUnchecked("style");
+                    output.WriteStringUnchecked("width:830px;height:100%;");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    {
+                        output.WriteStartElementUnchecked("div");
+                        output.WriteStartAttributeUnchecked("style");
+                        output.WriteStringUnchecked("width:830px;height:30px;margin-top:5px;");
+                        output.WriteEndAttributeUnchecked();
+                        output.StartElementContentUnchecked();
+                        {
+                            output.WriteStartElementUnchecked("h1");
+                            output.WriteStartAttributeUnchecked("style");
+                            output.WriteStringUnchecked("float:left;margin:0px");
+                            output.WriteEndAttributeUnchecked();
+                            output.StartElementContentUnchecked();
+                            output.WriteStringUnchecked("NAPOTNICA");
+                            output.WriteEndElementUnchecked("h1");
+                            output.WriteStartElementUnchecked("h1");
+                            output.WriteStartAttributeUnchecked("style");
+                            output.WriteStringUnchecked("float:right;margin:0px");
+                            output.WriteEndAttributeUnchecked();
+                            output.StartElementContentUnchecked();
+                            {
+                                string value = null;
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level2.Create(level1.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level3.Create(level2.Current, runtime.GetAtomizedName(3), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level4.Create(level3.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level5.Create(level4.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level6.Create(level5.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)); value == null && level6.MoveNext(); ) {
+                                                        value = level6.Current.Value;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                output.WriteStringUnchecked(value ?? "");
+                            }
+                            output.WriteEndElementUnchecked("h1");
+                            {
+                                string value = null;
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level2.Create(level1.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level3.Create(level2.Current, runtime.GetAtomizedName(3), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level4.Create(level3.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level5.Create(level4.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level6.Create(level5.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)); value == null && level6.MoveNext(); ) {
+                                                        value = level6.Current.Value;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                output.WriteStringUnchecked(value ?? "");
+                            }
+                            output.WriteEndElementUnchecked("div");
+                            chy(runtime, current);
+                        }
+                        output.WriteEndElement();
+                    }
+                    output.WriteEndElement();
+                }
+            }
+        }
+        
+        private static void chy(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+                global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+                output.WriteStartElementLocalName("div");
+                output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
+                output.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
+                output.WriteNamespaceDeclaration("ms", "urn:schemas-microsoft-com:xslt");
+                output.WriteNamespaceDeclaration("dt", "urn:schemas-microsoft-com:datatypes");
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("width:830px; margin-top:15px;height:62px;");
+                output.WriteEndAttributeUnchecked();
+                output.StartElementContentUnchecked();
+                {
+                    output.WriteStartElementUnchecked("div");
+                    output.WriteStartAttributeUnchecked("class");
+                    output.WriteStringUnchecked("box left");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    {
+                        output.WriteStartElementUnchecked("div");
+                        output.WriteStartAttributeUnchecked("class");
+                        output.WriteStringUnchecked("box-title");
+                        output.WriteEndAttributeUnchecked();
+                        output.StartElementContentUnchecked();
+                        output.WriteStringUnchecked("1 - IZVAJALEC");
+                        output.WriteEndElementUnchecked("div");
+                        output.WriteStartElementUnchecked("div");
+                        output.WriteStartAttributeUnchecked("class");
+                        output.WriteStringUnchecked("box-content");
+                        output.WriteEndAttributeUnchecked();
+                        output.StartElementContentUnchecked();
+                        {
+                            output.WriteStartElementUnchecked("b");
+                            output.StartElementContentUnchecked();
+                            output.WriteStringUnchecked("Enota:");
+                            output.WriteEndElementUnchecked("b");
+                            output.WriteStringUnchecked(" ");
+                            {
+                                string value = null;
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level2.Create(level1.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level3.Create(level2.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level4.Create(level3.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level5.Create(level4.Current, runtime.GetAtomizedName(11), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level6.Create(level5.Current, runtime.GetAtomizedName(12), runtime.GetAtomizedName(1)); value == null && level6.MoveNext(); ) {
+                                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level7 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                        for (
+                                                        level7.Create(level6.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level7.MoveNext(); ) {
+                                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level8 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                            for (
+                                                            level8.Create(level7.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)); value == null && level8.MoveNext(); ) {
+                                                                value = level8.Current.Value;
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                output.WriteStringUnchecked(value ?? "");
+                            }
+                            output.WriteStartElementUnchecked("br");
+                            output.StartElementContentUnchecked();
+                            output.WriteEndElementUnchecked("br");
+                            output.WriteStartElementUnchecked("b");
+                            output.StartElementContentUnchecked();
+                            output.WriteStringUnchecked("VZD:");
+                            output.WriteEndElementUnchecked("b");
+                            output.WriteStringUnchecked(" ");
+                            {
+                                string value = null;
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level2.Create(level1.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level3.Create(level2.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level4.Create(level3.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level5.Create(level4.Current, runtime.GetAtomizedName(11), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level6.Create(level5.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(1)); value == null && level6.MoveNext(); ) {
+                                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level7 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                        for (
+                                                        level7.Create(level6.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(1)); value == null && level7.MoveNext(); ) {
+                                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level8 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                            for (
+                                                            level8.Create(level7.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level8.MoveNext(); ) {
+                                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level9 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                                for (
+                                                                level9.Create(level8.Current, runtime.GetAtomizedName(15), runtime.GetAtomizedName(6)); value == null && level9.MoveNext(); ) {
+                                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level10 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                                    for (
+                                                                    level10.Create(level9.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(6)); value == null && level10.MoveNext(); ) {
+                                                                        value = level10.Current.Value;
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                output.WriteStringUnchecked(value ?? "");
+                            }
+                            {
+                                string value = null;
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level2.Create(level1.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level3.Create(level2.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level4.Create(level3.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level5.Create(level4.Current, runtime.GetAtomizedName(11), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level6.Create(level5.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(1)); value == null && level6.MoveNext(); ) {
+                                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level7 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                        for (
+                                                        level7.Create(level6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1)); value == null && level7.MoveNext(); ) {
+                                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level8 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                            for (
+                                                            level8.Create(level7.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level8.MoveNext(); ) {
+                                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level9 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                                for (
+                                                                level9.Create(level8.Current, runtime.GetAtomizedName(15), runtime.GetAtomizedName(6)); value == null && level9.MoveNext(); ) {
+                                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level10 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                                    for (
+                                                                    level10.Create(level9.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(6)); value == null && level10.MoveNext(); ) {
+                                                                        value = level10.Current.Value;
+                                                                    }
+                                                                }
+                                                            }
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                                output.WriteStringUnchecked(value ?? "");
+                            }
+                            output.WriteEndElementUnchecked("div");
+                            output.WriteEndElementUnchecked("div");
+                            cif(runtime, current);
+                        }
+                    }
+                }
+                output.WriteEndElement();
+                chz(runtime, current);
+            }
+        }
+        
+        private static void chz(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+                global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+                output.WriteStartElementLocalName("div");
+                output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+                output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+                output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+                output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("width:830px;margin-top:10px;");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("class");
+                output.WriteStringUnchecked("box left");
+                output.WriteEndAttributeUnchecked();
+                output.StartElementContentUnchecked();
+                {
+                    output.WriteStartElementUnchecked("div");
+                    output.WriteStartAttributeUnchecked("class");
+                    output.WriteStringUnchecked("box-title");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked("9 - MKB");
+                    output.WriteEndElementUnchecked("div");
+                    output.WriteStartElementUnchecked("div");
+                    output.WriteStartAttributeUnchecked("class");
+                    output.WriteStringUnchecked("box-content");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    {
+                        output.WriteStartElementUnchecked("b");
+                        output.StartElementContentUnchecked();
+                        output.WriteStringUnchecked("MKB:");
+                        output.WriteEndElementUnchecked("b");
+                        output.WriteStringUnchecked(" ");
+                        {
+                            string value = null;
+                            global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                            for (
+                            level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level2.Create(level1.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level3.Create(level2.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level4.Create(level3.Current, runtime.GetAtomizedName(20), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level5.Create(level4.Current, runtime.GetAtomizedName(21), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level6.Create(level5.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level6.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level7 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level7.Create(level6.Current, runtime.GetAtomizedName(15), runtime.GetAtomizedName(6)); value == null && level7.MoveNext(); ) {
+                                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level8 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                        for (
+                                                        level8.Create(level7.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(6)); value == null && level8.MoveNext(); ) {
+                                                            value = level8.Current.Value;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            output.WriteStringUnchecked(value ?? "");
+                        }
+                        output.WriteEndElementUnchecked("div");
+                    }
+                }
+                output.WriteEndElement();
+                output.WriteStartElementLocalName("div");
+                output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+                output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+                output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+                output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("width:830px;margin-top:10px;");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("class");
+                output.WriteStringUnchecked("box left");
+                output.WriteEndAttributeUnchecked();
+                output.StartElementContentUnchecked();
+                {
+                    output.WriteStartElementUnchecked("div");
+                    output.WriteStartAttributeUnchecked("class");
+                    output.WriteStringUnchecked("box-title");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked("10 - VRSTA ZDRAVSTVENE STORITVE");
+                    output.WriteEndElementUnchecked("div");
+                    output.WriteStartElementUnchecked("div");
+                    output.WriteStartAttributeUnchecked("class");
+                    output.WriteStringUnchecked("box-content");
+                    output.WriteEndAttributeUnchecked();
+                    output.StartElementContentUnchecked();
+                    {
+                        output.WriteStartElementUnchecked("b");
+                        output.StartElementContentUnchecked();
+                        output.WriteStringUnchecked("VZS:");
+                        output.WriteEndElementUnchecked("b");
+                        output.WriteStringUnchecked(" ");
+                        {
+                            string value = null;
+                            global::System.Xml.Xsl.Runtime.ElementContentIterator level1 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                            for (
+                            level1.Create(current, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1)); value == null && level1.MoveNext(); ) {
+                                global::System.Xml.Xsl.Runtime.ElementContentIterator level2 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                for (
+                                level2.Create(level1.Current, runtime.GetAtomizedName(8), runtime.GetAtomizedName(1)); value == null && level2.MoveNext(); ) {
+                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level3 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                    for (
+                                    level3.Create(level2.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1)); value == null && level3.MoveNext(); ) {
+                                        global::System.Xml.Xsl.Runtime.ElementContentIterator level4 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                        for (
+                                        level4.Create(level3.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1)); value == null && level4.MoveNext(); ) {
+                                            global::System.Xml.Xsl.Runtime.ElementContentIterator level5 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                            for (
+                                            level5.Create(level4.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1)); value == null && level5.MoveNext(); ) {
+                                                global::System.Xml.Xsl.Runtime.ElementContentIterator level6 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                for (
+                                                level6.Create(level5.Current, runtime.GetAtomizedName(15), runtime.GetAtomizedName(6)); value == null && level6.MoveNext(); ) {
+                                                    global::System.Xml.Xsl.Runtime.ElementContentIterator level7 = new global::System.Xml.Xsl.Runtime.ElementContentIterator();
+                                                    for (
+                                                    level7.Create(level6.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(6)); value == null && level7.MoveNext(); ) {
+                                                        value = level7.Current.Value;
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            output.WriteStringUnchecked(value ?? "");
+                        }
+                        output.WriteEndElementUnchecked("div");
+                    }
+                }
+                output.WriteEndElement();
+                cia(runtime, current);
+            }
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,279 @@
+namespace TALRITIX.eHealth.IK.Transform {
+    using System.Xml.Xsl.Runtime;
+    using System;
+    using System.Xml;
+    using System.Xml.Schema;
+    using System.Xml.XPath;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
+    internal static partial class RazveljavitevNapotniceV3
+    {
+        private static System.Type[] ebTypes;
+        
+        private static System.Xml.XPath.XPathNavigator SyncToNavigator(System.Xml.XPath.XPathNavigator navigator, System.Xml.XPath.XPathNavigator target)
+        {
+            if (((navigator != null) 
+                        && navigator.MoveTo(target)))
+            {
+                return navigator;
+            }
+            return target.Clone();
+        }
+        
+        private static void Execute(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+        {
+            Root(runtime);
+        }
+        
+        private static void Root(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+        {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartRoot();
+            cjj(runtime, runtime.ExternalContext.DefaultDataSource);
+            output.WriteEndRoot();
+        }
+        
+        private static string FirstValue(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, params int[] steps)
+        {
+            System.Xml.XPath.XPathNavigator found = FindFirst(runtime, context, steps, 0);
+            if (found != null)
+            {
+                return found.Value;
+            }
+            return "";
+        }
+        
+        private static System.Xml.XPath.XPathNavigator FindFirst(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, int[] steps, int index)
+        {
+            if (index >= steps.Length)
+            {
+                return context;
+            }
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            iterator.Create(context, runtime.GetAtomizedName(steps[index]), runtime.GetAtomizedName(steps[index + 1]));
+            while (iterator.MoveNext())
+            {
+                System.Xml.XPath.XPathNavigator found = FindFirst(runtime, iterator.Current, steps, index + 2);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+        
+        private static void cir(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("html");
+            output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+            output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+            output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("STYLE");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("\n" +
+                    "\t\t\t\t\t\t.box{\n" +
+                    "\t\t\t\t\t\t\t/* Permalink - use to edit and share this gradient: http://colorzilla.com" +
+                    "/gradient-editor/#ffffff+0,86a686+100 */\n" +
+                    "\t\t\t\t\t\tbackground: #ffffff; /* Old browsers */\n" +
+                    "\t\t\t\t\t\tbackground: -moz-linear-gradient(top,  #ffffff 0%, #CDFBC2 100%); /* F" +
+                    "F3.6-15 */\n" +
+                    "\t\t\t\t\t\tbackground: -webkit-linear-gradient(top,  #ffffff 0%,#CDFBC2 100%); /* " +
+                    "Chrome10-25,Safari5.1-6 */\n" +
+                    "\t\t\t\t\t\tbackground: linear-gradient(to bottom,  #ffffff 0%,#CDFBC2 100%); /* W3" +
+                    "C, IE10+, FF16+, Chrome26+, Opera12+, Safari7+ */\n" +
+                    "\t\t\t\t\t\tfilter: progid:DXImageTransform.Microsoft.gradient( startColorstr=\'#fff" +
+                    "fff\', endColorstr=\'#CDFBC2\',GradientType=0 ); /* IE6-9 */\n" +
+                    "\t\t\t\t\t\t\n" +
+                    "\t\t\t\t\t\t\twidth: 410px;\n" +
+                    "\t\t\t\t\t\t\tdisplay: inline-block;\n" +
+                    "\t\t\t\t\t\t\tborder: 1px solid black;\n" +
+                    "\t\t\t\t\t\t\tborder-radius:4px;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t.box-white{\n" +
+                    "\t\t\t\t\t\t\tbackground-color:white;\n" +
+                    "\t\t\t\t\t\t\tdisplay: inline-block;\n" +
+                    "\t\t\t\t\t\t\tborder: 1px solid black;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t.box-title{\n" +
+                    "\t\t\t\t\t\t\tfont-weight: 900;\n" +
+                    "\t\t\t\t\t\t\tpadding: 2px;\n" +
+                    "\t\t\t\t\t\t\tpadding-left: 10px;\n" +
+                    "\t\t\t\t\t\t\tborder-bottom: 1px solid black;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t.box-content{\n" +
+                    "\t\t\t\t\t\t\tpadding: 5px;\n" +
+                    "\t\t\t\t\t\t\tpadding-left: 15px;\n" +
+                    "\t\t\t\t\t\t\tfont-size:14px;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t.left{\n" +
+                    "\t\t\t\t\t\t\tfloat:left;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t.right{\n" +
+                    "\t\t\t\t\t\t\tfloat:right;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t\t\t\t\n" +
+                    "\t\t\t\t\t\thtml{\n" +
+                    "\t\t\t\t\t\t\tfont-family: Arial, \'Helvetica Neue\', Helvetica, sans-serif;\n" +
+                    "\t\t\t\t\t\t\tfont-size: 80%;\n" +
+                    "\t\t\t\t\t\t\tword-break:break-all;\n" +
+                    "\t\t\t\t\t\t}\n" +
+                    "\t\t\t");
+            output.WriteEndElementUnchecked("STYLE");
+            output.WriteStartElementLocalName("div");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("width:830px;height:100%;");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("width:830px;height:30px;margin-top:5px;");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("h1");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("float:left;margin:0px");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("NAPOTNICA (RAZVELJAVITEV)");
+            output.WriteEndElementUnchecked("h1");
+            output.WriteStartElementUnchecked("h1");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("float:right;margin:0px");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 2, 1, 3, 1, 4, 1, 5, 1, 5, 6));
+            output.WriteEndElementUnchecked("h1");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 2, 1, 3, 1, 7, 1, 5, 1, 5, 6));
+            output.WriteEndElementUnchecked("div");
+            cis(runtime, context);
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        
+        private static void cis(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("div");
+            output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
+            output.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
+            output.WriteNamespaceDeclaration("ms", "urn:schemas-microsoft-com:xslt");
+            output.WriteNamespaceDeclaration("dt", "urn:schemas-microsoft-com:datatypes");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("width:830px; margin-top:15px;height:62px;");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box left");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-title");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("1 - IZVAJALEC");
+            output.WriteEndElementUnchecked("div");
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-content");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("b");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Enota:");
+            output.WriteEndElementUnchecked("b");
+            output.WriteStringUnchecked(" ");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 12, 1, 5, 1, 5, 6));
+            output.WriteStartElementUnchecked("br");
+            output.StartElementContentUnchecked();
+            output.WriteEndElementUnchecked("br");
+            output.WriteStartElementUnchecked("b");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("VZD:");
+            output.WriteEndElementUnchecked("b");
+            output.WriteStringUnchecked(" ");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 14, 1, 5, 1, 15, 6, 16, 6));
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 17, 1, 5, 1, 15, 6, 16, 6));
+            output.WriteEndElementUnchecked("div");
+            output.WriteEndElementUnchecked("div");
+            ciy(runtime, context);
+            output.WriteEndElement();
+            cit(runtime, context);
+        }
+        
+        private static void cit(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("div");
+            output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+            output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+            output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("width:830px;margin-top:10px;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box left");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-title");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("9 - MKB");
+            output.WriteEndElementUnchecked("div");
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-content");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("b");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("MKB:");
+            output.WriteEndElementUnchecked("b");
+            output.WriteStringUnchecked(" ");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 18, 1, 19, 1, 20, 1, 21, 1, 5, 1, 15, 6, 16, 6));
+            output.WriteEndElementUnchecked("div");
+            output.WriteEndElement();
+            output.WriteStartElementLocalName("div");
+            output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
+            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
+            output.WriteNamespaceDeclarationUnchecked("ms", "urn:schemas-microsoft-com:xslt");
+            output.WriteNamespaceDeclarationUnchecked("dt", "urn:schemas-microsoft-com:datatypes");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("width:830px;margin-top:10px;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box left");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-title");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("10 - VRSTA ZDRAVSTVENE STORITVE");
+            output.WriteEndElementUnchecked("div");
+            output.WriteStartElementUnchecked("div");
+            output.WriteStartAttributeUnchecked("class");
+            output.WriteStringUnchecked("box-content");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("b");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("VZS:");
+            output.WriteEndElementUnchecked("b");
+            output.WriteStringUnchecked(" ");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 23, 1, 5, 1, 15, 6, 16, 6));
+            output.WriteEndElementUnchecked("div");
+            output.WriteEndElement();
+            ciu(runtime, context);
+        }
+    }
+}
