@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Starts the stand-in server (stubs/EHealthServer) on 127.0.0.1 in the background, if it is not running.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+http=http://127.0.0.1:8090/ https=https://127.0.0.1:8443/
+if curl -s -o /dev/null "$http"; then exit 0; fi
+dotnet build stubs/EHealthServer/EHealthServer.csproj -c Release -v q -nologo >/dev/null
+prefixes="$http"
+[ -e ~/.mono/httplistener/8443.cer ] && prefixes="$http $https"
+nohup mono stubs/EHealthServer/bin/Release/net48/EHealthServer.exe $prefixes > /tmp/ehealthserver.log 2>&1 &
+for _ in $(seq 1 50); do
+  curl -s -o /dev/null "$http" && exit 0
+  sleep 0.2
+done
+echo "stand-in server did not start:"; cat /tmp/ehealthserver.log; exit 1
