@@ -1,0 +1,32 @@
+#!/usr/bin/env bash
+# Test certificates (made here, standing for no real authority): a test CA, a user certificate with its
+# key, and the stand-in server's TLS certificate for 127.0.0.1, installed into Mono's stores:
+# CA -> CurrentUser Trust and Root, user -> CurrentUser My (with key), TLS -> ~/.mono/httplistener/<port>.
+# Files go to ~/.ehealth-test-certs; nothing is made twice.
+set -euo pipefail
+dir=~/.ehealth-test-certs
+port=${EHEALTH_HTTPS_PORT:-8443}
+mkdir -p "$dir" ~/.mono/httplistener
+cd "$dir"
+if [ ! -e ca.crt ]; then
+  openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 3650 -subj "/C=SI/O=Test/CN=Test CA" \
+    -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" 2>/dev/null
+  openssl req -newkey rsa:2048 -nodes -keyout user.key -out user.csr -subj "/C=SI/O=Test/CN=Test User/serialNumber=1234567890" 2>/dev/null
+  printf 'keyUsage=critical,digitalSignature,nonRepudiation,keyEncipherment\nextendedKeyUsage=clientAuth,emailProtection\n' > user.ext
+  openssl x509 -req -in user.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out user.crt -days 825 -extfile user.ext 2>/dev/null
+  openssl pkcs12 -export -inkey user.key -in user.crt -certfile ca.crt -out user.pfx -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
+  openssl req -newkey rsa:2048 -nodes -keyout server.key -out server.csr -subj "/C=SI/O=Test/CN=127.0.0.1" 2>/dev/null
+  printf 'subjectAltName=IP:127.0.0.1,DNS:localhost\nextendedKeyUsage=serverAuth\n' > server.ext
+  openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 825 -extfile server.ext 2>/dev/null
+  openssl rsa -in server.key -outform PVK -pvk-none -out server.pvk 2>/dev/null
+fi
+if [ ! -e ~/.mono/httplistener/$port.cer ]; then
+  openssl x509 -in server.crt -outform DER -out ~/.mono/httplistener/$port.cer
+  cp server.pvk ~/.mono/httplistener/$port.pvk
+fi
+if ! certmgr -list -c My 2>/dev/null | grep -q "Test User"; then
+  certmgr -add -c Trust ca.crt >/dev/null
+  certmgr -add -c Root ca.crt >/dev/null 2>&1 || true
+  certmgr -importKey -c -p test My user.pfx >/dev/null
+  certmgr -add -c My user.crt >/dev/null
+fi
