@@ -1,6 +1,5 @@
 namespace TALRITIX.eHealth.IK 
 {
-    using TALRITIX.eHealth.IK.Exceptions;
     using TALRITIX.eHealth.IK.Konfiguracija;
     using TALRITIX.eHealth.IK.DispenseService;
     using TALRITIX.eHealth.IK.Services;

@@ -1,3 +1,7 @@
+using TALRITIX.eHealth.IK.auditLogQueryService;
+using TALRITIX.eHealth.IK.conversationService;
+using TALRITIX.eHealth.IK.QueryService;
+
 namespace TALRITIX.eHealth.IK.DispenseService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.4084.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -87,7 +91,7 @@ namespace TALRITIX.eHealth.IK.DispenseService {
         // [EXTENSION specific to webservice]
         private void VarnostnaShema_OnAuthenticated(TALRITIX.eHealth.IK.Model.Application application, System.Security.SecureString samlTokenSignature, string samlTokenWOSignature, string idBPI, string idBPIOrganization, string organizationName, string connectionGroupName)
         {
-            if (application == TALRITIX.eHealth.IK.Model.Application.Dispensation)
+            if (application == TALRITIX.eHealth.IK.Model.Application.ERecepti)
             {
                 this.securityTokenHeader.TokenSignature = samlTokenSignature;
                 this.securityTokenHeader.TokenWithoutSignature = samlTokenWOSignature;

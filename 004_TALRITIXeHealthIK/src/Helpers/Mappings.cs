@@ -452,7 +452,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                         Datum = resultRecord.time,
                         InstitucijaBpi = resultRecord.institution_id,
                         IzvajalecBpi = resultRecord.doctor_pharm_id,
-                        Operacija = resultRecord.operation,
+                        Operacija = resultRecord.operation.ToString(),
                         Podatki = resultRecord.message
                     };
                 }));

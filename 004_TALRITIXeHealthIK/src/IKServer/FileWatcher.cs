@@ -1,6 +1,5 @@
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.Enum;
-using TALRITIX.eHealth.IK.Model.Enums;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using System;
 using System.Collections.Generic;

@@ -1448,7 +1448,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                     datum = DateTime.Now,
                     idPredpisa = idPredpisa,
                     sporocilo = sporocilo,
-                    tipPosiljatelja = (posiljatelj is Zdravnik ? TALRITIX.eHealth.IK.conversationService.ConversationRequestTypeTipPosiljatelja.Zdravnik : TALRITIX.eHealth.IK.conversationService.ConversationRequestTypeTipPosiljatelja.Farmacevt)
+                    tipPosiljatelja = (posiljatelj is Zdravnik ? TALRITIX.eHealth.IK.conversationService.ConversationRequestTypeTipPosiljatelja.ODJEMNO_MESTO : TALRITIX.eHealth.IK.conversationService.ConversationRequestTypeTipPosiljatelja.LEKARNA)
                 });
             }, (returnObj, odg) =>
             {

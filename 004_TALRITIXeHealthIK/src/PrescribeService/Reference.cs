@@ -1,3 +1,5 @@
+using TALRITIX.eHealth.IK.conversationService;
+
 namespace TALRITIX.eHealth.IK.PrescribeService {
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
@@ -264,6 +266,8 @@ namespace TALRITIX.eHealth.IK.PrescribeService {
             }
         }
     }
+}
+namespace TALRITIX.eHealth.IK {
     
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
@@ -396,6 +400,8 @@ namespace TALRITIX.eHealth.IK.PrescribeService {
             }
         }
     }
+}
+namespace TALRITIX.eHealth.IK.QueryService {
     
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
@@ -438,6 +444,8 @@ namespace TALRITIX.eHealth.IK.PrescribeService {
             }
         }
     }
+}
+namespace TALRITIX.eHealth.IK.auditLogQueryService {
     
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]
@@ -501,6 +509,8 @@ namespace TALRITIX.eHealth.IK.PrescribeService {
             }
         }
     }
+}
+namespace TALRITIX.eHealth.IK {
     
     [System.Serializable]
     [System.CodeDom.Compiler.GeneratedCode("System.Xml", "4.8.4084.0")]

@@ -72,7 +72,7 @@ namespace TALRITIX.eHealth.IK.conversationService {
 
         private void VarnostnaShema_OnAuthenticated(IK.Model.Application application, System.Security.SecureString samlTokenSignature, string samlTokenWOSignature, string idBPI, string idBPIOrganization,
                                                     string organizationName, string connectionGroupName) {
-            if (application == IK.Model.Application.Recepti) {
+            if (application == IK.Model.Application.ERecepti) {
                 securityTokenHeader.TokenSignature = samlTokenSignature;
                 securityTokenHeader.TokenWithoutSignature = samlTokenWOSignature;
                 securityTokenHeader.IdBPI = idBPI;

@@ -1,6 +1,6 @@
 using log4net;
 using TALRITIX.eHealth.IK.Helpers;
-using TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Properties;
 using TALRITIX.eHealth.IK.VarnostnaShema;
@@ -589,7 +589,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
         {
             // Only authentication for RECEPTI_STREZNIK updates the token; events for other
             // applications are ignored.
-            if (application == Model.Application.RECEPTI_STREZNIK)
+            if (application == Model.Application.ERecepti)
             {
                 // Fields are written into the existing object, so anything holding a reference to
                 // it sees the new values on its next request.

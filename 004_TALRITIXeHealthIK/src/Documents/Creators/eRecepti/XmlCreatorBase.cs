@@ -7,7 +7,6 @@ using System.Security;
 using System.Xml;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Model.Recepti.Zdravila;
-using TALRITIX.eHealth.IK.Model.Recepti.SistemskiInterfaces;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Documents.eRecepti;
 

@@ -8,7 +8,6 @@ using TALRITIX.eHealth.IK.Model.External.Messages.SiNCP;
 using TALRITIX.eHealth.IK.Model.Recepti;
 using TALRITIX.eHealth.IK.Model.Recepti.SiNCP;
 using TALRITIX.eHealth.IK.Model.Recepti.Zdravila;
-using TALRITIX.eHealth.IK.Model.Z3_SplosikaMedicinskihDelavcev.Table;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

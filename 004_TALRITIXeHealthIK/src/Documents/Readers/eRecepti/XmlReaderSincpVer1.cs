@@ -2,18 +2,12 @@ using System.Data.SqlTypes;
 using System.Xml.Schema;
 using System.Linq.Expressions;
 
-using TALRITIX.eHealth.IK.Basic;
-using TALRITIX.eHealth.IK.ContractClasses;
 using TALRITIX.eHealth.IK.Model.External.Messages.SiNCP;
-using TALRITIX.eHealth.IK.Model.External.Messages.SiNCP.QARX;
-using TALRITIX.eHealth.IK.Model.External.DataTypes.Basic;
-using TALRITIX.eHealth.IK.Specs;
 
 namespace TALRITIX.eHealth.IK.Documents.Readers.eRecepti
 {
     using Documents.eRecepti;
     using QueryService;
-    using Specs;
 
     class XmlReaderSincpVer1 : XmlReaderSincpBase
     {
