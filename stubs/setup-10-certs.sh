@@ -1,12 +1,14 @@
 #!/usr/bin/env bash
 # Test certificates (made here, standing for no real authority): a test CA, a user certificate with its
 # key, and the stand-in server's TLS certificate for 127.0.0.1, installed into Mono's stores:
-# CA -> CurrentUser Trust and Root, user -> CurrentUser My (with key), TLS -> ~/.mono/httplistener/<port>.
+# CA -> CurrentUser Trust and Root, user -> CurrentUser My (with key), TLS -> <ApplicationData>/.mono/httplistener/<port>
+# (Mono's HttpListener looks there, and ApplicationData is $XDG_CONFIG_HOME or ~/.config on Linux).
 # Files go to ~/.ehealth-test-certs; nothing is made twice.
 set -euo pipefail
 dir=~/.ehealth-test-certs
 port=${EHEALTH_HTTPS_PORT:-8443}
-mkdir -p "$dir" ~/.mono/httplistener
+listener=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener
+mkdir -p "$dir" "$listener"
 cd "$dir"
 if [ ! -e ca.crt ]; then
   openssl req -x509 -newkey rsa:2048 -nodes -keyout ca.key -out ca.crt -days 3650 -subj "/C=SI/O=Test/CN=Test CA" \
@@ -20,9 +22,9 @@ if [ ! -e ca.crt ]; then
   openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 825 -extfile server.ext 2>/dev/null
   openssl rsa -in server.key -outform PVK -pvk-none -out server.pvk 2>/dev/null
 fi
-if [ ! -e ~/.mono/httplistener/$port.cer ]; then
-  openssl x509 -in server.crt -outform DER -out ~/.mono/httplistener/$port.cer
-  cp server.pvk ~/.mono/httplistener/$port.pvk
+if [ ! -e "$listener/$port.cer" ]; then
+  openssl x509 -in server.crt -outform DER -out "$listener/$port.cer"
+  cp server.pvk "$listener/$port.pvk"
 fi
 if ! certmgr -list -c My 2>/dev/null | grep -q "Test User"; then
   certmgr -add -c Trust ca.crt >/dev/null

@@ -6,7 +6,7 @@ http=http://127.0.0.1:${EHEALTH_HTTP_PORT:-8090}/ https=https://127.0.0.1:${EHEA
 if curl -s -o /dev/null "$http"; then exit 0; fi
 dotnet build stubs/EHealthServer/EHealthServer.csproj -c Release -v q -nologo >/dev/null
 prefixes="$http"
-[ -e ~/.mono/httplistener/${EHEALTH_HTTPS_PORT:-8443}.cer ] && prefixes="$http $https"
+[ -e "${XDG_CONFIG_HOME:-$HOME/.config}/.mono/httplistener/${EHEALTH_HTTPS_PORT:-8443}.cer" ] && prefixes="$http $https"
 nohup mono stubs/EHealthServer/bin/Release/net48/EHealthServer.exe $prefixes > /tmp/ehealthserver-${EHEALTH_HTTP_PORT:-8090}.log 2>&1 &
 for _ in $(seq 1 50); do
   curl -s -o /dev/null "$http" && exit 0
