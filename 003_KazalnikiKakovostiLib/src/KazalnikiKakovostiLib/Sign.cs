@@ -35,12 +35,6 @@ namespace KazalnikiKakovostiLib
             XmlElement xsignature;
             XmlElement sigProperty;
 
-            XmlElement signature = doc.CreateElement("ds", "Signature", cXmlDsig);
-            doc.DocumentElement.AppendChild(signature);
-            // KeyInfo is placed first inside ds:Signature so that SignedInfo and SignatureValue
-            // can be inserted ahead of it later.
-            signature.InnerXml = "<ds:KeyInfo><ds:X509Data><ds:X509Certificate>" + Convert.ToBase64String(cert.GetRawCertData()) + "</ds:X509Certificate></ds:X509Data></ds:KeyInfo>";
-
             SignedXml signedXml = new SignedXml(doc);
             signedXml.SigningKey = csp;
 
@@ -71,6 +65,12 @@ namespace KazalnikiKakovostiLib
             }
 
             signedXml.ComputeSignature();
+
+            XmlElement signature = doc.CreateElement("ds", "Signature", cXmlDsig);
+            doc.DocumentElement.AppendChild(signature);
+            // KeyInfo is placed first inside ds:Signature so that SignedInfo and SignatureValue
+            // can be inserted ahead of it later.
+            signature.InnerXml = "<ds:KeyInfo><ds:X509Data><ds:X509Certificate>" + Convert.ToBase64String(cert.GetRawCertData()) + "</ds:X509Certificate></ds:X509Data></ds:KeyInfo>";
 
             // GetXml gives SignedInfo as the first child and SignatureValue as the last child.
             xsignature = (XmlElement)signedXml.GetXml().FirstChild;
