@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -96,6 +97,13 @@ static class Program
     {
         if (type.IsByRef) type = type.GetElementType();
         if (text == "null") return null;
+        if (type == typeof(X509Certificate2) && text.StartsWith("@"))
+        {
+            // @file.pfx[:password] (~/ is the home directory): a certificate with its key; password "test" by default.
+            var parts = text.Substring(1).Split(new[] { ':' }, 2);
+            var file = parts[0].StartsWith("~/") ? Path.Combine(Environment.GetEnvironmentVariable("HOME"), parts[0].Substring(2)) : Path.Combine(baseDir, parts[0]);
+            return new X509Certificate2(file, parts.Length > 1 ? parts[1] : "test");
+        }
         if (text.StartsWith("@"))
         {
             var file = Path.Combine(baseDir, text.Substring(1));
