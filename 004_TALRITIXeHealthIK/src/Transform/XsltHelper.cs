@@ -282,9 +282,9 @@ namespace TALRITIX.eHealth.IK.Transform
                     xml = SerializationHelper.Serialize<IzdajaZdravila>(document as IzdajaZdravila);
                 }
                 //Napotnica
-                else if (document is Napotnica)
+                else if (document is Model.Napotnice.Dokumenti.Napotnica)
                 {
-                    xml = SerializationHelper.Serialize<Napotnica>(document as Napotnica);
+                    xml = SerializationHelper.Serialize<Model.Napotnice.Dokumenti.Napotnica>(document as Model.Napotnice.Dokumenti.Napotnica);
                 }
                 else if (document is DelovniNalog)
                 {

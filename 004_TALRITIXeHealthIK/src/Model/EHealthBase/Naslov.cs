@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.Model.Vmesniki.EHealthBase;
-using TALRITIX.eHealth.IK.Model.Vmesniki.Osebni_sklop;
 using TALRITIX.eHealth.IK.Model.Vmesniki.Recepti;
 
 namespace TALRITIX.eHealth.IK.Model.EHealthBase

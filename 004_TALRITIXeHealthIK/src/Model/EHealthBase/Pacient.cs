@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using TALRITIX.eHealth.IK.Model.Vmesniki.Recepti;
 using TALRITIX.eHealth.IK.Model.Enum;
-using TALRITIX.eHealth.IK.Model.Vmesniki.Receptni_sklop;
-using TALRITIX.eHealth.IK.Model.Vmesniki.Osebni_sklop;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 
 namespace TALRITIX.eHealth.IK.Model.EHealthBase

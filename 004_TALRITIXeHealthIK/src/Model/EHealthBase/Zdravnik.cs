@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Vmesniki.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Vmesniki.Recepti;
-using TALRITIX.eHealth.IK.Model.Vmesniki.Receptni_sklop;
 
 namespace TALRITIX.eHealth.IK.Model.EHealthBase
 {

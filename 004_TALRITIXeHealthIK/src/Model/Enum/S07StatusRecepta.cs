@@ -77,7 +77,14 @@ namespace TALRITIX.eHealth.IK.Model.Enum
         /// Pretečena veljavnost
         /// </summary>
         [Description("Pretečena veljavnost")]
-        PretecenaVeljavnost
+        PretecenaVeljavnost,
+
+        /// <summary>
+        /// Za brisanje: marks an unused entry of the caller's status array; the search filter
+        /// leaves it out.
+        /// </summary>
+        [Description("Za brisanje")]
+        ZaBrisanje
     }
 
 }

@@ -69,6 +69,25 @@ namespace TALRITIX.eHealth.IK.Model.Interakcije
 	}
 
 	// ReSharper disable once InconsistentNaming
+	public enum JakostInterakcije
+	{
+		/// <summary>
+		/// Descriptions are the lower-case labels shown to users. Zanemarljiva is 0 and the default.
+		/// </summary>
+		[Description("zanemarljiva")]
+		Zanemarljiva,
+
+		[Description("majhna")]
+		Majhna,
+
+		[Description("zmerna")]
+		Zmerna,
+
+		[Description("velika")]
+		Velika
+	}
+
+	// ReSharper disable once InconsistentNaming
 	public enum StopnjaPlacentalTransfer
 	{
 		Morda,

@@ -156,7 +156,7 @@ namespace TALRITIX.eHealth.IK.Model.Recepti
                 l.Add(new KeyValuePair<string, object>("DoctorID", ZdravnikIdBPI));
             if (farmacevtIdBpiSpecified && !string.IsNullOrEmpty(FarmacevtIdBPI))
                 l.Add(new KeyValuePair<string, object>("PharmacistID", FarmacevtIdBPI));
-            if (tipTerapijeSpecified && TipTerapije != S13TipTerapije.Nedefinirano)
+            if (tipTerapijeSpecified && TipTerapije != S13TipTerapije.Null)
                 l.Add(new KeyValuePair<string, object>("TherapyType", TipTerapije));
             // A bool has no empty value, so once it is assigned even false is sent.
             if (vrniSamoPredpiseSpecified)

@@ -74,20 +74,20 @@ namespace TALRITIX.eHealth.IK.Model.Vmesniki
 	public interface IAnalizaInterakcijOdgovor : IOdgovor
 	{
 		/// <summary>
-		/// The analysis types are qualified with Interakcije because that namespace is not imported
+		/// The analysis types are qualified with Model.Interakcije because that namespace is not imported
 		/// in this file.
 		/// </summary>
-		Interakcije.AnalizaInterakcij AnalizaInterakcij { get; set; }
+		Model.Interakcije.AnalizaInterakcij AnalizaInterakcij { get; set; }
 	}
 
 	public interface IAnalizaKontraindikacijOdgovor : IOdgovor
 	{
-		Interakcije.Kontraindikacije Kontraindikacije { get; set; }
+		Model.Interakcije.Kontraindikacije Kontraindikacije { get; set; }
 	}
 
 	public interface IAnalizaWADAOdgovor : IOdgovor
 	{
-		Interakcije.AnalizaWADA AnalizaWADA { get; set; }
+		Model.Interakcije.AnalizaWADA AnalizaWADA { get; set; }
 	}
 
 	#endregion
