@@ -16,7 +16,7 @@ using TALRITIX.eHealth.IK.Validation;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using log4net;
 using log4net.Repository.Hierarchy;
-using Logger = TALRITIX.eHealth.IK.Helpers.Logger;
+using Logger = TALRITIX.eHealth.IK.Logger;
 using Application = TALRITIX.eHealth.IK.Model.Application;
 using TALRITIX.eHealth.IK.IKServer;
 using TALRITIX.eHealth.IK.Konfiguracija;

@@ -20,7 +20,7 @@ namespace TALRITIX.eHealth.IK.Helpers
     /// </summary>
     internal class ClinicalDecisionHelper
     {
-        private static readonly log4net.ILog Log = TALRITIX.eHealth.IK.Helpers.Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        private static readonly log4net.ILog Log = TALRITIX.eHealth.IK.Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         #region Validation Methods
 

@@ -3,7 +3,7 @@ namespace TALRITIX.eHealth.IK.Helpers
     using System.Collections.Generic;
     using System.Linq;
     using Model.External.Messages.V3;
-    using Model.Izjeme.ENarocanjeV3Izjema;
+    using static Model.Izjeme.ENarocanjeV3Izjema;
 
     /// <summary>
     /// Definira pomozne funkcije za delo z izjemami.

@@ -1,4 +1,3 @@
-using EHgp.Common.DataAccess.Utils;
 using log4net;
 using TALRITIX.eHealth.IK.Model.Enum;
 using System;
@@ -6,9 +5,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Web.Services.Protocols;
 using System.Xml;
-using WebServicesWrappers.Clients;
 using Izjeme = TALRITIX.eHealth.IK.Model.Izjeme;
 
 namespace TALRITIX.eHealth.IK.Helpers
@@ -406,6 +405,31 @@ namespace TALRITIX.eHealth.IK.Helpers
 			#endregion
 
 			return odgovor;
+		}
+
+		/// <summary>
+		/// Form for callers that give no type argument and leave the types of the lambda parameters
+		/// to the compiler: the response is the calling method's return type (Odgovor when that is
+		/// not a response type), and processor sees it as dynamic. finishingAction takes the place
+		/// of preCondition, as in every typed call.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static dynamic ExecuteAndHandleErrors(Func<object> executor, Action<object, dynamic> processor, Action finishingAction = null)
+		{
+			var tipOdgovora = (new StackFrame(1, false).GetMethod() as MethodInfo)?.ReturnType;
+			if (tipOdgovora == null || !typeof(Model.Odgovor).IsAssignableFrom(tipOdgovora))
+			{
+				tipOdgovora = typeof(Model.Odgovor);
+			}
+
+			return typeof(Execution).GetMethod(nameof(ExecuteAndHandleErrorsDynamic), BindingFlags.NonPublic | BindingFlags.Static)
+				.MakeGenericMethod(tipOdgovora)
+				.Invoke(null, new object[] { executor, processor, finishingAction });
+		}
+
+		private static TOdgovor ExecuteAndHandleErrorsDynamic<TOdgovor>(Func<object> executor, Action<object, dynamic> processor, Action finishingAction) where TOdgovor : Model.Odgovor
+		{
+			return ExecuteAndHandleErrors<TOdgovor>(executor, (result, odgovor) => processor(result, odgovor), finishingAction);
 		}
 
 		internal static string GetCOSExceptionMessage(SoapException ex)

@@ -6,7 +6,7 @@ using TALRITIX.eHealth.IK.Documents.Readers.eNarocanje;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.IKServer.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija;
-using TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;

@@ -1,6 +1,6 @@
 using CassiaTALRITIX;
 using log4net;
-using TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using System;
 using System.IO;
 using System.Reflection;

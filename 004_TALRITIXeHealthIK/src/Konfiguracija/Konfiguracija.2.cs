@@ -109,18 +109,6 @@ namespace TALRITIX.eHealth.IK.Konfiguracija
 	}
 
 	/// <summary>
-	/// These are addresses only: one for SAML and two for JWT, the second of which is for refresh.
-	/// </summary>
-	public interface IKonfiguracijaEuez
-	{
-		string UrlSaml { get; set; }
-
-		string UrlJwt { get; set; }
-
-		string UrlJwtRefresh { get; set; }
-	}
-
-	/// <summary>
 	/// Konfiguracija eRecepti
 	/// </summary>
 	public interface IKonfiguracijaRecepti
@@ -196,39 +184,5 @@ namespace TALRITIX.eHealth.IK.Konfiguracija
 		string SloadoApiAuthUsername { get; set; }
 
 		string SloadoApiAuthPassword { get; set; }
-	}
-
-	/// <summary>
-	/// Konfiguracija eNarocanje
-	/// </summary>
-	public interface IKonfiguracijaNapotnice
-	{
-		string UrlNapotnice { get; set; }
-
-		string ApiKey { get; set; }
-
-		bool NovaVizualizacija { get; set; }
-
-		string HealthcareProviderSpecificIndex { get; set; }
-
-		/// <summary>
-		/// WebServicesVersion is an int with no allowed values fixed by this interface.
-		/// </summary>
-		int WebServicesVersion { get; set; }
-
-		string SamlAvtZetonRazlicica { get; set; }
-	}
-
-	/// <summary>
-	/// Konfiguracija eZvem Connect
-	/// </summary>
-	public interface IKonfiguracijaZVemConnect
-	{
-		/// <summary>
-		/// These two strings are the whole zVem Connect configuration.
-		/// </summary>
-		string BaseUrlZVemConnect { get; set; }
-
-		string InformacijskiSistem { get; set; }
 	}
 }
