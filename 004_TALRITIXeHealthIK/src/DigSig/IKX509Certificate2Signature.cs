@@ -5,13 +5,13 @@ using Org.BouncyCastle.Crypto.Parameters;
 
 namespace TALRITIX.eHealth.IK.DigSig
 {
-    class IKX509Certificate2Signature : X509Certificate2Signature
+    class IKX509Certificate2Signature : X509Certificate2Signature, IExternalSignature
     {
         public IKX509Certificate2Signature(System.Security.Cryptography.X509Certificates.X509Certificate2 certificate, string hashAlgorithm) : base(certificate, hashAlgorithm)
         {
         }
 
-        public override byte[] Sign(byte[] message)
+        public new byte[] Sign(byte[] message)
         {
             return base.Sign(message);
         }

@@ -3,6 +3,7 @@ using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using System;
 using System.Globalization;
+using System.Numerics;
 using System.Linq;
 using System.Reflection;
 using System.Text;

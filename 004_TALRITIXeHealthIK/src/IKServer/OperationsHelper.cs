@@ -1,4 +1,3 @@
-using CassiaTALRITIX;
 using log4net;
 using TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using System;

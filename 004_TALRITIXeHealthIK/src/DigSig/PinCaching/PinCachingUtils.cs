@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
-using TALRITIX.eHealth.IK.DigSig.Common;
 using System.Security;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Helpers;
