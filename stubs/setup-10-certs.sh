@@ -22,6 +22,8 @@ if [ ! -e ca.crt ]; then
   openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 825 -extfile server.ext 2>/dev/null
   openssl rsa -in server.key -outform PVK -pvk-none -out server.pvk 2>/dev/null
 fi
+# The stand-in signs its sign-in tokens with its TLS key (the client checks them against the server certificate).
+[ -e server.pfx ] || openssl pkcs12 -export -inkey server.key -in server.crt -out server.pfx -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
 if [ ! -e "$listener/$port.cer" ]; then
   openssl x509 -in server.crt -outform DER -out "$listener/$port.cer"
   cp server.pvk "$listener/$port.pvk"

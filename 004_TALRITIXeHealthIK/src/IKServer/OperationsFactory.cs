@@ -66,7 +66,7 @@ namespace TALRITIX.eHealth.IK.IKServer
         /// This overload takes the JWT security scheme, unlike the others.
         /// </summary>
         public static IOperationsZVemConnect GetOperationsProxy(
-        IVarnostnaShemaJwt varnostnaShemaJwt, IZVemConnectService zvemConnectService)
+        IVarnostnaShemaJwt varnostnaShemaJwt, IZVemConnectService zvemConnectService = null)
         {
             if (IKConfig.Konfiguracija.OmogociOddaljenoDelo)
                 if (OperationsHelper.RunningRemote())

@@ -34,6 +34,9 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
         /// </summary>
         bool Authenticate(string b64EncodedClientCert, X509Certificate2 pkCertificate, S35VirCertifikata virCertifikata, Institucija institucija, Application application, int applicationVersion);
 
+        /// <summary>Authenticate for the application version this instance was created with.</summary>
+        bool Authenticate(string b64EncodedClientCert, X509Certificate2 pkCertificate, S35VirCertifikata virCertifikata, Institucija institucija, Application application);
+
         /// <summary>
         /// Preveri aktivnost seje varnostne sheme. Metodo se uporablja znotraj applikacije z namenom aplikativnega preverjanja veljavnosti seje.
         /// </summary>
@@ -86,6 +89,9 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
         /// Messages are keyed by the base64 public key of the client certificate.
         /// </summary>
         List<VSMessage> GetUserMessages(string b64EncodedCertPublicKey, Application application, int applicationVersion);
+
+        /// <summary>GetUserMessages for the application version this instance was created with.</summary>
+        List<VSMessage> GetUserMessages(string b64EncodedCertPublicKey, Application application);
 
         /// <summary>
         /// Takes the same base64 certificate key as GetUserMessages, so pass the one used there.

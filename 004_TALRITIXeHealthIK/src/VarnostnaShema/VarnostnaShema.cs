@@ -525,6 +525,11 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 		}
 
 
+		public bool Authenticate(string b64EncodedClientCert, X509Certificate2 pkCertificate, S35VirCertifikata virCertifikata, Institucija institucija, Application application)
+		{
+			return Authenticate(b64EncodedClientCert, pkCertificate, virCertifikata, institucija, application, applicationVersion);
+		}
+
 		public bool Ping()
 		{
 			try
@@ -1168,6 +1173,11 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 				Log.Error("Error retrieving list of announcements for user: " + e.Message);
 				throw;
 			}
+		}
+
+		public List<VSMessage> GetUserMessages(string b64EncodedCertPublicKey, Application application)
+		{
+			return GetUserMessages(b64EncodedCertPublicKey, application, applicationVersion);
 		}
 
 		private string GetHTML(byte[] announcement)
