@@ -106,7 +106,8 @@ static class Program
         }
         if (text.StartsWith("@"))
         {
-            var file = Path.Combine(baseDir, text.Substring(1));
+            // @~/file: from the home directory (e.g. the test certificates of stubs/setup-10-certs.sh).
+            var file = text.StartsWith("@~/") ? Path.Combine(Environment.GetEnvironmentVariable("HOME"), text.Substring(3)) : Path.Combine(baseDir, text.Substring(1));
             if (type == typeof(byte[])) return File.ReadAllBytes(file);
             text = File.ReadAllText(file);
         }

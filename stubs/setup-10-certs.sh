@@ -22,6 +22,10 @@ if [ ! -e ca.crt ]; then
   openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -out server.crt -days 825 -extfile server.ext 2>/dev/null
   openssl rsa -in server.key -outform PVK -pvk-none -out server.pvk 2>/dev/null
 fi
+# The user certificate as a calling program names it: base64, thumbprint, serial number (read by example/signin*.txt).
+[ -e user.b64 ] || openssl x509 -in user.crt -outform DER | base64 -w0 > user.b64
+[ -e user.thumbprint ] || openssl x509 -in user.crt -noout -fingerprint -sha1 | sed 's/.*=//; s/://g' | tr -d '\n' > user.thumbprint
+[ -e user.serial ] || openssl x509 -in user.crt -noout -serial | sed 's/.*=//' | tr -d '\n' > user.serial
 # The stand-in signs its sign-in tokens with its TLS key (the client checks them against the server certificate).
 [ -e server.pfx ] || openssl pkcs12 -export -inkey server.key -in server.crt -out server.pfx -passout pass:test -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1
 if [ ! -e "$listener/$port.cer" ]; then
