@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.Izjeme;
+using TALRITIX.eHealth.IK.Model.Policies;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Transform;
 using Environment = TALRITIX.eHealth.IK.Model.Environment;

@@ -1,12 +1,12 @@
 namespace TALRITIX.eHealth.IK.DigSig.PinCaching
 {
-    /// <summary>
-    /// Kje se kesira PIN za ID smart kartico: v procesu IK (IKInternalPinCacher) ali v locenem
-    /// procesu PinManager (PinManagerPinCacher).
-    /// </summary>
+    /// <summary>Which PIN keeper the configuration names.</summary>
     public enum PinCacherImplementation
     {
+        /// <summary>The PIN dialog of this library (IKInternalPinCacher).</summary>
         IKInternal,
+
+        /// <summary>The PinManager program, over its named pipe (PinManagerPinCacher).</summary>
         PinManager
     }
 }
