@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Serialization;
 
@@ -96,9 +97,17 @@ static class Program
     {
         if (type.IsByRef) type = type.GetElementType();
         if (text == "null") return null;
+        if (type == typeof(X509Certificate2) && text.StartsWith("@"))
+        {
+            // @file.pfx[:password] (~/ is the home directory): a certificate with its key; password "test" by default.
+            var parts = text.Substring(1).Split(new[] { ':' }, 2);
+            var file = parts[0].StartsWith("~/") ? Path.Combine(Environment.GetEnvironmentVariable("HOME"), parts[0].Substring(2)) : Path.Combine(baseDir, parts[0]);
+            return new X509Certificate2(file, parts.Length > 1 ? parts[1] : "test");
+        }
         if (text.StartsWith("@"))
         {
-            var file = Path.Combine(baseDir, text.Substring(1));
+            // @~/file: from the home directory (e.g. the test certificates of stubs/setup-10-certs.sh).
+            var file = text.StartsWith("@~/") ? Path.Combine(Environment.GetEnvironmentVariable("HOME"), text.Substring(3)) : Path.Combine(baseDir, text.Substring(1));
             if (type == typeof(byte[])) return File.ReadAllBytes(file);
             text = File.ReadAllText(file);
         }
