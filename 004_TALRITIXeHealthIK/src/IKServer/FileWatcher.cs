@@ -8,7 +8,6 @@ using TALRITIX.eHealth.IK.Model.Recepti.SiNCP;
 using TALRITIX.eHealth.IK.Model.Remote;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija;
-using TALRITIX.eHealth.IK.Remote;
 using System.Security.Cryptography.X509Certificates;
 using TALRITIX.eHealth.IK.Model.Recepti;
 using Application = TALRITIX.eHealth.IK.Model.Application;
