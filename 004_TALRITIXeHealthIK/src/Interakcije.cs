@@ -274,7 +274,7 @@ namespace TALRITIX.eHealth.IK
                 VkljuciStarost = filter.DatumRojstvaSpecified,
                 DatumRojstva = filter.DatumRojstva,
                 StarostStopnja = MapOldToNew(filter.StarostStopnja),
-                VkljuciSpol = filter.Spol != S08Spol.None,
+                VkljuciSpol = filter.Spol != S08Spol.Null,
                 Spol = filter.Spol,
                 SpolStopnja = MapOldToNew(filter.SpolStopnja)
             };
@@ -792,7 +792,7 @@ namespace TALRITIX.eHealth.IK
             if (filter == null) throw new SplosnaIzjema("Za poizvedovanje po kontraindikacijah je potrebno podati iskalne parametre (filter).");
             // Old filters without a sex, or without a birth date, are rejected here when they come
             // through the obsolete wrappers.
-            if (filter.Spol == S08Spol.None) throw new SplosnaIzjema("Za poizvedovanje po kontraindikacijah je potrebno določiti spol pacienta.");
+            if (filter.Spol == S08Spol.Null) throw new SplosnaIzjema("Za poizvedovanje po kontraindikacijah je potrebno določiti spol pacienta.");
             // A birth date is required twice over: it must be marked specified and must not be the
             // default DateTime.
             if (filter.DatumRojstva == default || !filter.DatumRojstvaSpecified) throw new SplosnaIzjema("Za poizvedovanje po kontraindikacijah je potrebno podati datum rojstva pacienta.");

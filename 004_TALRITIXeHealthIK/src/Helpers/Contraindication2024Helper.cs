@@ -282,7 +282,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 document.Add(table);
             }
             // Same rules as age, gated on Spol not being Nedoloceno and sex being included.
-            if (contraindication.PodatkiSpol != null && filter != null && filter.Spol != S08Spol.Nedoloceno && filter.VkljuciSpol)
+            if (contraindication.PodatkiSpol != null && filter != null && filter.Spol != S08Spol.Null && filter.VkljuciSpol)
             {
                 table = new PdfPTable(1);
                 table.WidthPercentage = 100f;
@@ -673,7 +673,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 }
             }
             // Same pattern as the age monograph, gated like the short sex row plus Preverjeno.
-            if (contraindication.PodatkiSpol != null && contraindication.PodatkiSpol.Preverjeno && filter != null && filter.Spol != S08Spol.Nedoloceno && filter.VkljuciSpol)
+            if (contraindication.PodatkiSpol != null && contraindication.PodatkiSpol.Preverjeno && filter != null && filter.Spol != S08Spol.Null && filter.VkljuciSpol)
             {
                 var podatki = contraindication.PodatkiSpol;
 
@@ -1686,7 +1686,7 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             table.AddCell(cell);
 
-            if (kontraindikacija.PodatkiSpol != null && filter != null && filter.Spol != S08Spol.Nedoloceno && filter.VkljuciSpol)
+            if (kontraindikacija.PodatkiSpol != null && filter != null && filter.Spol != S08Spol.Null && filter.VkljuciSpol)
             {
                 if (kontraindikacija.PodatkiSpol.Preverjeno)
                 {

@@ -273,7 +273,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             {
                 // Sex rows are shown when the filter names a sex or the report covers all
                 // contraindications.
-                if (filter.Spol != Model.Enum.S08Spol.Ni_podatka || filter.InfoZdravila)
+                if (filter.Spol != Model.Enum.S08Spol.Null || filter.InfoZdravila)
                 {
                     table = new PdfPTable(1);
                     table.WidthPercentage = 100;
@@ -296,7 +296,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             tableRisk.SetWidths(new int[] { 1, 6, 12 });
             if (contraindication.Spol != null && contraindication.Spol.Length > 0 && filter != null)
             {
-                if (filter.Spol != Model.Enum.S08Spol.Ni_podatka || filter.InfoZdravila)
+                if (filter.Spol != Model.Enum.S08Spol.Null || filter.InfoZdravila)
                 {
                     foreach (var contra in contraindication.Spol)
                     {

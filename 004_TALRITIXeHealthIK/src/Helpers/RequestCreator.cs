@@ -498,7 +498,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 PatientMobile = pacient.GetMobilePhoneNumber(),
                 OfficePhone = pacient.PisarnaTelefon,
                 OfficeNotes = pacient.PisarnaOpombe,
-                RequestedByPatient = (zahtevaPacienta == S38ZeljePacienta.Null)  ? (string)null : zahtevaPacienta.GetXmlValue(),
+                RequestedByPatient = (zahtevaPacienta == S38ZeljePacienta.NiDoloceno)  ? (string)null : zahtevaPacienta.GetXmlValue(),
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)prostiTermin.Nujnost).ToString(),
@@ -506,7 +506,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 HOSIdentifier = prostiTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
-                MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.Null) ? (string)null : medicinskoPogojeno.GetXmlValue(),
+                MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.NiDoloceno) ? (string)null : medicinskoPogojeno.GetXmlValue(),
                 BookedDate = datumRezervacije,
                 ResponseCode = ((S23StatusTermina?)prostiTermin.Status).GetXmlValue(),
                 MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
@@ -583,10 +583,10 @@ namespace TALRITIX.eHealth.IK.Helpers
                 OfficeNotes = !string.IsNullOrWhiteSpace(rezerviranTermin.PisarnaOpombe) ? rezerviranTermin.PisarnaOpombe : rezerviranTermin.Pacient.PisarnaOpombe,
                 ControlExam = rezerviranTermin.KontrolniPregled,
                 ControlExamSpecified = true,
-                RequestedByPatient = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.Null ? ((string)rezerviranTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1) : default(RequestedByPatientType),
-                RequestedByPatientSpecified = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.Null,
-                MedicallyConditioned = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.Null ? ((string)rezerviranTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1) : default(MedicallyConditionedType),
-                MedicallyConditionedSpecified = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.Null,
+                RequestedByPatient = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.NiDoloceno ? ((string)rezerviranTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1) : default(RequestedByPatientType),
+                RequestedByPatientSpecified = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.NiDoloceno,
+                MedicallyConditioned = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.NiDoloceno ? ((string)rezerviranTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1) : default(MedicallyConditionedType),
+                MedicallyConditionedSpecified = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.NiDoloceno,
                 BookedDate = rezerviranTermin.Datum,
                 ResponseCode = ((string)rezerviranTermin.Status.GetXmlValue(string.Empty) ?? string.Empty).GetXmlEnumAttribute(ResponseCodeType.Item01),
                 WantsSpecificDoctor = rezerviranTermin.ZahtevanZdravnik,
@@ -810,7 +810,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 OfficePhone = rezerviranTermin.Pacient.PisarnaTelefon,
                 OfficeNotes = rezerviranTermin.Pacient.PisarnaOpombe,
                 SiteDescription = rezerviranTermin.Pacient.LokacijaOpis,
-                RequestedByPatient = (zahtevaPacienta == S38ZeljePacienta.Null) ? (string)null : zahtevaPacienta.GetXmlValue(),
+                RequestedByPatient = (zahtevaPacienta == S38ZeljePacienta.NiDoloceno) ? (string)null : zahtevaPacienta.GetXmlValue(),
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)rezerviranTermin.Nujnost).ToString(),
@@ -818,7 +818,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 HOSIdentifier = rezerviranTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
-                MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.Null) ? (string)null : medicinskoPogojeno.GetXmlValue(),
+                MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.NiDoloceno) ? (string)null : medicinskoPogojeno.GetXmlValue(),
                 HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 WantsSpecificDoctor = specificDoctor,
                 WasInformedOfOthers = informedOfOthers,
@@ -895,7 +895,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 MedicalProcedureCode = razveljavljenTermin.SifraStoritve,
                 AppointmentUniqueIdentifier = razveljavljenTermin.TerminId,
                 PatientInsuranceIdentifier = razveljavljenTermin.Pacient.ZZZSId,
-                CancellationReasonCode = razveljavljenTermin.RazlogRazveljavitveSifra != S37RazlogRazveljavitveNarocila.Null ? (((string)razveljavljenTermin.RazlogRazveljavitveSifra.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(AppointmentCancellationReasonType.Item1)) : default(AppointmentCancellationReasonType),
+                CancellationReasonCode = razveljavljenTermin.RazlogRazveljavitveSifra != S37RazlogRazveljavitveNarocila.NiDoloceno ? (((string)razveljavljenTermin.RazlogRazveljavitveSifra.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(AppointmentCancellationReasonType.Item1)) : default(AppointmentCancellationReasonType),
                 CancellationReasonDescription = razveljavljenTermin.RazlogRazveljavitve
             };
 
@@ -948,8 +948,6 @@ namespace TALRITIX.eHealth.IK.Helpers
                 throw new SplosnaIzjema("Ob preklicu rezervacije je potrebno navesti razveljavitelja.");
             }
 
-            // Only NiDoloceno is rejected. S37RazlogRazveljavitveNarocila.Null passes and is later
-            // sent as default(AppointmentCancellationReasonType).
             if (razveljavljeniTermini.Where(razveljavljenTermin => razveljavljenTermin.RazlogRazveljavitveSifra == S37RazlogRazveljavitveNarocila.NiDoloceno).Any())
             {
                 throw new SplosnaIzjema("Ob preklicu rezervacije je potrebno navesti razlog razveljavitve.");
@@ -979,7 +977,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                         AppointmentUniqueIdentifier = razveljavljenTermin.TerminId,
                         ReferralUniqueIdentifier = razveljavljenTermin.NapotnicaId,
                         CancelledBy = razveljavljenTermin.RazveljaviteljBpi,
-                        CancellationReasonCode = razveljavljenTermin.RazlogRazveljavitveSifra != S37RazlogRazveljavitveNarocila.Null ? (((string)razveljavljenTermin.RazlogRazveljavitveSifra.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(AppointmentCancellationReasonType.Item1)) : default(AppointmentCancellationReasonType),
+                        CancellationReasonCode = razveljavljenTermin.RazlogRazveljavitveSifra != S37RazlogRazveljavitveNarocila.NiDoloceno ? (((string)razveljavljenTermin.RazlogRazveljavitveSifra.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(AppointmentCancellationReasonType.Item1)) : default(AppointmentCancellationReasonType),
                         CancellationReasonDescription = razveljavljenTermin.RazlogRazveljavitve
                     });
                 }
@@ -1053,10 +1051,10 @@ namespace TALRITIX.eHealth.IK.Helpers
                         OfficePhone = !string.IsNullOrWhiteSpace(rezerviranTermin.Pisarna?.Phone) ? rezerviranTermin.Pisarna.Phone : rezerviranTermin.Pacient.PisarnaTelefon,
                         OfficeNotes = !string.IsNullOrWhiteSpace(rezerviranTermin.PisarnaOpombe) ? rezerviranTermin.PisarnaOpombe : rezerviranTermin.Pacient.PisarnaOpombe,
                         ControlExam = rezerviranTermin.KontrolniPregled,
-                        RequestedByPatient = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.Null ? (((string)rezerviranTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1)) : default(RequestedByPatientType),
-                        RequestedByPatientSpecified = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.Null,
-                        MedicallyConditioned = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.Null ? (((string)rezerviranTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1)) : default(MedicallyConditionedType),
-                        MedicallyConditionedSpecified = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.Null,
+                        RequestedByPatient = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.NiDoloceno ? (((string)rezerviranTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1)) : default(RequestedByPatientType),
+                        RequestedByPatientSpecified = rezerviranTermin.ZahtevaPacienta != S38ZeljePacienta.NiDoloceno,
+                        MedicallyConditioned = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.NiDoloceno ? (((string)rezerviranTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1)) : default(MedicallyConditionedType),
+                        MedicallyConditionedSpecified = rezerviranTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.NiDoloceno,
                         SiteDescription = !string.IsNullOrWhiteSpace(rezerviranTermin.LokacijaOpis) ? rezerviranTermin.LokacijaOpis : rezerviranTermin.Pacient.LokacijaOpis,
                         ResponseCode = (((string)rezerviranTermin.Status.GetXmlValue(string.Empty) ?? string.Empty).GetXmlEnumAttribute(ResponseCodeType.Item01)),
                         WantsSpecificDoctor = rezerviranTermin.ZahtevanZdravnik,
@@ -1167,8 +1165,8 @@ namespace TALRITIX.eHealth.IK.Helpers
                         NewReferralUniqueIdentifier = spremenjenTermin.NapotnicaNovId,
                         PatientEMail = spremenjenTermin.Pacient.Email,
                         PatientMobile = spremenjenTermin.Pacient.GetMobilePhoneNumber(),
-                        RequestedByPatientCode = spremenjenTermin.ZahtevaPacienta != S38ZeljePacienta.Null ? (((string)spremenjenTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1)).GetXmlEnumAttribute() : null,
-                        MedicallyConditionedCode = spremenjenTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.Null ? (((string)spremenjenTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1)).GetXmlEnumAttribute() : null,
+                        RequestedByPatientCode = spremenjenTermin.ZahtevaPacienta != S38ZeljePacienta.NiDoloceno ? (((string)spremenjenTermin.ZahtevaPacienta.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(RequestedByPatientType.Item1)).GetXmlEnumAttribute() : null,
+                        MedicallyConditionedCode = spremenjenTermin.MedicinskoPogojeno != S39MedicinskoPogojeno.NiDoloceno ? (((string)spremenjenTermin.MedicinskoPogojeno.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(MedicallyConditionedType.Item1)).GetXmlEnumAttribute() : null,
                         SiteDescription = !string.IsNullOrWhiteSpace(spremenjenTermin.LokacijaOpis) ? spremenjenTermin.LokacijaOpis : spremenjenTermin.Pacient.LokacijaOpis,
                         OfficeNotes = !string.IsNullOrWhiteSpace(spremenjenTermin.PisarnaOpombe) ? spremenjenTermin.PisarnaOpombe : spremenjenTermin.Pacient.PisarnaOpombe,
                         MedicalFacilityNotes = spremenjenTermin.Opombe,
@@ -1183,8 +1181,8 @@ namespace TALRITIX.eHealth.IK.Helpers
                         MedicalProcedureCode = spremenjenTermin.SifraStoritve,
                         ReorderingCoefficient = spremenjenTermin.KoeficientZaPrenarocanje != null ? Convert.ToDouble(spremenjenTermin.KoeficientZaPrenarocanje.Vrednost) : 0,
                         ReorderingCoefficientSpecified = spremenjenTermin.KoeficientZaPrenarocanje != null,
-                        ReorderingReasonCode = spremenjenTermin.RazlogZaPrenarocanje != S36RazlogRazveljavitveNapotnice.Null ? ((string)spremenjenTermin.RazlogZaPrenarocanje.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(ReorderingReasonTypeCode.Item1) : default(ReorderingReasonTypeCode),
-                        ReorderingReasonCodeSpecified = spremenjenTermin.RazlogZaPrenarocanje != S36RazlogRazveljavitveNapotnice.Null,
+                        ReorderingReasonCode = spremenjenTermin.RazlogZaPrenarocanje != S36RazlogRazveljavitveNapotnice.NiDoloceno ? ((string)spremenjenTermin.RazlogZaPrenarocanje.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute(ReorderingReasonTypeCode.Item1) : default(ReorderingReasonTypeCode),
+                        ReorderingReasonCodeSpecified = spremenjenTermin.RazlogZaPrenarocanje != S36RazlogRazveljavitveNapotnice.NiDoloceno,
                         UrgencyType = spremenjenTermin.Nujnost != S22StopnjaNujnosti.NiDoloceno ? spremenjenTermin.Nujnost.ToString("d").GetXmlEnumAttribute<UrgencyTypeForAppType>(UrgencyTypeForAppType.Item2) : default(UrgencyTypeForAppType),
                         UrgencyTypeSpecified = spremenjenTermin.Nujnost != S22StopnjaNujnosti.NiDoloceno,
                         SpecificDoctor = !string.IsNullOrWhiteSpace(spremenjenTermin.ZahtevanZdravnikIdBpi) ? spremenjenTermin.ZahtevanZdravnikIdBpi : null,
@@ -1241,7 +1239,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 AdmissionOrgDepartmentIden2 = izvajalec.Institucija.SifraDejavnosti2,
                 AdmissionOrgInPublicHealth = izvajalec.JavnaMreza,
                 AdmissionOrgName = izvajalec.Institucija.Naziv,
-                AdmissionReferralTypeCode = izvajalec.VrstaNapotitve != S49VrstaNapotitve.Null ? ((int)izvajalec.VrstaNapotitve).ToString() : null,
+                AdmissionReferralTypeCode = izvajalec.VrstaNapotitve != S32VrstaNapotitve.NiDoloceno ? ((int)izvajalec.VrstaNapotitve).ToString() : null,
                 HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
@@ -1510,7 +1508,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                     NazivStoritve = appointment.MedicalProcedureName,
                     Opombe = appointment.MedicalFacilityNotes,
                     RazveljaviteljBpi = appointment.CancelledBy,
-                    RazlogRazveljavitveSifra = appointment.CancellationReasonCodeSpecified ? ((string)appointment.CancellationReasonCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S37RazlogRazveljavitveNarocila.NiDoloceno) : S37RazlogRazveljavitveNarocila.Null,
+                    RazlogRazveljavitveSifra = appointment.CancellationReasonCodeSpecified ? ((string)appointment.CancellationReasonCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S37RazlogRazveljavitveNarocila.NiDoloceno) : S37RazlogRazveljavitveNarocila.NiDoloceno,
                     RazlogRazveljavitve = appointment.CancellationReasonDescription,
                     RazveljaviteljInstitucijaBpi = appointment.CancelReferralFacilityCode,
                     RazveljaviteljInstitucijaSpecificenBpi = appointment.CancelReferralFacilitySpecificCode,
@@ -1519,8 +1517,8 @@ namespace TALRITIX.eHealth.IK.Helpers
                     KontrolniPregled = appointment.ControlExam,
                     ZahtevanZdravnik = appointment.WantsSpecificDoctor,
                     SeznanjenZDrugimiTermini = appointment.WasInformedOfOthers,
-                    MedicinskoPogojeno = appointment.MedicallyConditionedSpecified ? ((string)appointment.MedicallyConditioned.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S39MedicinskoPogojeno.NiDoloceno) : S39MedicinskoPogojeno.Null,
-                    ZahtevaPacienta = appointment.RequestedByPatientSpecified && appointment.RequestedByPatientCodeSpecified ? ((string)appointment.RequestedByPatientCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S38ZeljePacienta.NiDoloceno) : S38ZeljePacienta.Null,
+                    MedicinskoPogojeno = appointment.MedicallyConditionedSpecified ? ((string)appointment.MedicallyConditioned.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S39MedicinskoPogojeno.NiDoloceno) : S39MedicinskoPogojeno.NiDoloceno,
+                    ZahtevaPacienta = appointment.RequestedByPatientSpecified && appointment.RequestedByPatientCodeSpecified ? ((string)appointment.RequestedByPatientCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S38ZeljePacienta.NiDoloceno) : S38ZeljePacienta.NiDoloceno,
                     StoritevNr = appointment.MedicalProcedureIsNRSpecified ? new NullableBoolean
                     {
                         Vrednost = appointment.MedicalProcedureIsNR
@@ -1643,7 +1641,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                         NazivStoritve = appointment.MedicalProcedureName,
                         Opombe = appointment.MedicalFacilityNotes,
                         RazveljaviteljBpi = appointment.CancelledBy,
-                        RazlogRazveljavitveSifra = appointment.CancellationReasonCodeSpecified ? ((string)appointment.CancellationReasonCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S37RazlogRazveljavitveNarocila.NiDoloceno) : S37RazlogRazveljavitveNarocila.Null,
+                        RazlogRazveljavitveSifra = appointment.CancellationReasonCodeSpecified ? ((string)appointment.CancellationReasonCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S37RazlogRazveljavitveNarocila.NiDoloceno) : S37RazlogRazveljavitveNarocila.NiDoloceno,
                         RazlogRazveljavitve = appointment.CancellationReasonDescription,
                         RazveljaviteljInstitucijaBpi = appointment.CancelReferralFacilityCode,
                         RazveljaviteljInstitucijaSpecificenBpi = appointment.CancelReferralFacilitySpecificCode,
@@ -1652,8 +1650,8 @@ namespace TALRITIX.eHealth.IK.Helpers
                         KontrolniPregled = appointment.ControlExam,
                         ZahtevanZdravnik = appointment.WantsSpecificDoctor,
                         SeznanjenZDrugimiTermini = appointment.WasInformedOfOthers,
-                        MedicinskoPogojeno = appointment.MedicallyConditionedSpecified ? ((string)appointment.MedicallyConditioned.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S39MedicinskoPogojeno.NiDoloceno) : S39MedicinskoPogojeno.Null,
-                        ZahtevaPacienta = appointment.RequestedByPatientSpecified && appointment.RequestedByPatientCodeSpecified ? ((string)appointment.RequestedByPatientCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S38ZeljePacienta.NiDoloceno) : S38ZeljePacienta.Null,
+                        MedicinskoPogojeno = appointment.MedicallyConditionedSpecified ? ((string)appointment.MedicallyConditioned.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S39MedicinskoPogojeno.NiDoloceno) : S39MedicinskoPogojeno.NiDoloceno,
+                        ZahtevaPacienta = appointment.RequestedByPatientSpecified && appointment.RequestedByPatientCodeSpecified ? ((string)appointment.RequestedByPatientCode.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S38ZeljePacienta.NiDoloceno) : S38ZeljePacienta.NiDoloceno,
                         StoritevNr = appointment.MedicalProcedureIsNRSpecified ? new NullableBoolean
                         {
                             Vrednost = appointment.MedicalProcedureIsNR
@@ -1722,7 +1720,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                         PredhodnaNujnost = change.OldUrgencyTypeSpecified ? ((string)change.OldUrgencyType.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S22StopnjaNujnosti.Redno) : S22StopnjaNujnosti.Redno,
                         Nujnost = change.NewUrgencyTypeSpecified ? ((string)change.NewUrgencyType.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S22StopnjaNujnosti.Redno) : S22StopnjaNujnosti.Redno,
                         PreklicalBpi = change.CancelledBy,
-                        RazlogPreklica = change.CancellationReferralReasonTypeSpecified ? ((string)change.CancellationReferralReasonType.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S36RazlogRazveljavitveNapotnice.NiDoloceno) : S36RazlogRazveljavitveNapotnice.Null,
+                        RazlogPreklica = change.CancellationReferralReasonTypeSpecified ? ((string)change.CancellationReferralReasonType.GetXmlEnumAttribute()).EnumTryParseByIntegerStringValue(S36RazlogRazveljavitveNapotnice.NiDoloceno) : S36RazlogRazveljavitveNapotnice.NiDoloceno,
                         OpombaPreklica = change.CancelReferralDescription
                     };
 
@@ -1765,8 +1763,8 @@ namespace TALRITIX.eHealth.IK.Helpers
                 AppointmentUniqueIdentifier = rezerviranTermin.IdTermina,
                 NewAppointmentDate = novRezerviranTermin.Datum,
                 NewAppointmentDateSpecified = novRezerviranTermin.Datum != default(DateTime),
-                RequestedByPatientCode = (zahtevaPacienta == S38ZeljePacienta.Null) ? (string)null : zahtevaPacienta.GetXmlValue(),
-                MedicallyConditionedCode = (medicinskoPogojeno == S39MedicinskoPogojeno.Null) ? (string)null : medicinskoPogojeno.GetXmlValue(),
+                RequestedByPatientCode = (zahtevaPacienta == S38ZeljePacienta.NiDoloceno) ? (string)null : zahtevaPacienta.GetXmlValue(),
+                MedicallyConditionedCode = (medicinskoPogojeno == S39MedicinskoPogojeno.NiDoloceno) ? (string)null : medicinskoPogojeno.GetXmlValue(),
                 ResponseCode = ((S23StatusTermina?)novRezerviranTermin.Status).GetXmlValue(),
                 UrgencyTypeCode = ((int)novRezerviranTermin.Nujnost).ToString(),
                 OfficeNotes = novRezerviranTermin.Pacient.PisarnaOpombe,

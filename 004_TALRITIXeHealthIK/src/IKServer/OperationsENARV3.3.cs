@@ -359,12 +359,12 @@ namespace TALRITIX.eHealth.IK.IKServer
                 // These two blocks fill whichever status is still default from the other. If both
                 // are set and differ, both are kept as they are. If both are default, neither
                 // changes.
-                if (odgovor.Napotnica != null && odgovor.Napotnica.Status == default(S17StatusNapotnice) && odgovor.StatusNapotnice != default(S17StatusNapotnice))
+                if (odgovor.Napotnica != null && odgovor.Napotnica.Status == default(S26StatusNapotnice) && odgovor.StatusNapotnice != default(S26StatusNapotnice))
                 {
                     odgovor.Napotnica.Status = odgovor.StatusNapotnice;
                 }
 
-                if (odgovor.Napotnica != null && odgovor.StatusNapotnice == default(S17StatusNapotnice) && odgovor.Napotnica.Status != default(S17StatusNapotnice))
+                if (odgovor.Napotnica != null && odgovor.StatusNapotnice == default(S26StatusNapotnice) && odgovor.Napotnica.Status != default(S26StatusNapotnice))
                 {
                     odgovor.StatusNapotnice = odgovor.Napotnica.Status;
                 }
@@ -382,12 +382,12 @@ namespace TALRITIX.eHealth.IK.IKServer
                 }
 
                 // Same status sync as for Napotnica, applied to the work order.
-                if (odgovor.DelovniNalog != null && odgovor.DelovniNalog.Status == default(S17StatusNapotnice) && odgovor.StatusNapotnice != default(S17StatusNapotnice))
+                if (odgovor.DelovniNalog != null && odgovor.DelovniNalog.Status == default(S26StatusNapotnice) && odgovor.StatusNapotnice != default(S26StatusNapotnice))
                 {
                     odgovor.DelovniNalog.Status = odgovor.StatusNapotnice;
                 }
 
-                if (odgovor.DelovniNalog != null && odgovor.StatusNapotnice == default(S17StatusNapotnice) && odgovor.DelovniNalog.Status != default(S17StatusNapotnice))
+                if (odgovor.DelovniNalog != null && odgovor.StatusNapotnice == default(S26StatusNapotnice) && odgovor.DelovniNalog.Status != default(S26StatusNapotnice))
                 {
                     odgovor.StatusNapotnice = odgovor.DelovniNalog.Status;
                 }

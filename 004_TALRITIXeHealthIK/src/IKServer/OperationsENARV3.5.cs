@@ -53,7 +53,7 @@ namespace TALRITIX.eHealth.IK.IKServer
             // SplosnaIzjema straight to the caller instead of going through that wrapper's
             // handling. It also means the NEPODANO branch of the Action mapping below is never
             // taken.
-            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NEPODANO)
+            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NiDoloceno)
             {
                 throw new SplosnaIzjema("Akcija za prekinitev napotnice mora biti določena.");
             }
@@ -76,7 +76,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                         HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId,
                         AppointmentUniqueIdentifier = terminId,
-                        Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NEPODANO
+                        Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NiDoloceno
                         ? (prekinitevNapotniceAkcija.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute<TerminationActionType>(TerminationActionType.Item1)
                         : default(TerminationActionType)
                     };

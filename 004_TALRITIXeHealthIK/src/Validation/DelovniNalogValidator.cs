@@ -55,7 +55,7 @@ namespace TALRITIX.eHealth.IK.Validation
 
                 // An organisation without an address is accepted. An address whose region is
                 // Unknown is not.
-                if (delovniNalog.Napotovalec.Institucija.Naslov != null && delovniNalog.Napotovalec.Institucija.Naslov.Regija == S30Regija.Unknown)
+                if (delovniNalog.Napotovalec.Institucija.Naslov != null && delovniNalog.Napotovalec.Institucija.Naslov.Regija == S34Regija.Null)
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjka podatek o regiji organizacije napotovalca.", delovniNalog.Id);
 
                 // This has the same exemptions as the authorisation check, and it applies only

@@ -37,7 +37,7 @@ namespace TALRITIX.eHealth.IK.Validation
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa manjkajo podatki o predpisanem zdravilu.");
 
                     // Unknown means no prescription type was chosen.
-                    if (izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa == Model.Enum.S15TipPredpisa.Unknown)
+                    if (izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa == Model.Enum.S15TipPredpisa.Null)
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa ni naveden tip predpisanega zdravila.");
 
                     ZdraviloValidator.Validate(izdanoZdravilo.OstaliPodatkiPredpisa.Zdravilo, izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa, "Izdano zdravilo brez el. predpisa");

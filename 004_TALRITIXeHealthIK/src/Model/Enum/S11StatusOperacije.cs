@@ -18,7 +18,22 @@ namespace TALRITIX.eHealth.IK.Model.Enum
         /// <summary>
         /// PRIŠLO JE do opozorila. Pregled zapisov v tabeli ErrorLog
         /// </summary>
-        Opozorilo = 2
+        Opozorilo = 2,
+
+        /// <summary>
+        /// Uporabnik ni prijavljen (status prijave)
+        /// </summary>
+        NiPrijavljen = 3,
+
+        /// <summary>
+        /// Operacija je zavrnjena, ker uporabnik ni prijavljen
+        /// </summary>
+        ZavrnjenaOperacija = 4,
+
+        /// <summary>
+        /// Uporabnik ni prijavljen (zVEM Connect)
+        /// </summary>
+        Neavtoriziran = 5
     }
 
 }
