@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
-using TALRITIX.eHealth.IK.Helpers.Execution;
+using static TALRITIX.eHealth.IK.Helpers.Execution;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Services;
 

@@ -350,7 +350,7 @@ namespace TALRITIX.eHealth.IK.DigSig.PinCaching
         /// Updates the configuration params.
         /// </summary>
         /// <param name="konfiguracija"></param>
-        public void UpdateConfigurationData(Konfiguracija konfiguracija)
+        public void UpdateConfigurationData(Konfiguracija.Konfiguracija konfiguracija)
         {
             int tempResponseDelay = this.PipeResponseDelayDefault;
             bool tempCheckThreadEnabled = this.CheckThreadEnabledDefault;
