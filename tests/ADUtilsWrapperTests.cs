@@ -1,17 +1,19 @@
 using System;
+using System.Linq;
 using ADUtilsWrapper;
 using Xunit;
 
 namespace Tests
 {
-    // Runs against the test directory of stubs/setup-20-directory.sh (slapd on 127.0.0.1:389, domain
-    // ehealth.test). Under Mono, DirectoryEntry reads LDAP://ehealth.test/RootDSE as the base DN "RootDSE"
+    // Runs against the test directory of stubs/setup-20-directory.sh (samba AD DC on 127.0.0.1:389,
+    // domain ehealth.test). Under Mono, DirectoryEntry reads LDAP://ehealth.test/RootDSE as the base DN "RootDSE"
     // (refused by the server), so the jobs name the domain "ehealth.test/?", whose path Mono's LDAP URL
     // parser takes as the root DSE.
     public class ADUtilsWrapperTests
     {
         const string Domain = "ehealth.test/?";
-        const string AnaDn = "CN=Ana Novak,CN=Users,DC=ehealth,DC=test";
+        // Mono binds with a simple bind, which AD takes for a user principal name, not a bare account name.
+        const string Ana = "ana@ehealth.test";
 
         static I_ADUtilsWrapper Create() => new ADUtilsWrapperFactory().CreateInstance();
 
@@ -34,11 +36,11 @@ namespace Tests
         public void AuthenticateUser_AcceptsRightPasswordOnly()
         {
             var wrapper = Create();
-            var right = wrapper.AuthenticateUser(Domain, AnaDn, "Geslo.Ana1");
+            var right = wrapper.AuthenticateUser(Domain, Ana, "Geslo.Ana1");
             Assert.True(right.OperationStatus, right.ErrorMessage);
             Assert.Null(right.ErrorMessage);
 
-            var wrong = wrapper.AuthenticateUser(Domain, AnaDn, "wrong");
+            var wrong = wrapper.AuthenticateUser(Domain, Ana, "wrong");
             Assert.False(wrong.OperationStatus);
             Assert.Equal("LDAP napaka (splošna): Invalid Credentials", wrong.ErrorMessage);
         }
@@ -47,8 +49,10 @@ namespace Tests
         public void GetGroupsForDomainUser_FindsUserAndRejectsUnknown()
         {
             var wrapper = Create();
-            // slapd has no in-chain rule 1.2.840.113556.1.4.1941: the filter is undefined, no group matches.
-            Assert.Empty(wrapper.GetGroupsForDomainUser(Domain, "ana"));
+            var groups = wrapper.GetGroupsForDomainUser(Domain, "ana");
+            // infSSO through Zdravniki, found by the in-chain rule.
+            Assert.Equal(new[] { "Zdravniki", "infSSO" }, groups.Select(g => g.SamAccountName).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.All(groups, g => Assert.Equal("ehealth.test EHEALTH", g.DomainName + " " + g.DomainNetBiosName));
             Assert.Equal("Neveljavno/neznano uporabniško ime.", Error(() => wrapper.GetGroupsForDomainUser(Domain, "nobody")));
         }
 
@@ -57,8 +61,8 @@ namespace Tests
         {
             var wrapper = Create();
             Assert.Equal("infSSO", wrapper.GetDefaultSsoLadpGroupName());
-            // Group and user are found; membership is false here for lack of the in-chain rule (see above).
-            Assert.False(wrapper.IsSsoEnabledForDomainUser(Domain, "ana"));
+            Assert.True(wrapper.IsSsoEnabledForDomainUser(Domain, "ana"));
+            Assert.False(wrapper.IsSsoEnabledForDomainUser(Domain, "bojan"));
             Assert.Equal("Neveljavno/neznano ime uporabniške skupine.", Error(() => wrapper.IsSsoEnabledForDomainUser(Domain, "ana", "nosuchgroup")));
         }
 
