@@ -2,7 +2,8 @@
 // query, conversation and audit log: one registry of prescription packages, dispensations,
 // conversations, system messages and audit entries, shared by the SOAP services in ERecepti*.cs.
 // Prepare assigns package and item ids into the CDA; submit stores CDA, signature and metadata;
-// cancel, refuse and dispense change the item statuses; queries answer from what is stored.
+// cancel, refuse and dispense change the item statuses; queries answer from what is stored. Ids
+// count up from the start of the stand-in (P1001, R1002, ...), so a fresh stand-in gives the same ids.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -53,7 +54,7 @@ namespace EHealthServer
         static int next = 1000;
         public static readonly object Lock = new object();
 
-        public static string NewId(string kind) => kind + DateTime.Now.ToString("yyMMdd") + (++next);
+        public static string NewId(string kind) => kind + (++next);
 
         public static XElement Id(string root, string extension) => new XElement(Hl7 + "id", new XAttribute("root", Prefix + root), new XAttribute("extension", extension));
 

@@ -72,6 +72,9 @@ namespace EHealthServer
             if (warnings.Count > 0)
                 return new XElement(E + "preparePrescriptionResponse", new XElement(E + "cdadocument", request.Value), warnings);
 
+            // Interactions the prescriber did not check are only a warning.
+            if (cda.Root.Elements(Hl7 + "templateId").Any(t => (string)t.Attribute("root") == Prefix + "16" && (string)t.Attribute("extension") == "N"))
+                warnings.Add(Warning("W", "WARN_INTERACTIONS", "Interakcije med zdravili niso preverjene."));
             var packageId = IdOf(cda, "19") ?? NewId("P");
             if (IdOf(cda, "19") == null) InsertId(cda.Root, Id("19", packageId));
             foreach (var sa in Prescriptions(cda).Where(sa => ChildId(sa, "18") == null))
@@ -82,7 +85,7 @@ namespace EHealthServer
             var text = cda.Declaration + cda.ToString();
             Prepared[packageId] = new Document { Id = packageId, Kind = "P", Cda = text, PatientId = patient };
             AddAudit(User.person, User.organization, "PRESCRIBE", patient, "Priprava paketa " + packageId);
-            return new XElement(E + "preparePrescriptionResponse", new XElement(E + "cdadocument", text));
+            return new XElement(E + "preparePrescriptionResponse", new XElement(E + "cdadocument", text), warnings);
         }
 
         XElement Prescribe(XElement request)
@@ -104,7 +107,7 @@ namespace EHealthServer
                 Items[id] = new Item { Id = id, PackageId = packageId, Name = ItemName(sa), Code = ItemCode(sa) };
             }
             AddAudit(User.person, User.organization, "PRESCRIBE", document.PatientId, "Oddaja paketa " + packageId);
-            return Text("prescribeResponse", packageId);
+            return Text("prescribeResponse", "");
         }
 
         /// <summary>Cancel or refusal: the items the document names get the new status.</summary>
@@ -126,7 +129,7 @@ namespace EHealthServer
                 if (User.person != package.AuthorBpi) Notify(item, "Predpis " + id + ": " + status + " (" + item.Reason + ")");
             }
             AddAudit(User.person, User.organization, operation, package.PatientId, status + " " + string.Join(",", ids));
-            return Text(response, packageId);
+            return Text(response, "");
         }
     }
 
@@ -185,7 +188,7 @@ namespace EHealthServer
             Documents[id] = new Document { Id = id, Kind = "I", Cda = (string)request.Element(E + "cdaDocument"), Signature = signature, PatientId = prepared.PatientId, AuthorBpi = User.person, InstitutionBpi = User.organization, Date = DateTime.Now };
             Prepared.Remove(id);
             AddAudit(User.person, User.organization, "DISPENSE", prepared.PatientId, status + " " + string.Join(",", items));
-            return Text("dispenseResponse", id);
+            return Text("dispenseResponse", "");
         }
 
         XElement Cancel(XElement request)
@@ -200,7 +203,7 @@ namespace EHealthServer
                 Notify(item, "Predpis " + item.Id + ": izdaja razveljavljena (" + Reason(cda) + ")");
             }
             AddAudit(User.person, User.organization, "DISPENSE_CANCEL", dispensation.PatientId, "Razveljavitev izdaje " + id);
-            return Text("dispenseResponse", id);
+            return Text("dispenseResponse", "");
         }
     }
 }
