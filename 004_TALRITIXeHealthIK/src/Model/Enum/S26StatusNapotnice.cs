@@ -18,7 +18,7 @@ namespace TALRITIX.eHealth.IK.Model.Enum
         Neznan = 0,
         [Description("Izdana")]
         [XmlValue(Value = "at0020")]
-        [XmlValueNumeric(Value = "2")]
+        [XmlValueNumeric(Value = "1")]
         Izdana = 1,
         [Description("Vpisana")]
         [XmlValue(Value = "at0022")]

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using TALRITIX.eHealth.IK.PrescribeService;
 
 // Ignore Spelling: Izjema
 
