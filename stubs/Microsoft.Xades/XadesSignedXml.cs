@@ -52,6 +52,15 @@ namespace Microsoft.Xades
         }
     }
 
+    /// <summary>The reference type of a ds:Manifest, which SignedXml does not name.</summary>
+    public static class SignedXmlUrls
+    {
+        extension(SignedXml)
+        {
+            public static string XmlDsigManifestUrl => "http://www.w3.org/2000/09/xmldsig#Manifest";
+        }
+    }
+
     /// <summary>A ds:Object holding XAdES qualifying properties.</summary>
     public class XadesObject
     {

@@ -183,7 +183,7 @@ namespace TALRITIX.eHealth.IK.DigSig
         /// <returns>decimal value of number</returns>
         private static BigInteger Hex2Decimal(string hexNumber)
         {
-            var reverseChars = hexNumber.ToCharArray().Reverse();
+            var reverseChars = hexNumber.ToCharArray().AsEnumerable().Reverse();
             BigInteger multiplier = 1;
             BigInteger result = 0;
             foreach (var character in reverseChars)
@@ -192,7 +192,7 @@ namespace TALRITIX.eHealth.IK.DigSig
                 if (int.TryParse(character.ToString(), NumberStyles.HexNumber, CultureInfo.CurrentCulture, out parsedNumber))
                 {
                     result += (BigInteger)parsedNumber * multiplier;
-                    multiplier = BigInteger.LeftShift(multiplier, 4);
+                    multiplier = multiplier << 4;
                 }
                 else
                 {
