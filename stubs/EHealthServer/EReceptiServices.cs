@@ -48,7 +48,7 @@ namespace EHealthServer
 
     public class EReceptiPrescribe : EReceptiService
     {
-        public override IEnumerable<string> Paths => new[] { "/erecept/prescribe" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/prescribeService" };
 
         protected override XElement Answer(string operation, XElement request)
         {
@@ -135,7 +135,7 @@ namespace EHealthServer
 
     public class EReceptiDispense : EReceptiService
     {
-        public override IEnumerable<string> Paths => new[] { "/erecept/dispense" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/dispenseService" };
 
         protected override XElement Answer(string operation, XElement request)
         {
@@ -212,7 +212,7 @@ namespace EHealthServer
 {
     public class EReceptiQuery : EReceptiService
     {
-        public override IEnumerable<string> Paths => new[] { "/erecept/query" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/queryService" };
 
         protected override XElement Answer(string operation, XElement request)
         {
@@ -274,7 +274,7 @@ namespace EHealthServer
 
     public class EReceptiConversation : EReceptiService
     {
-        public override IEnumerable<string> Paths => new[] { "/erecept/conversation" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/conversationService" };
 
         protected override XElement Answer(string operation, XElement request)
         {
@@ -333,7 +333,7 @@ namespace EHealthServer
 
     public class EReceptiAuditLog : EReceptiService
     {
-        public override IEnumerable<string> Paths => new[] { "/erecept/audit" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/auditLogQueryService" };
 
         protected override XElement Answer(string operation, XElement request)
         {

@@ -1,7 +1,7 @@
 // Stand-in for the stylesheet service of the national e-prescription system: the visualisation
 // stylesheet of a document type (TransformationUrl?tip=..&version=..) and its current version
-// (TransformationVersionUrl?tip=..). The stylesheet is a plain XSLT that renders the HL7 CDA of a
-// prescription package, dispensation, cancellation or refusal as HTML.
+// (TransformationVersionUrl?tip=..), under the e-prescription base as trans and transversion. The
+// stylesheet is a plain XSLT that renders the HL7 CDA of a prescription package, dispensation, cancellation or refusal as HTML.
 using System.Collections.Generic;
 
 namespace EHealthServer
@@ -10,12 +10,12 @@ namespace EHealthServer
     {
         const string Version = "1.0";
 
-        public override IEnumerable<string> Paths => new[] { "/erecept/transformation" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/trans" };
 
         public override void Handle(Exchange x)
         {
             var tip = x.Context.Request.QueryString["tip"] ?? "";
-            if (x.Path.TrimEnd('/').EndsWith("/version")) { x.Reply(200, "text/plain", Version); return; }
+            if (x.Path.TrimEnd('/').EndsWith("/transversion")) { x.Reply(200, "text/plain", Version); return; }
             var version = x.Context.Request.QueryString["version"];
             if (version != null && version != Version) { x.Reply(404, "text/plain", "no stylesheet " + tip + " " + version); return; }
             x.Reply(200, "text/xml", Stylesheet.Replace("@tip", System.Security.SecurityElement.Escape(tip)));

@@ -1,5 +1,5 @@
 // Stand-in for the national contact point for cross-border e-prescriptions (SiNCP, REST under
-// /sincp/api/v1): it answers for the foreign countries from a registry of their patients and
+// sincpService/api/v1 of the e-prescription base): it answers for the foreign countries from a registry of their patients and
 // prescriptions (L3 CDA documents built from the registry), finds patients by identifier, lists a
 // patient's prescriptions, hands out a document and records submitted and discarded dispensations,
 // which make the prescription not dispensable and dispensable again.
@@ -49,7 +49,7 @@ namespace EHealthServer
                 Doctor = "Marko Kovač", Organization = "Dom zdravlja Zagreb", Date = new DateTime(2026, 12, 1) },
         };
 
-        public override IEnumerable<string> Paths => new[] { "/sincp/api/v1" };
+        public override IEnumerable<string> Paths => new[] { "/ePrescription-ws/sincpService/api/v1" };
 
         public override void Handle(Exchange x)
         {
