@@ -1,4 +1,4 @@
-namespace TALRITIX.eHealth.IK.Model.Vmesniki.DigitalniPodpisi
+namespace TALRITIX.eHealth.IK.Model.DigitalniPodpisi
 {
 	/// <summary>
 	/// Lokacija vidnega podpisa v PDF dokumentu.
