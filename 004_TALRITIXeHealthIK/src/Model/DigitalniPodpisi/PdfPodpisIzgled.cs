@@ -1,6 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+using TALRITIX.eHealth.IK.Model.Vmesniki.DigitalniPodpisi;
+
 namespace TALRITIX.eHealth.IK.Model.DigitalniPodpisi
 {
     /// <summary>

@@ -1,4 +1,4 @@
-namespace TALRITIX.eHealth.IK.Model.DigitalniPodpisi
+namespace TALRITIX.eHealth.IK.Model.Vmesniki.DigitalniPodpisi
 {
 	/// <summary>
 	/// Lokacija vidnega podpisa v PDF dokumentu.
