@@ -14,6 +14,7 @@ using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.Certifikati;
 using TALRITIX.eHealth.IK.Model.DigitalniPodpisi;
+using TALRITIX.eHealth.IK.Model.Vmesniki.DigitalniPodpisi;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using log4net;

@@ -3,6 +3,7 @@ namespace TALRITIX.eHealth.IK.Vmesniki
     using Model;
     using Model.Enum;
     using Model.DigitalniPodpisi;
+    using Model.Vmesniki.DigitalniPodpisi;
 
     /// <summary>
     /// Certificate selection, lookup, checking and PDF signing. Each typed method has an Xml twin
