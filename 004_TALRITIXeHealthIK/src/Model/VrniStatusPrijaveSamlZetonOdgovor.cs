@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using conf = TALRITIX.eHealth.IK.Konfiguracija.IKConfig.Konfiguracija;
 
 namespace TALRITIX.eHealth.IK.Model
 {

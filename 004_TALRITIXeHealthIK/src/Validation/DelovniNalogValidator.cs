@@ -21,7 +21,7 @@ namespace TALRITIX.eHealth.IK.Validation
             if (delovniNalog == null)
                 throw new SplosnaIzjema("Delovni nalog ni podan.");
 
-            if(tipOperacije == OperacijeNapotnica.Unknown || tipOperacije == OperacijeNapotnica.Popravek)
+            if(tipOperacije == OperacijeNapotnica.Oddaja || tipOperacije == OperacijeNapotnica.Popravek)
             {
                 if (tipOperacije == OperacijeNapotnica.Popravek && string.IsNullOrEmpty(delovniNalog.Id))
                     throw new SplosnaIzjema("Za popravek delovnega naloga je potrebno podati enolično identifikacijo.");
@@ -47,15 +47,15 @@ namespace TALRITIX.eHealth.IK.Validation
                 {
                     // For Popravek, only a verzija below 1 blocks. A null verzija counts as 1, so
                     // 0 throws while null or 2 pass.
-                    if(tipOperacije == OperacijeNapotnica.Unknown)
+                    if(tipOperacije == OperacijeNapotnica.Oddaja)
                         throw new SplosnaIzjema($"Ustvarjanje delovnega naloga za organizacijo ({delovniNalog.Napotovalec.Institucija.IdBPI}) ni dovoljeno.", delovniNalog.Id);
                     else if(verzija.GetValueOrDefault(1) < 1)
                         throw new SplosnaIzjema($"Popravljanje delovnega naloga za organizacijo ({delovniNalog.Napotovalec.Institucija.IdBPI}) ni dovoljeno.", delovniNalog.Id);
                 }
 
                 // An organisation without an address is accepted. An address whose region is
-                // Unknown is not.
-                if (delovniNalog.Napotovalec.Institucija.Naslov != null && delovniNalog.Napotovalec.Institucija.Naslov.Regija == S30Regija.Unknown)
+                // Null is not.
+                if (delovniNalog.Napotovalec.Institucija.Naslov != null && delovniNalog.Napotovalec.Institucija.Naslov.Regija == S34Regija.Null)
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjka podatek o regiji organizacije napotovalca.", delovniNalog.Id);
 
                 // This has the same exemptions as the authorisation check, and it applies only
@@ -64,7 +64,7 @@ namespace TALRITIX.eHealth.IK.Validation
                 {
                     if (delovniNalog.Napotovalec.Zdravnik.IdBPI != uporabnikIdBPI)
                     {
-                        if(tipOperacije == OperacijeNapotnica.Unknown)
+                        if(tipOperacije == OperacijeNapotnica.Oddaja)
                             throw new SplosnaIzjema($"Ustvarjanje delovnega naloga s strani drugega uporabnika ({delovniNalog.Napotovalec.Zdravnik.IdBPI}) ni dovoljeno. Delovni nalog lahko ustvarja samo uporabnik z BPI = {uporabnikIdBPI}.");
                         else if(verzija.GetValueOrDefault(1) < 1)
                             throw new SplosnaIzjema($"Popravljanje delovnega naloga s strani drugega uporabnika ({delovniNalog.Napotovalec.Zdravnik.IdBPI}) ni dovoljeno. Delovni nalog lahko popravlja samo uporabnik z BPI = {uporabnikIdBPI}.");

@@ -36,8 +36,8 @@ namespace TALRITIX.eHealth.IK.Validation
                     if (izdanoZdravilo.OstaliPodatkiPredpisa == null || izdanoZdravilo.OstaliPodatkiPredpisa.Zdravilo == null)
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa manjkajo podatki o predpisanem zdravilu.");
 
-                    // Unknown means no prescription type was chosen.
-                    if (izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa == Model.Enum.S15TipPredpisa.Unknown)
+                    // Null means no prescription type was chosen.
+                    if (izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa == Model.Enum.S15TipPredpisa.Null)
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa ni naveden tip predpisanega zdravila.");
 
                     ZdraviloValidator.Validate(izdanoZdravilo.OstaliPodatkiPredpisa.Zdravilo, izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa, "Izdano zdravilo brez el. predpisa");

@@ -15,7 +15,7 @@ namespace TALRITIX.eHealth.IK.Validation
 
         /// <summary>
         /// Checks run in order and the first failure throws SplosnaIzjema, so its message is the
-        /// one the caller sees. Operation types other than Vnos, Popravek and Razveljavitev are
+        /// one the caller sees. Operation types other than Oddaja, Popravek and Razveljavitev are
         /// rejected.
         /// </summary>
         public static void Validate(Napotnica napotnica, Institucija institucija, string uporabnikIdBPI, OperacijeNapotnica tipOperacije, bool sestraAdministrator, IVarnostnaShema varnostnaShema, int? verzija = null)
@@ -25,9 +25,9 @@ namespace TALRITIX.eHealth.IK.Validation
                 throw new SplosnaIzjema("Napotnica ni podana.");
             }
 
-            // Vnos and Popravek share the completeness checks below. Popravek also needs an
+            // Oddaja and Popravek share the completeness checks below. Popravek also needs an
             // existing Id.
-            if (tipOperacije == OperacijeNapotnica.Vnos || tipOperacije == OperacijeNapotnica.Popravek)
+            if (tipOperacije == OperacijeNapotnica.Oddaja || tipOperacije == OperacijeNapotnica.Popravek)
             {
                 if (tipOperacije == OperacijeNapotnica.Popravek && string.IsNullOrEmpty(napotnica.Id))
                 {
@@ -60,7 +60,7 @@ namespace TALRITIX.eHealth.IK.Validation
                 // sestraAdministrator, and for the paper-and-electronic medium.
                 if (institucija != null && !sestraAdministrator && napotnica.Medij != S27Medij.PapirnaInElektronskaNapotnica && !varnostnaShema.HasInstitutionAuthorization(napotnica.Napotovalec.Institucija.IdBPI))
                 {
-                    if (tipOperacije == OperacijeNapotnica.Vnos)
+                    if (tipOperacije == OperacijeNapotnica.Oddaja)
                     {
                         throw new SplosnaIzjema($"Ustvarjanje napotnic za organizacijo ({napotnica.Napotovalec.Institucija.IdBPI}) ni dovoljeno.", napotnica.Id);
                     }
@@ -73,8 +73,8 @@ namespace TALRITIX.eHealth.IK.Validation
                     }
                 }
 
-                // A missing address is accepted. Only an address whose region is Nepoznana fails.
-                if (napotnica.Napotovalec.Institucija.Naslov != null && napotnica.Napotovalec.Institucija.Naslov.Regija == Regija.Nepoznana)
+                // A missing address is accepted. Only an address whose region is Null fails.
+                if (napotnica.Napotovalec.Institucija.Naslov != null && napotnica.Napotovalec.Institucija.Naslov.Regija == S34Regija.Null)
                 {
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjka podatek o regiji organizacije napotovalca.", napotnica.Id);
                 }
@@ -84,7 +84,7 @@ namespace TALRITIX.eHealth.IK.Validation
                 // case-sensitive.
                 if (!sestraAdministrator && napotnica.Medij != S27Medij.PapirnaInElektronskaNapotnica && !string.IsNullOrEmpty(uporabnikIdBPI) && napotnica.Napotovalec.Zdravnik.IdBPI != uporabnikIdBPI)
                 {
-                    if (tipOperacije == OperacijeNapotnica.Vnos)
+                    if (tipOperacije == OperacijeNapotnica.Oddaja)
                     {
                         throw new SplosnaIzjema($"Ustvarjanje napotnic s strani drugega uporabnika ({napotnica.Napotovalec.Zdravnik.IdBPI}) ni dovoljeno. Napotnice lahko ustvarja samo uporabnik z BPI = {uporabnikIdBPI}.");
                     }

@@ -16,7 +16,7 @@ namespace TALRITIX.eHealth.IK.Validation
                 throw new SplosnaIzjema(medicationDescription + " ne vsebuje podatkov o zdravilu.");
             }
 
-            if (tipPredpisa == S15TipPredpisa.Nedefiniran)
+            if (tipPredpisa == S15TipPredpisa.Null)
             {
                 throw new SplosnaIzjema(medicationDescription + " nima določenega tipa predpisa.");
             }
