@@ -281,7 +281,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 }
                 document.Add(table);
             }
-            // Same rules as age, gated on Spol not being Nedoloceno and sex being included.
+            // Same rules as age, gated on Spol not being Null and sex being included.
             if (contraindication.PodatkiSpol != null && filter != null && filter.Spol != S08Spol.Null && filter.VkljuciSpol)
             {
                 table = new PdfPTable(1);

@@ -110,7 +110,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 cell.BackgroundColor = backgroundColor;
                 table.AddCell(cell);
                 // Male and female both get the sex threshold appended. Any other Spol value, such
-                // as Ni_podatka, prints "/".
+                // as Null, prints "/".
                 cell = new PdfPCell(new Phrase(filter.Spol == Model.Enum.S08Spol.Moski ? "moški (prikazane kontraindikacije stopnje >= " + filter.SpolStopnja.GetDescription() + ")"
                     : filter.Spol == Model.Enum.S08Spol.Zenski ? "ženski (prikazane kontraindikacije stopnje >= " + filter.SpolStopnja.GetDescription() + ")" : "/", textFont));
                 cell.Border = (0);

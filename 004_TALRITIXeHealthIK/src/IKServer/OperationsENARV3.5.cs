@@ -51,7 +51,7 @@ namespace TALRITIX.eHealth.IK.IKServer
 
             // This check runs before ExecuteAndHandleErrors is entered, so a missing action throws
             // SplosnaIzjema straight to the caller instead of going through that wrapper's
-            // handling. It also means the NEPODANO branch of the Action mapping below is never
+            // handling. It also means the NiDoloceno branch of the Action mapping below is never
             // taken.
             if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NiDoloceno)
             {
