@@ -26,6 +26,7 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 using Org.BouncyCastle.X509;
 using System.Text.RegularExpressions;
+using Environment = System.Environment;
 
 namespace TALRITIX.eHealth.IK
 {

@@ -1524,7 +1524,7 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 			{
 				version = IKConfig.Konfiguracija?.KonfiguracijaNapotnice?.SamlAvtZetonRazlicica;
 			}
-			else if (application == Application.ePrescriptions)
+			else if (application == Application.ERecepti)
 			{
 				version = IKConfig.Konfiguracija?.KonfiguracijaRecepti?.SamlAvtZetonRazlicica;
 			}

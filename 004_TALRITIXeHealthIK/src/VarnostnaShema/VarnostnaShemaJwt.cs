@@ -17,6 +17,7 @@ using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using Newtonsoft.Json;
+using Environment = System.Environment;
 
 namespace TALRITIX.eHealth.IK.VarnostnaShema
 {
