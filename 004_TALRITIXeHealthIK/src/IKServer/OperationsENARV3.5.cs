@@ -12,7 +12,7 @@ using TALRITIX.eHealth.IK.Model.Osebe;
 using static TALRITIX.eHealth.IK.Model.Enum.S14VrstaIdentifikatorja;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Model.Izjeme;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Datoteke;
 using TALRITIX.eHealth.IK.Logging;
 using TALRITIX.eHealth.IK.WSUtils;

@@ -1,5 +1,5 @@
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 
 namespace TALRITIX.eHealth.IK.IKServer

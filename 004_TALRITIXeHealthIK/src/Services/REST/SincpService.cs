@@ -1,6 +1,6 @@
 using log4net;
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Properties;
 using TALRITIX.eHealth.IK.VarnostnaShema;

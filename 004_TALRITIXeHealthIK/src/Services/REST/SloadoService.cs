@@ -6,7 +6,7 @@ using System.Security;
 using System.Text;
 using System.Web.Services.Protocols;
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model.External.Messages.SLOADO;
 
 namespace TALRITIX.eHealth.IK.Services.REST

@@ -6,7 +6,7 @@ using System.Web.Services.Protocols;
 using log4net;
 using TALRITIX.eHealth.IK.Config;
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 
