@@ -11,6 +11,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Xsl;
+using XmlReader = System.Xml.XmlReader;
 using log4net.Repository.Hierarchy;
 using TALRITIX.eHealth.IK.DigSig;
 using TALRITIX.eHealth.IK.DigSig.PinCaching;

@@ -323,4 +323,150 @@ namespace TALRITIX.eHealth.IK.Model.Remote
         public string Telefon { get; set; }
         public string VrstaZdravnika { get; set; }
     }
+
+    // The e-prescription service operations FileWatcher forwards, named as the operations.
+
+    /// <summary>
+    /// Priprava paketa receptov (CDA).
+    /// </summary>
+    [Serializable]
+    public class preparePrescriptionOperation
+    {
+        public string preparePrescriptionRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Priprava izdaje zdravil (CDA).
+    /// </summary>
+    [Serializable]
+    public class prepareDispenseOperation
+    {
+        public string prepareDispenseRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Oddaja paketa receptov (DocWithSignatureParamsType as serialized XML).
+    /// </summary>
+    [Serializable]
+    public class prescribeWithSignatureOperation
+    {
+        public string prescribeWithSignatureRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Oddaja izdaje zdravil (DocWithSignatureParamsType as serialized XML).
+    /// </summary>
+    [Serializable]
+    public class dispenseWithSignatureOperation
+    {
+        public string dispenseWithSignatureRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Razveljavitev paketa receptov (DocWithSignatureParamsType as serialized XML).
+    /// </summary>
+    [Serializable]
+    public class cancelPrescriptionWithSignatureOperation
+    {
+        public string cancelPrescriptionWithSignatureRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Zavrnitev paketa receptov (DocWithSignatureParamsType as serialized XML).
+    /// </summary>
+    [Serializable]
+    public class rejectPrescriptionWithSignatureOperation
+    {
+        public string rejectPrescriptionWithSignatureRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Razveljavitev izdaje zdravil (DocWithSignatureParamsType as serialized XML).
+    /// </summary>
+    [Serializable]
+    public class cancelDispenseWithSignatureOperation
+    {
+        public string cancelDispenseWithSignatureRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Poizvedba (PrescriptionQuery).
+    /// </summary>
+    [Serializable]
+    public class customQuery
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Razširjena poizvedba (PrescriptionQuery).
+    /// </summary>
+    [Serializable]
+    public class customQueryExtended
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Izdaja po identifikaciji.
+    /// </summary>
+    [Serializable]
+    public class queryDispenseById
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Izdaja po identifikaciji izdanega zdravila.
+    /// </summary>
+    [Serializable]
+    public class queryDispenseByItemId
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Paket receptov po generirani identifikaciji.
+    /// </summary>
+    [Serializable]
+    public class queryPrescriptionByGeneratedId
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Paket receptov po identifikaciji.
+    /// </summary>
+    [Serializable]
+    public class queryPrescriptionById
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Paket receptov po identifikaciji predpisa.
+    /// </summary>
+    [Serializable]
+    public class queryPrescriptionByItemId
+    {
+        public string queryRequest { get; set; }
+    }
+
+    /// <summary>
+    /// Ping integracijskega strežnika.
+    /// </summary>
+    [Serializable]
+    public class pingIKServer
+    {
+        public string application { get; set; }
+    }
+
+    /// <summary>
+    /// Ping zalednega sistema eRecept.
+    /// </summary>
+    [Serializable]
+    public class ping
+    {
+        public string application { get; set; }
+    }
 }
