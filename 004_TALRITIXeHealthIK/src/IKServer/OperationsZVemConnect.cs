@@ -79,7 +79,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 Log.Info($"Izvajam prijavo na VS za ustanovo '{institucija?.ToString()}' in uporabnika '{zdravstveniDelavec?.ToString()}' z uporabo {virCertifikata} certifikata na PK.");
             }
 
-            return Execution.ExecuteAndHandleErrors(result =>
+            return Execution.ExecuteAndHandleErrors(() =>
             {
                 bool listenerStarted = false;
                 X509Certificate2 clientCert = null;
