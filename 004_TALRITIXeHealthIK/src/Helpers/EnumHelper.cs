@@ -3,7 +3,7 @@ namespace TALRITIX.eHealth.IK.Helpers
     /// <summary>
     /// Definira pomozne funkcije, ki delajo na vrednostih tipa enum.
     /// </summary>
-    internal class EnumHelper
+    internal static class EnumHelper
     {
         /// <summary>
         /// Pretvori niz v vrednost tipa "enum"
@@ -12,7 +12,7 @@ namespace TALRITIX.eHealth.IK.Helpers
         /// <param name="strEnumValue">Niz, ki se pretvori v vrednost tipa "enum"</param>
         /// <param name="defaultValue">Vrednost, ki se vrne, ce niza ni mogoce pretvoriti</param>
         /// <returns>Pretvorjena vrednost ali privzeta vrednost</returns>
-        public static TEnum ToEnum<TEnum>(string strEnumValue, TEnum defaultValue)
+        public static TEnum ToEnum<TEnum>(this string strEnumValue, TEnum defaultValue)
         {
             if ((!string.IsNullOrEmpty(strEnumValue)) && (System.Enum.IsDefined(typeof(TEnum), strEnumValue)))
             {
