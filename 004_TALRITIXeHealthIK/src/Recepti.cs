@@ -1,4 +1,5 @@
 using System;
+using XmlReader = System.Xml.XmlReader;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
@@ -11,7 +12,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Xsl;
-using XmlReader = System.Xml.XmlReader;
 using log4net.Repository.Hierarchy;
 using TALRITIX.eHealth.IK.DigSig;
 using TALRITIX.eHealth.IK.DigSig.PinCaching;
