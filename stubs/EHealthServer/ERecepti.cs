@@ -46,6 +46,13 @@ namespace EHealthServer
             public DateTime Time;
         }
 
+        /// <summary>The national medicinal products database (CBZ): code -> name, short name, ATC, ATC name, form code, form name, EAN, pack.</summary>
+        public static readonly Dictionary<string, string[]> Drugs = new Dictionary<string, string[]>
+        {
+            ["012345"] = new[] { "Lekadol 500 mg tablete", "Lekadol", "N02BE01", "paracetamol", "10219000", "tableta", "3838989512345", "20 tablet" },
+            ["054321"] = new[] { "Amoksiklav 875 mg/125 mg filmsko obložene tablete", "Amoksiklav", "J01CR02", "amoksicilin in zaviralec beta-laktamaz", "10221000", "filmsko obložena tableta", "3838989554321", "14 tablet" },
+        };
+
         public static readonly Dictionary<string, Document> Prepared = new Dictionary<string, Document>();
         public static readonly Dictionary<string, Document> Documents = new Dictionary<string, Document>();
         public static readonly Dictionary<string, Item> Items = new Dictionary<string, Item>();

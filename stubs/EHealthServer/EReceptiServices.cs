@@ -237,6 +237,15 @@ namespace EHealthServer
                 case "customQuery":
                 case "customQueryExtended":
                     return Text("customQueryResponse", Search(XDocument.Parse(request.Value)));
+                case "cbzData":
+                    if (!Drugs.TryGetValue(id, out var drug)) throw new InvalidOperationException("Zdravilo " + id + " ne obstaja v CBZ.");
+                    return Text("cbzDataResp", new XElement("Zdravilo",
+                        new XElement("NacionalnaSifraZdravila", id), new XElement("ImeZdravila", drug[1]), new XElement("PoimenovanjeZdravila", drug[0]),
+                        new XElement("KratkoPoimenovanjeZdravila", drug[1]), new XElement("EANOznaka", drug[6]),
+                        new XElement("ATC", new XElement("AtcOznaka", drug[2]), new XElement("SloNazivAtc", drug[3])),
+                        new XElement("FarmacevtskaOblika", new XElement("SifraFO", drug[4]), new XElement("SloNazivFO", drug[5])),
+                        new XElement("KolicinaOEZzaAplikacijo", "1"), new XElement("OEZzaAplikacijo", new XElement("SifraOEZ", "1"), new XElement("OznakaOEZ", drug[5])),
+                        new XElement("Pakiranje", drug[7])).ToString());
                 case "ping":
                     return new XElement(E + "pingResponse", new XElement(E + "return", "eRecept " + DateTime.Now.ToString("s")));
             }
