@@ -87,11 +87,13 @@ namespace EHealthServer
         public static string Reason(XDocument cda) =>
             cda.Root.Descendants(Hl7 + "section").Elements(Hl7 + "text").FirstOrDefault()?.Value;
 
-        public static string ItemName(XElement prescription) =>
-            prescription.Descendants(Hl7 + "manufacturedMaterial").Elements(Hl7 + "name").FirstOrDefault()?.Value;
+        /// <summary>The medicine of a prescription: a labeled drug (code, given name) or a magistral material.</summary>
+        static XElement Product(XElement prescription) =>
+            prescription.Descendants().FirstOrDefault(e => e.Name == Hl7 + "manufacturedLabeledDrug" || e.Name == Hl7 + "manufacturedMaterial");
 
-        public static string ItemCode(XElement prescription) =>
-            (string)prescription.Descendants(Hl7 + "manufacturedMaterial").Elements(Hl7 + "code").FirstOrDefault()?.Attribute("code");
+        public static string ItemName(XElement prescription) => Product(prescription)?.Element(Hl7 + "name")?.Value.Trim();
+
+        public static string ItemCode(XElement prescription) => (string)Product(prescription)?.Element(Hl7 + "code")?.Attribute("code");
 
         /// <summary>The caller's BPI and organisation from the SOAP security header.</summary>
         public static (string person, string organization, string organizationName, bool returnSignature) Caller(XDocument envelope)

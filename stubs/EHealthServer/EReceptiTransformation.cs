@@ -50,8 +50,8 @@ namespace EHealthServer
       <xsl:for-each select=""//hl7:entry/hl7:substanceAdministration | //hl7:entry/hl7:supply"">
         <tr>
           <td><xsl:for-each select=""hl7:id""><xsl:value-of select=""@extension""/><xsl:text> </xsl:text></xsl:for-each></td>
-          <td><xsl:value-of select="".//hl7:manufacturedMaterial/hl7:name""/></td>
-          <td><xsl:value-of select="".//hl7:manufacturedMaterial/hl7:code/@code""/></td>
+          <td><xsl:value-of select="".//hl7:manufacturedLabeledDrug/hl7:name | .//hl7:manufacturedMaterial/hl7:name""/></td>
+          <td><xsl:value-of select="".//hl7:manufacturedLabeledDrug/hl7:code/@code | .//hl7:manufacturedMaterial/hl7:code/@code""/></td>
           <td><xsl:value-of select="".//hl7:quantity/@value""/><xsl:text> </xsl:text><xsl:value-of select="".//hl7:quantity/@unit""/></td>
           <td><xsl:value-of select="".//hl7:text""/></td>
         </tr>
