@@ -8,7 +8,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Threading.Tasks;
 using System.Threading;
 
 namespace EHealthServer
@@ -22,13 +27,60 @@ namespace EHealthServer
                 .Where(t => t.IsSubclassOf(typeof(Service)) && !t.IsAbstract)
                 .Select(t => (Service)Activator.CreateInstance(t)).ToList();
             var listener = new HttpListener();
-            foreach (var p in prefixes) listener.Prefixes.Add(p);
+            var http = prefixes.FirstOrDefault(p => p.StartsWith("http:"));
+            foreach (var p in prefixes)
+            {
+                // HTTPS ends in a relay of its own (see Relay) that hands the plain requests on to the listener.
+                if (p.StartsWith("https:") && http != null) new Thread(() => ServeTls(new Uri(p), new Uri(http))) { IsBackground = true }.Start();
+                else listener.Prefixes.Add(p);
+            }
             listener.Start();
             Console.WriteLine("listening on " + string.Join(" ", prefixes) + " with " + string.Join(", ", services.Select(s => s.GetType().Name)));
             while (true)
             {
                 var context = listener.GetContext();
                 ThreadPool.QueueUserWorkItem(_ => Dispatch(services, context));
+            }
+        }
+
+        /// <summary>
+        /// TLS for the https prefix with the test certificates' server.pfx (stubs/setup-10-certs.sh). Mono's own
+        /// HttpListener asks every TLS client for a certificate, and a client holding one without its private
+        /// key then fails the handshake; a client certificate would not reach the services anyway (Mono hands
+        /// it on empty). So TLS ends here, without asking for one, and each connection's plain bytes go on to
+        /// the http listener.
+        /// </summary>
+        static void ServeTls(Uri https, Uri http)
+        {
+            var dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".ehealth-test-certs");
+            var certificate = new X509Certificate2(Path.Combine(dir, "server.pfx"), "test");
+            var tcp = new TcpListener(IPAddress.Parse(https.Host), https.Port);
+            tcp.Start();
+            while (true)
+            {
+                var client = tcp.AcceptTcpClient();
+                ThreadPool.QueueUserWorkItem(_ => Relay(client, certificate, http));
+            }
+        }
+
+        static void Relay(TcpClient client, X509Certificate2 certificate, Uri http)
+        {
+            try
+            {
+                using (client)
+                using (var tls = new SslStream(client.GetStream()))
+                using (var backend = new TcpClient(http.Host, http.Port))
+                {
+                    tls.AuthenticateAsServer(certificate, false, SslProtocols.Tls12, false);
+                    var plain = backend.GetStream();
+                    var up = Task.Run(() => { try { tls.CopyTo(plain); } catch (Exception) { } backend.Client.Shutdown(SocketShutdown.Send); });
+                    try { plain.CopyTo(tls); } catch (Exception) { }
+                    up.Wait(1000);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("TLS: " + e.Message);
             }
         }
 
