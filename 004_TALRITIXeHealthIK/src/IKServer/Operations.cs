@@ -43,6 +43,16 @@ namespace TALRITIX.eHealth.IK.IKServer
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single)]
     public class Operations : IOperations
     {
+        /// <summary>
+        /// A reference to content outside the signed document, with the content read through
+        /// WebRequest (the uuid prefix is served by UuidRequestCreator): SignedXml on Mono resolves no
+        /// external URI itself.
+        /// </summary>
+        private static Reference DetachedReference(string uri)
+        {
+            return new Reference(WebRequest.Create(uri).GetResponse().GetResponseStream()) { Uri = uri };
+        }
+
         private static readonly ILog Log = Logger.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
 
         public const string DefaultPort = "12151";
@@ -697,13 +707,13 @@ namespace TALRITIX.eHealth.IK.IKServer
                     SignedXml signedXml = new SignedXml() { SigningKey = rsaProvider };
 
                     // reference nodes
-                    Reference signatureReferenceNode0 = new Reference { Uri = signatureReferenceUrl };
+                    Reference signatureReferenceNode0 = DetachedReference(signatureReferenceUrl);
                     signedXml.AddReference(signatureReferenceNode0);
 
                     // The second reference makes the signature also cover the content at the
                     // configured transformation URL for tip=p and TransformationVersionP. Changing
                     // that version setting changes what every new prescription signature binds to.
-                    Reference signatureReferenceNode1 = new Reference { Uri = TransformConfiguration.TransformationUrl + "?tip=p&version=" + TransformConfiguration.TransformationVersionP };
+                    Reference signatureReferenceNode1 = DetachedReference(TransformConfiguration.TransformationUrl + "?tip=p&version=" + TransformConfiguration.TransformationVersionP);
                     signedXml.AddReference(signatureReferenceNode1);
 
                     // key info
@@ -917,12 +927,12 @@ namespace TALRITIX.eHealth.IK.IKServer
                     SignedXml signedXml = new SignedXml() { SigningKey = rsaProvider };
 
                     // reference nodes
-                    Reference signatureReferenceNode0 = new Reference { Uri = signatureReferenceUrl };
+                    Reference signatureReferenceNode0 = DetachedReference(signatureReferenceUrl);
                     signedXml.AddReference(signatureReferenceNode0);
 
                     // Same detached scheme as prescription signing, but the transformation
                     // reference uses tip=pp and TransformationVersionPP.
-                    Reference signatureReferenceNode1 = new Reference { Uri = TransformConfiguration.TransformationUrl + "?tip=pp&version=" + TransformConfiguration.TransformationVersionPP };
+                    Reference signatureReferenceNode1 = DetachedReference(TransformConfiguration.TransformationUrl + "?tip=pp&version=" + TransformConfiguration.TransformationVersionPP);
                     signedXml.AddReference(signatureReferenceNode1);
 
                     // key info
@@ -1029,12 +1039,12 @@ namespace TALRITIX.eHealth.IK.IKServer
                     SignedXml signedXml = new SignedXml() { SigningKey = rsaProvider };
 
                     // reference nodes
-                    Reference signatureReferenceNode0 = new Reference { Uri = signatureReferenceUrl };
+                    Reference signatureReferenceNode0 = DetachedReference(signatureReferenceUrl);
                     signedXml.AddReference(signatureReferenceNode0);
 
                     // Transformation reference for this document type: tip=rp with
                     // TransformationVersionRP.
-                    Reference signatureReferenceNode1 = new Reference { Uri = TransformConfiguration.TransformationUrl + "?tip=rp&version=" + TransformConfiguration.TransformationVersionRP };
+                    Reference signatureReferenceNode1 = DetachedReference(TransformConfiguration.TransformationUrl + "?tip=rp&version=" + TransformConfiguration.TransformationVersionRP);
                     signedXml.AddReference(signatureReferenceNode1);
 
                     // key info
@@ -1159,11 +1169,11 @@ namespace TALRITIX.eHealth.IK.IKServer
                     SignedXml signedXml = new SignedXml() { SigningKey = rsaProvider };
 
                     // reference nodes
-                    Reference signatureReferenceNode0 = new Reference { Uri = signatureReferenceUrl };
+                    Reference signatureReferenceNode0 = DetachedReference(signatureReferenceUrl);
                     signedXml.AddReference(signatureReferenceNode0);
 
                     // Transformation reference for dispensing: tip=i with TransformationVersionI.
-                    Reference signatureReferenceNode1 = new Reference { Uri = TransformConfiguration.TransformationUrl + "?tip=i&version=" + TransformConfiguration.TransformationVersionI };
+                    Reference signatureReferenceNode1 = DetachedReference(TransformConfiguration.TransformationUrl + "?tip=i&version=" + TransformConfiguration.TransformationVersionI);
                     signedXml.AddReference(signatureReferenceNode1);
 
                     // key info
@@ -1286,12 +1296,12 @@ namespace TALRITIX.eHealth.IK.IKServer
                     SignedXml signedXml = new SignedXml() { SigningKey = rsaProvider };
 
                     // reference nodes
-                    Reference signatureReferenceNode0 = new Reference { Uri = signatureReferenceUrl };
+                    Reference signatureReferenceNode0 = DetachedReference(signatureReferenceUrl);
                     signedXml.AddReference(signatureReferenceNode0);
 
                     // Transformation reference for dispensation cancellation: tip=pi with
                     // TransformationVersionPI.
-                    Reference signatureReferenceNode1 = new Reference { Uri = TransformConfiguration.TransformationUrl + "?tip=pi&version=" + TransformConfiguration.TransformationVersionPI };
+                    Reference signatureReferenceNode1 = DetachedReference(TransformConfiguration.TransformationUrl + "?tip=pi&version=" + TransformConfiguration.TransformationVersionPI);
                     signedXml.AddReference(signatureReferenceNode1);
 
                     // key info

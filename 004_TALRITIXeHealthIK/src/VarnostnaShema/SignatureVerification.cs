@@ -58,7 +58,29 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
                 signedXml = new SignedXml();
             }
             signedXml.LoadXml(xml);
+            ResolveExternalReferences(signedXml);
             return signedXml.CheckSignature(cert, true);
+        }
+
+        /// <summary>
+        /// SignedXml on Mono resolves no external reference (the detached document under its uuid,
+        /// the stylesheet): their content is read through WebRequest, where the uuid prefix is
+        /// served by UuidRequestCreator, and handed to the reference. Where the runtime resolves
+        /// them itself (no such fields), nothing is done.
+        /// </summary>
+        private static void ResolveExternalReferences(SignedXml signedXml)
+        {
+            var target = typeof(Reference).GetField("_refTarget", BindingFlags.Instance | BindingFlags.NonPublic);
+            var targetType = typeof(Reference).GetField("_refTargetType", BindingFlags.Instance | BindingFlags.NonPublic);
+            if (target == null || targetType == null)
+                return;
+            foreach (Reference reference in signedXml.SignedInfo.References)
+            {
+                if (string.IsNullOrEmpty(reference.Uri) || reference.Uri[0] == '#')
+                    continue;
+                target.SetValue(reference, System.Net.WebRequest.Create(reference.Uri).GetResponse().GetResponseStream());
+                targetType.SetValue(reference, Enum.Parse(targetType.FieldType, "Stream"));
+            }
         }
 
         public static bool VerifyXmlSignature(XmlElement xml, X509Certificate2 cert, XmlDocument xmlDocument, string document)
