@@ -226,8 +226,8 @@ namespace EHealthServer
             switch (operation)
             {
                 case "queryPrescriptionById":
-                    return PrescriptionInfo("queryResponse", Found(Documents.TryGetValue(id, out var p) && p.Kind == "P" ? p : null, "Paket"), User.returnSignature);
                 case "queryPrescriptionByGeneratedId":
+                    return PrescriptionInfo("queryResponse", Found(Documents.TryGetValue(id, out var p) && p.Kind == "P" ? p : null, "Paket"), User.returnSignature);
                 case "queryPrescriptionByItemId":
                     return PrescriptionInfo("queryResponse", Found(Package(id), "Predpis"), User.returnSignature);
                 case "queryDispenseById":
