@@ -110,23 +110,28 @@ namespace EHealthServer
             return Text("prescribeResponse", "");
         }
 
-        /// <summary>Cancel or refusal: the items the document names get the new status.</summary>
+        /// <summary>
+        /// Cancel or refusal: a document of its own (its own id) naming the prescriptions; they get
+        /// the new status, with the reason of the document.
+        /// </summary>
         XElement Change(XElement request, string status, string operation, string response)
         {
             var cda = Cda(request);
-            var packageId = IdOf(cda, "19");
-            if (packageId == null || !Documents.TryGetValue(packageId, out var package)) throw new InvalidOperationException("Paket " + packageId + " ne obstaja.");
-            var ids = Prescriptions(cda).Select(sa => ChildId(sa, "18")).Where(i => i != null).ToList();
+            var ids = Prescriptions(cda).Select(sa => ChildId(sa, "18")).ToList();
+            if (ids.Count == 0) throw new InvalidOperationException("Dokument ne navaja predpisov.");
             foreach (var id in ids)
             {
-                if (!Items.TryGetValue(id, out var item) || item.PackageId != packageId) throw new InvalidOperationException("Predpis " + id + " ne obstaja v paketu " + packageId + ".");
+                if (id == null || !Items.TryGetValue(id, out var item)) throw new InvalidOperationException("Predpis " + id + " ne obstaja.");
                 if (item.Status != "Predpisan") throw new InvalidOperationException("Predpis " + id + " ima status " + item.Status + ".");
             }
+            var package = Documents[Items[ids[0]].PackageId];
+            var documentId = IdOf(cda, "19");
+            Documents[documentId] = new Document { Id = documentId, Kind = status, Cda = (string)request.Element(E + "cdaDocument"), Signature = Signature(request), PatientId = package.PatientId, AuthorBpi = User.person, InstitutionBpi = User.organization, Date = DateTime.Now };
             foreach (var id in ids)
             {
                 var item = Items[id];
                 item.Status = status; item.Reason = Reason(cda); item.CancelledBy = User.person; item.CancelledByInstitution = User.organization;
-                if (User.person != package.AuthorBpi) Notify(item, "Predpis " + id + ": " + status + " (" + item.Reason + ")");
+                if (User.person != Documents[item.PackageId].AuthorBpi) Notify(item, "Predpis " + id + ": " + status + " (" + item.Reason + ")");
             }
             AddAudit(User.person, User.organization, operation, package.PatientId, status + " " + string.Join(",", ids));
             return Text(response, "");
@@ -191,11 +196,15 @@ namespace EHealthServer
             return Text("dispenseResponse", "");
         }
 
+        /// <summary>A cancellation is a document of its own naming the dispensed items of one dispensation.</summary>
         XElement Cancel(XElement request)
         {
             var cda = Cda(request);
-            var id = cda.Root.Elements(Hl7 + "id").Where(i => (string)i.Attribute("root") == Prefix + "22").Select(i => (string)i.Attribute("extension")).FirstOrDefault();
-            if (id == null || !Documents.TryGetValue(id, out var dispensation) || dispensation.Cancelled) throw new InvalidOperationException("Izdaja " + id + " ne obstaja.");
+            var dispensed = Supplies(cda).Select(s => ChildId(s, "21")).Where(i => i != null).ToList();
+            var dispensation = Documents.Values.FirstOrDefault(d => d.Kind == "I" && !d.Cancelled && dispensed.Count > 0 &&
+                dispensed.All(i => Supplies(XDocument.Parse(d.Cda)).Any(s => ChildId(s, "21") == i)));
+            if (dispensation == null) throw new InvalidOperationException("Izdaja zdravil " + string.Join(",", dispensed) + " ne obstaja.");
+            var id = dispensation.Id;
             dispensation.Cancelled = true;
             foreach (var item in Items.Values.Where(i => i.DispensationId == id))
             {
