@@ -175,18 +175,20 @@ namespace EHealthServer
             return new XElement(E + "prepareDispenseResponse", new XElement(E + "cdadocument", text));
         }
 
-        /// <summary>With a signature the items are dispensed, without one they are in preparation.</summary>
+        /// <summary>Items the pharmacy marks as in preparation (templateId 38 = D) are in preparation, the others dispensed.</summary>
         XElement Dispense(XElement request)
         {
             var cda = Cda(request);
             var id = cda.Root.Elements(Hl7 + "id").Where(i => (string)i.Attribute("root") == Prefix + "22").Select(i => (string)i.Attribute("extension")).FirstOrDefault();
             if (id == null || !Prepared.TryGetValue(id, out var prepared)) throw new InvalidOperationException("Izdaja " + id + " ni pripravljena.");
             var signature = Signature(request);
-            var status = signature != null ? "Porabljen" : "VPripravi";
             var items = Supplies(cda).Select(s => IdOf(s.Parent, "18")).ToList();
-            foreach (var itemId in items)
+            var status = "";
+            foreach (var supply in Supplies(cda))
             {
-                var item = Items[itemId];
+                var item = Items[IdOf(supply.Parent, "18")];
+                var itemId = item.Id;
+                status = supply.Elements(Hl7 + "templateId").Any(t => (string)t.Attribute("root") == Prefix + "38" && (string)t.Attribute("extension") == "D") ? "VPripravi" : "Porabljen";
                 item.Status = status; item.DispensationId = id;
                 Notify(item, "Predpis " + itemId + ": " + status);
             }
