@@ -8,7 +8,7 @@ namespace TALRITIX.eHealth.IK.Services {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
     [System.SerializableAttribute()]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
-    public enum ReferralSummaryUrgencyTypeCode {
+    public enum UrgencyTypeForRefType {
         
         [System.Xml.Serialization.XmlEnumAttribute("1")]
         Item1,

@@ -210,4 +210,70 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages {
             }
         }
     }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum StateType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("AT")]
+        AT,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("BA")]
+        BA,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("DE")]
+        DE,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("HR")]
+        HR,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("HU")]
+        HU,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("IT")]
+        IT,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("MK")]
+        MK,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("RS")]
+        RS,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("CH")]
+        CH,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("XK")]
+        XK,
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
+    public enum SlotStatusType {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("1")]
+        Item1,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("2")]
+        Item2,
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("3")]
+        Item3,
+    }
 }
