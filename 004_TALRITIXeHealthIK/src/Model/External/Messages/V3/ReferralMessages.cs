@@ -1,5 +1,6 @@
 namespace TALRITIX.eHealth.IK.Model.External.Messages.V3 {
     using System.Xml.Serialization;
+    using TALRITIX.eHealth.IK.Services;
     
     
     /// <remarks/>
