@@ -12,6 +12,7 @@ using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.Model.Napotnice.Dokumenti;
+using TALRITIX.eHealth.IK.Model.External.Messages;
 using TALRITIX.eHealth.IK.Validation;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using log4net;
@@ -26,7 +27,6 @@ using TALRITIX.eHealth.IK.Vmesniki;
 using TALRITIX.eHealth.IK.Helpers;
 using System.IO;
 using log4net.Appender;
-using TALRITIX.eHealth.IK.CustomLogAppenders;
 using LogManager = log4net.LogManager;
 
 namespace TALRITIX.eHealth.IK

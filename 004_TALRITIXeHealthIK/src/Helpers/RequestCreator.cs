@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig.Konfiguracija;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
+using TALRITIX.eHealth.IK.Model.External.Messages;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
+using WCFServiceAPIEPS;
+using AppointmentSummary = TALRITIX.eHealth.IK.Model.External.Messages.AppointmentSummary;
+using GetAppointmentResponse = TALRITIX.eHealth.IK.Model.External.Messages.GetAppointmentResponse;
+using GetAppointmentsForPatientResponse = TALRITIX.eHealth.IK.Model.External.Messages.GetAppointmentsForPatientResponse;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 
@@ -62,7 +67,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             // V3 requests take ApiKey from configuration on every call.
             var request = new GetFreeSlotsForProcedureRequestCOS
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 MedicalProcedureCode = sifraStoritve,
                 RegionCode = regija.GetXmlValue(),
                 UrgencyTypeCode = stopnjaNujnosti.ToString("d").GetXmlEnumAttribute<UrgencyTypeForAppType>(UrgencyTypeForAppType.Item2)
@@ -233,7 +238,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 UrgencyTypeCode = ((int)nujnost).ToString(),
                 StartDate = zacetniDatum,
                 Time = cas,
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             return SerializationHelper.Serialize(request);
@@ -263,9 +268,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new GetPrereservationsForProcedureRequestCOS
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 MedicalFacilityCode = sifraInstitucije,
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 MedicalProcedureCode = sifraStoritve,
                 BookerIdentifier = bookerId,
                 ReferralUniqueIdentifier = idNapotnice,
@@ -429,14 +434,14 @@ namespace TALRITIX.eHealth.IK.Helpers
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)prostiTermin.Nujnost).ToString(),
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HOSIdentifier = prostiTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
                 MedicallyConditioned = medicinskoPogojeno,
                 BookedDate = datumRezervacije,
                 ResponseCode = ((S23StatusTermina?)prostiTermin.Status).GetXmlValue(),
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             return SerializationHelper.Serialize(request);
@@ -502,14 +507,14 @@ namespace TALRITIX.eHealth.IK.Helpers
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)prostiTermin.Nujnost).ToString(),
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HOSIdentifier = prostiTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
                 MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.Null) ? (string)null : medicinskoPogojeno.GetXmlValue(),
                 BookedDate = datumRezervacije,
                 ResponseCode = ((S23StatusTermina?)prostiTermin.Status).GetXmlValue(),
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 WantsSpecificDoctor = specificDoctor,
                 WasInformedOfOthers = informedOfOthers
             };
@@ -553,10 +558,10 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new BookReservationRequestCOS
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 MedicalFacilityCode = rezerviranTermin.Institucija.IdBPI,
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 MedicalProcedureCode = rezerviranTermin.SifraStoritve,
                 HOSIdentifier = rezerviranTermin.HosId,
                 BookerIdentifier = bookerId,
@@ -740,12 +745,12 @@ namespace TALRITIX.eHealth.IK.Helpers
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)rezerviranTermin.Nujnost).ToString(),
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HOSIdentifier = rezerviranTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
                 MedicallyConditioned = medicinskoPogojeno,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             return SerializationHelper.Serialize(request);
@@ -814,12 +819,12 @@ namespace TALRITIX.eHealth.IK.Helpers
                 ReferralDiagnosis = diagnoza,
                 ReferralUniqueIdentifier = idNapotnice,
                 UrgencyTypeCode = ((int)rezerviranTermin.Nujnost).ToString(),
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HOSIdentifier = rezerviranTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ControlExam = kontrolniPregled,
                 MedicallyConditioned = (medicinskoPogojeno == S39MedicinskoPogojeno.Null) ? (string)null : medicinskoPogojeno.GetXmlValue(),
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 WantsSpecificDoctor = specificDoctor,
                 WasInformedOfOthers = informedOfOthers,
                 AwareOfExpiration = terminPoPotekuZakonskihRokov,
@@ -854,14 +859,14 @@ namespace TALRITIX.eHealth.IK.Helpers
             var request = new CancelReservationRequest
             {
                 MedicalFacilityCode = rezerviranTermin.Institucija.IdBPI,
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HOSIdentifier = rezerviranTermin.HOSId,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ApointmentUniqueIdentifier = rezerviranTermin.IdTermina,
                 CancellationReason = razlogOpis,
                 CancellationReasonCode = ((S37RazlogRazveljavitveNarocila?)razlogSifra).GetXmlValue(),
                 CancellationReasonDescription = razlogOpis,
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             return SerializationHelper.Serialize(request);
@@ -888,10 +893,10 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new CancelReservationRequestCOS
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 MedicalFacilityCode = razveljavljenTermin.Institucija.IdBPI,
-                MedicalFacilitySpecificCode = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                MedicalFacilitySpecificCode = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 MedicalProcedureCode = razveljavljenTermin.SifraStoritve,
                 AppointmentUniqueIdentifier = razveljavljenTermin.TerminId,
                 PatientInsuranceIdentifier = razveljavljenTermin.Pacient.ZZZSId,
@@ -957,9 +962,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new CancelAppointmentsRequest
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             List<CancelAppoitmentDetails> appoitmentDetails = null;
@@ -1026,9 +1031,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new CreateAppointmentsRequest
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 BookerIdentifier = bookerId
             };
 
@@ -1144,9 +1149,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new UpdateAppointmentsRequest
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             List<AppointmentUpdate> updatedAppointments = null;
@@ -1229,7 +1234,7 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new ReferralAdmissionRequest
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
                 ReferralUniqueIdentifier = idNapotnice,
                 AdmissionDatetime = datumSprejema,
@@ -1242,7 +1247,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 AdmissionOrgInPublicHealth = izvajalec.JavnaMreza,
                 AdmissionOrgName = izvajalec.Institucija.Naziv,
                 AdmissionReferralTypeCode = izvajalec.VrstaNapotitve != S49VrstaNapotitve.Null ? ((int)izvajalec.VrstaNapotitve).ToString() : null,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex
             };
 
             return SerializationHelper.Serialize(request);
@@ -1807,9 +1812,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new CreateAdmissionRequest
             {
-                ApiKey = IKConfig.KonfiguracijaNapotnice.ApiKey,
+                ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                 HealthcareProviderIndex = healthcareProviderIndex,
-                HealthcareProviderSpecificIndex = IKConfig.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                 ReferralUniqueIdentifier = idNapotnice,
                 AppointmentUniqueIdentifier = idTermina,
                 AdmissionOrgIdentifier = izvajalec.Institucija.IdBPI,

@@ -2,6 +2,7 @@ using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Napotnice;
+using TALRITIX.eHealth.IK.Model.External.Messages;
 using System;
 using System.ServiceModel;
 

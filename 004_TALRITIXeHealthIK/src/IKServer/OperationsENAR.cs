@@ -25,6 +25,8 @@ using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Documents.Readers.eNarocanje;
 using TALRITIX.eHealth.IK.Transform;
 using TALRITIX.eHealth.IK.Model.External.Messages;
+using TALRITIX.eHealth.IK.Services;
+using WCFServiceAPIEPS;
 using System.Security.Cryptography;
 using System.Diagnostics;
 
@@ -1658,7 +1660,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                     AppointmentDate = cezmejniTermin.Datum,
                     MedicalProcedures = cezmejniTermin.SifreStoritev?.Select(sifraStoritve => sifraStoritve)?.ToArray(),
                     StateFor = cezmejniTermin.Drzava.GetXmlValue().EnumTryParseByStringValue(StateType.IT),
-                    StateForSpecified = cezmejniTermin.Drzava != S43Drzava.Neznana,
+                    StateForSpecified = cezmejniTermin.Drzava != S41CezmejniTerminDrzava.NiDoloceno,
                     AppointmentResourceName = cezmejniTermin.DelovisceNaziv,
                     AppointmentResourceDescription = cezmejniTermin.DelovisceOpis,
                     SlotStatus = cezmejniTermin.Status.GetXmlValue().GetXmlEnumAttributeValue<SlotStatusType>(),
@@ -1732,7 +1734,7 @@ namespace TALRITIX.eHealth.IK.IKServer
             Log.Info("Entering method...");
             Log.Info(napotnicaId, prekinitevNapotniceAkcija);
 
-            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.Neznano)
+            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NiDoloceno)
             {
                 throw new SplosnaIzjema("Akcija za prekinitev napotnice mora biti določena.");
             }
@@ -1745,7 +1747,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                     HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
                     HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                     ReferralUniqueIdentifier = napotnicaId,
-                    Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.Neznano ? ((prekinitevNapotniceAkcija.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute<ReferralTerminationWarningReqAction>(ReferralTerminationWarningReqAction.Item1)) : default(ReferralTerminationWarningReqAction)
+                    Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NiDoloceno ? ((prekinitevNapotniceAkcija.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute<ReferralTerminationWarningReqAction>(ReferralTerminationWarningReqAction.Item1)) : default(ReferralTerminationWarningReqAction)
                 };
 
                 return cosServiceAdapter.ReferralTerminationWarning(RequestCreator.Version, SerializationHelper.Serialize(req));

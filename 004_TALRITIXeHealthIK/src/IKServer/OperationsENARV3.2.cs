@@ -7,7 +7,6 @@ using log4net;
 using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Helpers;
 using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
-using TALRITIX.eHealth.IK.Model.Audit;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Documents.Readers.eNarocanje;
 using TALRITIX.eHealth.IK.Helpers;
-using TALRITIX.eHealth.IK.IKServer.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
@@ -12,10 +11,7 @@ using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
-using TALRITIX.eHealth.IK.Model.KCBase;
-using TALRITIX.eHealth.IK.Model.Klinike;
 using TALRITIX.eHealth.IK.Model.Napotnice;
-using TALRITIX.eHealth.IK.Model.Referencni;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 
 namespace TALRITIX.eHealth.IK.IKServer

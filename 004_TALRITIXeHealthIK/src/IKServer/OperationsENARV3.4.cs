@@ -4,19 +4,17 @@ namespace TALRITIX.eHealth.IK.IKServer
     using TALRITIX.eHealth.IK.Documents;
     using TALRITIX.eHealth.IK.Helpers;
     using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
-    using TALRITIX.eHealth.IK.KPAdapter;
     using TALRITIX.eHealth.IK.Model;
     using TALRITIX.eHealth.IK.Model.External;
     using TALRITIX.eHealth.IK.Model.External.Messages.V3;
     using TALRITIX.eHealth.IK.Model.Izjeme;
     using TALRITIX.eHealth.IK.Model.Napotnice;
-    using TALRITIX.eHealth.IK.Models;
     using TALRITIX.eHealth.IK.VarnostnaShema;
     using System;
     using System.Linq;
     using System.ServiceModel;
     using TALRITIX.eHealth.IK.Model.Enum;
-    using TALRITIX.eHealth.IK.Security.Exceptions;
+    using EHealthBase = TALRITIX.eHealth.IK.Model.EHealthBase;
 
     public partial class OperationsENARV3 : IOperationsENARv3
     {

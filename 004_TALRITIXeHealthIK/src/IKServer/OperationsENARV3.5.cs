@@ -8,25 +8,17 @@ using System.Diagnostics;
 
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Helpers;
-using TALRITIX.eHealth.IK.Model.Osebe;
-using static TALRITIX.eHealth.IK.Model.Enum.S14VrstaIdentifikatorja;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
-using TALRITIX.eHealth.IK.Datoteke;
-using TALRITIX.eHealth.IK.Logging;
-using TALRITIX.eHealth.IK.WSUtils;
-using TALRITIX.eHealth.IK.Baza;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
-using TALRITIX.eHealth.IK.Model.External.Messages.V2;
 using System.ServiceModel;
 
 namespace TALRITIX.eHealth.IK.IKServer
 {
-    [ServiceBehaviorAttribute(InstanceContextMode = InstanceContextMode.Single)]
     public partial class OperationsENARV3 : IOperationsENARv3
     {
         /// <summary>
@@ -53,7 +45,7 @@ namespace TALRITIX.eHealth.IK.IKServer
             // SplosnaIzjema straight to the caller instead of going through that wrapper's
             // handling. It also means the NEPODANO branch of the Action mapping below is never
             // taken.
-            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NEPODANO)
+            if (prekinitevNapotniceAkcija == S49PrekinitevNapotniceAkcija.NiDoloceno)
             {
                 throw new SplosnaIzjema("Akcija za prekinitev napotnice mora biti določena.");
             }
@@ -76,7 +68,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                         HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId,
                         AppointmentUniqueIdentifier = terminId,
-                        Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NEPODANO
+                        Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NiDoloceno
                         ? (prekinitevNapotniceAkcija.GetXmlValue() ?? string.Empty).GetXmlEnumAttribute<TerminationActionType>(TerminationActionType.Item1)
                         : default(TerminationActionType)
                     };

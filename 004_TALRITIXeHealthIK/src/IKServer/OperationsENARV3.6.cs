@@ -3,19 +3,17 @@ using System.Linq;
 using System.Runtime.Remoting;
 using System.ServiceModel;
 using log4net;
-using TALRITIX.eHealth.IK.Model.NapoteS24;
 using TALRITIX.eHealth.IK.Model.Napotnice;
-using TALRITIX.eHealth.IK.Model.Odgovori;
-using TALRITIX.eHealth.IK.Model.Pacient;
-using TALRITIX.eHealth.IK.Model.Registri;
-using TALRITIX.eHealth.IK.Registri;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Helpers;
 using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
+using TALRITIX.eHealth.IK.Model;
 using Entities = TALRITIX.eHealth.IK.Model.Napotnice;
+using EHealthBase = TALRITIX.eHealth.IK.Model.EHealthBase;
+using Izjeme = TALRITIX.eHealth.IK.Model.Izjeme;
 
 using NamespaceEntities = TALRITIX.eHealth.IK.Model.External;
 

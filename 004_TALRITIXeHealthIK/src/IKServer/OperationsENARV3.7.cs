@@ -8,6 +8,9 @@ using TALRITIX.eHealth.IK.Model.Napotnice;
 using System;
 using System.Linq;
 using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using StateType = TALRITIX.eHealth.IK.Model.External.Messages.StateType;
+using SlotStatusType = TALRITIX.eHealth.IK.Model.External.Messages.SlotStatusType;
+using SubmitCrossborderSlotRequest = TALRITIX.eHealth.IK.Model.External.Messages.SubmitCrossborderSlotRequest;
 
 namespace TALRITIX.eHealth.IK.IKServer
 {
@@ -28,7 +31,7 @@ namespace TALRITIX.eHealth.IK.IKServer
 
 			// The slot status maps straight onto SlotStatusType below, so an unset status cannot
 			// be sent.
-			if (cezmejniTermin.Status == StatusCezmejnegaTermina.NiDoloceno)
+			if (cezmejniTermin.Status == S40CezmejniTerminStatus.NiDoloceno)
 				throw new ENarocanjeIzjema("Status čezmejnega termina mora biti določen.");
 
 			// A null or empty list of service codes is rejected here, so MedicalProcedures always
@@ -52,7 +55,7 @@ namespace TALRITIX.eHealth.IK.IKServer
 						AppointmentDate = cezmejniTermin.Datum,
 						MedicalProcedures = cezmejniTermin.SifreStoritev?.Select(sifraStoritve => sifraStoritve).ToArray(),
 						StateFor = cezmejniTermin.Drzava.GetXmlValue().EnumTryParseByStringValue(StateType.IT),
-						StateForSpecified = cezmejniTermin.Drzava != StateCode.NiDoloceno,
+						StateForSpecified = cezmejniTermin.Drzava != S41CezmejniTerminDrzava.NiDoloceno,
 						AppointmentResourceName = cezmejniTermin.DelovisceNaziv,
                         AppointmentResourceDescription = cezmejniTermin.DelovisceOpis,
 						SlotStatus = cezmejniTermin.Status.GetXmlValue().GetXmlEnumAttributeValue<SlotStatusType>(),

@@ -3,8 +3,6 @@ using log4net;
 using TALRITIX.eHealth.IK.Helpers;
 using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
-using TALRITIX.eHealth.IK.Model.External.Messages.V1;
-using TALRITIX.eHealth.IK.Model.External.Messages.V2;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.VarnostnaShema;

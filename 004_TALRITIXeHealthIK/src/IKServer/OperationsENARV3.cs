@@ -21,7 +21,6 @@ using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.DigSig;
 using TALRITIX.eHealth.IK.DigSig.PinCaching;
 using TALRITIX.eHealth.IK.Model.Izjeme;
-using TALRITIX.eHealth.IK.HttpCommunicationHelpers;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Konfiguracija;
 

@@ -3,7 +3,6 @@ using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.Model.Napotnice.Dokumenti;
 using System;
 using System.Xml.XPath;
-using IK = TALRITIX.eHealth.IK.Model.IK.IK;
 using Resources = TALRITIX.eHealth.IK.Properties.Resources;
 using TALRITIX.eHealth.IK.Helpers;
 

@@ -6,8 +6,6 @@ using log4net;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Documents.eNarocanje;
-using TALRITIX.eHealth.IK.Model.BilateralnoZaupanje;
-using TALRITIX.eHealth.IK.Model.Common;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.Model.Napotnice.Dokumenti;

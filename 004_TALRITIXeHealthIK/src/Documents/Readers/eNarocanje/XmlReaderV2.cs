@@ -1,6 +1,5 @@
 using TALRITIX.eHealth.IK.Documents.eNarocanje;
 using TALRITIX.eHealth.IK.Helpers;
-using TALRITIX.eHealth.IK.Messages;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Napotnice;

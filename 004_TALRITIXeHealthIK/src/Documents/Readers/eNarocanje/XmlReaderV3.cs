@@ -1,5 +1,4 @@
 using TALRITIX.eHealth.IK.Documents.eNarocanje;
-using TALRITIX.eHealth.IK.Messages;
 using TALRITIX.eHealth.IK.Model.EHealthBase;
 using System.Xml;
 
