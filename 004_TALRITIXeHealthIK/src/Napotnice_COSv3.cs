@@ -442,8 +442,8 @@ namespace TALRITIX.eHealth.IK
         public IzbiraCertifikataOdgovor IzbiraCertifikata()
         {
             return Execution.ExecuteAndHandleErrors<IzbiraCertifikataOdgovor>(
-                between: () => DigSigHelper.SelectCertificateGUI(Application.ENarocanje),
-                after: (resultCert, odg) =>
+                () => DigSigHelper.SelectCertificateGUI(Application.ENarocanje),
+                (resultCert, odg) =>
                 {
                     if (resultCert != null && resultCert is X509Certificate2)
                     {
@@ -714,12 +714,12 @@ namespace TALRITIX.eHealth.IK
         internal PodpisOdgovor VizualizacijaInPodpisNapotnegaDokumenta(EHealthDocumentBase napotniDokument, IHIdentifikacija ihIdentifikacija, S51NapotniDokumentTip napotniDokumentTip, OperacijeNapotnica tipVizualizacije)
         {
             return Execution.ExecuteAndHandleErrors<PodpisOdgovor>(
-                between: () =>
+                () =>
                     {
                         string dokumentXml = ToOpenEHRString(napotniDokument);
                         return VizualizacijaInPodpisNapotnegaDokumenta(dokumentXml, napotniDokument, ihIdentifikacija, napotniDokumentTip, tipVizualizacije);
                     },
-                after: (result, odgovor) =>
+                (result, odgovor) =>
                     {
                         if (result != null && result is PodpisOdgovor)
                         {
@@ -729,7 +729,7 @@ namespace TALRITIX.eHealth.IK
                             odgovor.Dokument = (result as PodpisOdgovor).Dokument;
                         }
                     },
-                before: () =>
+                () =>
                     {
                         ValidateDocument(napotniDokument, varnostnaShema.VrniInstitucijo(), varnostnaShema.VrniIdBPI(), tipVizualizacije, varnostnaShema.IsSestraAdministrator(), null, varnostnaShema);
                         FillEmptyDataFromVS(napotniDokument);
@@ -818,7 +818,7 @@ namespace TALRITIX.eHealth.IK
             Log.Debug("Signature: " + podpis);
 
             return Execution.ExecuteAndHandleErrors<Odgovor>(
-                between: () =>
+                () =>
                     {
                         if (prikaz)
                         {
@@ -832,7 +832,7 @@ namespace TALRITIX.eHealth.IK
 
                         return true;
                     },
-                after: (result, odg) =>
+                (result, odg) =>
                     {
                         if (!(bool) result)
                         {
@@ -847,7 +847,7 @@ namespace TALRITIX.eHealth.IK
         {
             Log.Info("Entering method...");
             return Execution.ExecuteAndHandleErrors<Odgovor>(
-                between: () =>
+                () =>
                     {
                         string dokument = VrniDokument(tipDokumenta, dokumentId, pacientZzzsId, true);
 
@@ -856,7 +856,7 @@ namespace TALRITIX.eHealth.IK
 
                         return dokument;
                     },
-                after: (result, odg) =>
+                (result, odg) =>
                     {
                         if (odg.Status == S11StatusOperacije.OK)
                         {
@@ -865,7 +865,7 @@ namespace TALRITIX.eHealth.IK
                             odg.SeznamSporocil = odgovor.SeznamSporocil;
                         }
                     },
-                before: () =>
+                () =>
                     {
                         SecurityPrecondition(60, VSPraviceEnum.ISKANJE_RECEPTA.ToString());
                     }
@@ -934,7 +934,7 @@ namespace TALRITIX.eHealth.IK
         internal PodpisOdgovor PodpisNapotnegaDokumenta(string napotniDokumentOpenEhrString, IHIdentifikacija ihIdentifikacija, S51NapotniDokumentTip napotniDokumentTip)
         {
             return Execution.ExecuteAndHandleErrors<PodpisOdgovor>(
-                between: () =>
+                () =>
                 {
                     if (string.IsNullOrWhiteSpace(ihIdentifikacija?.EnolicniId))
                         throw new Izjeme.ENarocanjeIzjema("Za dokument, ki ga podpisujete, je potrebno podati njegovo identifikacijo v IH.");
@@ -959,7 +959,7 @@ namespace TALRITIX.eHealth.IK
                     
                     return OperationsFactory.GetOperationsProxy(varnostnaShema, cosServiceAdapterV3).PodpisNapotnegaDokumenta(napotniDokumentOpenEhrString, ihIdentifikacija, napotniDokumentTip);
                 },
-                after: (result, odg) =>
+                (result, odg) =>
                 {
                     if (result != null)
                     {
@@ -1942,7 +1942,7 @@ namespace TALRITIX.eHealth.IK
                     string dokumentPodpisXml = null;
 
                     return Execution.ExecuteAndHandleErrors<OddajaDokumentaOdgovor>(
-                        between: () =>
+                        () =>
                             {
                                 if (dokument == null)
                                 {
@@ -2007,7 +2007,7 @@ namespace TALRITIX.eHealth.IK
                                     napotniDokumentPapirniId, dokumentXml, dokumentPodpisXml, trajnaNapotnicaKronicnoStanje,
                                     starostPacientaPotrjena, napotniDokumentTip, datumPrejemaPapirnegaNapotnegaDokumenta);
                             },
-                        after: (result, odgovor) =>
+                        (result, odgovor) =>
                             {
                                 odgovor.Dokument = dokumentXml;
                                 odgovor.Podpis = dokumentPodpisXml;
@@ -2027,7 +2027,7 @@ namespace TALRITIX.eHealth.IK
                                     };
                                 }
                         },
-                        before: () =>
+                        () =>
                         {
                             SecurityPrecondition(60, VSPraviceEnum.ODDAJA_RECEPTA.ToString());
                             ValidateDocument(dokument, varnostnaShema.VrniInstitucijo(), varnostnaShema.VrniIdBPI(), OperacijeNapotnica.Oddaja, varnostnaShema.IsSestraAdministrator(), napotniDokumentPapirniId, varnostnaShema);
@@ -2072,7 +2072,7 @@ namespace TALRITIX.eHealth.IK
                     string dokumentPodpisXml = null;
 
                     return Execution.ExecuteAndHandleErrors<OddajaDokumentaOdgovor>(
-                        between: () =>
+                        () =>
                             {
                                 if (string.IsNullOrWhiteSpace(dokument?.Id))
                                 {
@@ -2129,7 +2129,7 @@ namespace TALRITIX.eHealth.IK
                                 return servis.OddajPopravekNapotnegaDokumenta(dokument.Id, razlogZaDuplikat, smernicaId, adminSestraBpi,
                                     napotniDokumentPapirniId, razlog, dokumentXml, dokumentPodpisXml, trajnaNapotnicaKronicnoStanje, napotniDokumentTip, razlogZaSprememboStopnjeNujnosti, datumPrejemaPapirnegaNapotnegaDokumenta);
                             },
-                        after: (result, odgovor) =>
+                        (result, odgovor) =>
                             {
                                 odgovor.Dokument = dokumentXml;
                                 odgovor.Podpis = dokumentPodpisXml;
@@ -2149,7 +2149,7 @@ namespace TALRITIX.eHealth.IK
                                     };
                                 }
                         },
-                        before: () =>
+                        () =>
                         {
                             SecurityPrecondition(60, VSPraviceEnum.ODDAJA_RECEPTA.ToString());
                             ValidateDocument(dokument, varnostnaShema.VrniInstitucijo(), varnostnaShema.VrniIdBPI(), OperacijeNapotnica.Popravek, varnostnaShema.IsSestraAdministrator(), napotniDokumentPapirniId, varnostnaShema);
@@ -2194,7 +2194,7 @@ namespace TALRITIX.eHealth.IK
                     string dokumentPodpisXml = null;
 
                     return Execution.ExecuteAndHandleErrors<OddajaDokumentaOdgovor>(
-                        between: () =>
+                        () =>
                             {
                                 if (string.IsNullOrWhiteSpace(dokument?.Id))
                                 {
@@ -2255,7 +2255,7 @@ namespace TALRITIX.eHealth.IK
                                 return servis.OddajRazveljavitevNapotnegaDokumenta(dokument.Id, razveljavitelj, razlogSifra, razlogOpis,
                                     dokumentXml, dokumentPodpisXml, napotniDokumentTip);
                             },
-                        after: (result, odgovor) =>
+                        (result, odgovor) =>
                             {
                                 odgovor.Dokument = dokumentXml;
                                 odgovor.Podpis = dokumentPodpisXml;
@@ -2275,7 +2275,7 @@ namespace TALRITIX.eHealth.IK
                                     };
                                 }
                         },
-                        before: () =>
+                        () =>
                         {
                             SecurityPrecondition(60, VSPraviceEnum.ODDAJA_RECEPTA.ToString());
                             ValidateDocument(dokument, varnostnaShema.VrniInstitucijo(), varnostnaShema.VrniIdBPI(), OperacijeNapotnica.Razveljavitev, varnostnaShema.IsSestraAdministrator(), null, varnostnaShema);

@@ -8,14 +8,14 @@ namespace TALRITIX.eHealth.IK.Helpers
     /// <summary>
     /// Definira pomozne funkcije za delo z izjemami.
     /// </summary>
-    internal class ExceptionHelper
+    internal static class ExceptionHelper
     {
         /// <summary>
         /// Pretvori napake COS V3 v napake tipa ENarocanjeV3Error
         /// </summary>
         /// <param name="cosV3ErrorList">Seznam z napakami COS V3</param>
         /// <returns>Seznam s pretvorjenimi napakami tipa ENarocanjeV3Error</returns>
-        internal static ENarocanjeV3Error[] ParseCosV3Errors(Error[] cosV3ErrorList)
+        internal static ENarocanjeV3Error[] ParseCosV3Errors(this Error[] cosV3ErrorList)
         {
             var eNarocanjeV3ErrorList = new List<ENarocanjeV3Error>();
             if (cosV3ErrorList != null)

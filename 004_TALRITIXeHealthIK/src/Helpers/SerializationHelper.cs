@@ -42,6 +42,62 @@ namespace TALRITIX.eHealth.IK.Helpers
         }
 
         /// <summary>
+        /// Serializira objekt z zamenjanimi XML atributi. Serializer se hrani po kljucu zamenjav,
+        /// ker vsak XmlSerializer z zamenjavami ustvari nov sklop.
+        /// </summary>
+        internal static string Serialize<T>(T objekt, Model.Helpers.XmlAttributeOverridesHelper overrides)
+        {
+            if (objekt == null)
+            {
+                return null;
+            }
+
+            if (overrides == null)
+            {
+                return Serialize(objekt);
+            }
+
+            using (var writer = new Utf8StringWriter())
+            {
+                GetSerializer(objekt.GetType(), overrides).Serialize(writer, objekt);
+                return writer.ToString();
+            }
+        }
+
+        /// <summary>
+        /// Deserializira XML niz v objekt tipa T z zamenjanimi XML atributi.
+        /// </summary>
+        internal static T Deserialize<T>(string xml, Model.Helpers.XmlAttributeOverridesHelper overrides)
+        {
+            if (overrides == null)
+            {
+                return Deserialize<T>(xml);
+            }
+
+            using (var reader = new StringReader(xml))
+            {
+                return (T)GetSerializer(typeof(T), overrides).Deserialize(reader);
+            }
+        }
+
+        private static readonly System.Collections.Generic.Dictionary<string, XmlSerializer> serializers = new System.Collections.Generic.Dictionary<string, XmlSerializer>();
+
+        private static XmlSerializer GetSerializer(System.Type type, Model.Helpers.XmlAttributeOverridesHelper overrides)
+        {
+            string key = type.FullName + "\n" + overrides.GetXmlSerializerKey();
+            lock (serializers)
+            {
+                XmlSerializer serializer;
+                if (!serializers.TryGetValue(key, out serializer))
+                {
+                    serializer = new XmlSerializer(type, overrides.GetXmlAttributeOverrides());
+                    serializers[key] = serializer;
+                }
+                return serializer;
+            }
+        }
+
+        /// <summary>
         /// Preimenuje korenski element XML niza (npr. Institucija v SiNCPInstitution), da ga je
         /// mogoce deserializirati v drug tip z enako imenovanimi elementi.
         /// </summary>

@@ -946,7 +946,7 @@ namespace TALRITIX.eHealth.IK.IKServer
             return Execution.ExecuteAndHandleErrors<VizualizacijaOdgovor>(() =>
             {
                 StringReader stringReader = new StringReader(napotnica);
-                XmlReader xmlReader = XmlReader.Create(stringReader);
+                System.Xml.XmlReader xmlReader = System.Xml.XmlReader.Create(stringReader);
                 var stringBuilder = new StringBuilder();
                 XmlWriter smsMessage = XmlWriter.Create(stringBuilder);
                 XslCompiledTransform xslt = new XslCompiledTransform();
@@ -954,7 +954,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 XsltSettings st = new XsltSettings();
 
 
-                if (tipVizualizacije == Model.Napotnice.OperacijeNapotnica.Novo)
+                if (tipVizualizacije == Model.Napotnice.OperacijeNapotnica.Oddaja)
                 {
                     if (IKConfig.Konfiguracija.KonfiguracijaNapotnice.NovaVizualizacija)
                     {
@@ -1640,7 +1640,7 @@ namespace TALRITIX.eHealth.IK.IKServer
             {
                 throw new ENarocanjeIzjema("Podatki o čezmejnem terminu morajo biti podani.");
             }
-            if (cezmejniTermin.Status == S26StatusNapotnice.Neznan)
+            if (cezmejniTermin.Status == S40CezmejniTerminStatus.NiDoloceno)
             {
                 throw new ENarocanjeIzjema("Status čezmejnega termina mora biti določen.");
             }

@@ -269,7 +269,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                         AwareOfPatientAge = starostPacientaPotrjena != null ? starostPacientaPotrjena.Vrednost : false,
                         AwareOfPatientAgeSpecified = starostPacientaPotrjena != null,
                         DocumentType = napotniDokumentTip.GetXmlValue("0").GetXmlEnumAttribute<DocumentType>(DocumentType.Item0),
-                        DocumentTypeSpecified = napotniDokumentTip != S51NapotniDokumentTip.ILI,
+                        DocumentTypeSpecified = napotniDokumentTip != S51NapotniDokumentTip.Napotitev,
                         PaperReferralSubmitionDateTime = datumPrejemaPapirnegaNapotnegaDokumenta == null ? default(DateTime) : datumPrejemaPapirnegaNapotnegaDokumenta.Vrednost,
                         PaperReferralSubmitionDateTimeSpecified = datumPrejemaPapirnegaNapotnegaDokumenta != null
                     };
@@ -352,7 +352,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                         UpdateReason = razlog,
                         ChronicConditionCode = trajnaNapotnicaKronicnoStanje == S45KronicnoStanje.NiDoloceno ? null : trajnaNapotnicaKronicnoStanje.GetXmlValue(),
                         DocumentType = napotniDokumentTip.GetXmlValue("0").GetXmlEnumAttribute<DocumentType>(DocumentType.Item0),
-                        DocumentTypeSpecified = napotniDokumentTip != S51NapotniDokumentTip.ILI,
+                        DocumentTypeSpecified = napotniDokumentTip != S51NapotniDokumentTip.Napotitev,
                         ReasonForChangingUrgencyType = !string.IsNullOrWhiteSpace(razlogZaSprememboStopnjeNujnosti) ? razlogZaSprememboStopnjeNujnosti : null,
                         PaperReferralSubmitionDateTime = datumPrejemaPapirnegaNapotnegaDokumenta == null ? default(DateTime) : datumPrejemaPapirnegaNapotnegaDokumenta.Vrednost,
                         PaperReferralSubmitionDateTimeSpecified = datumPrejemaPapirnegaNapotnegaDokumenta != null

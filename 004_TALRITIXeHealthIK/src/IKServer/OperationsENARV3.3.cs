@@ -13,6 +13,7 @@ using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.VarnostnaShema;
+using TALRITIX.eHealth.IK.Services;
 
 namespace TALRITIX.eHealth.IK.IKServer
 {
@@ -310,18 +311,18 @@ namespace TALRITIX.eHealth.IK.IKServer
                 // default, throws.
                 switch (r.NapotniDokumentTip)
                 {
-                    case S51NapotniDokumentTip.Napotnica:
+                    case S51NapotniDokumentTip.Napotitev:
                         XmlReaderBase readerNapotnicaV3 = DocumentFactoryNapotnice.CreateReader(r.Dokument, null);
                         odgovor.Napotnica = readerNapotnicaV3.GetNapotnica();
 
                         break;
-                    case S51NapotniDokumentTip.OdInstitUdelez:
-                    case S51NapotniDokumentTip.OdInstitZavrniLastnaInicijativa:
-                    case S51NapotniDokumentTip.OdInstitZavrniPotrditevPacienta:
-                    case S51NapotniDokumentTip.OdocZZZS:
-                    case S51NapotniDokumentTip.OtpustZaOsebnoUporabo:
-                    case S51NapotniDokumentTip.PacientPreklice:
-                    case S51NapotniDokumentTip.PacientPotrjuje:
+                    case S51NapotniDokumentTip.DNDelovnaTerapija:
+                    case S51NapotniDokumentTip.DNNegaNaDomu:
+                    case S51NapotniDokumentTip.DNPsihologLogopedDefektolog:
+                    case S51NapotniDokumentTip.DNRentgenskoSlikanje:
+                    case S51NapotniDokumentTip.DNLabInDrugo:
+                    case S51NapotniDokumentTip.DNFarmacevtskoSvetovanje:
+                    case S51NapotniDokumentTip.DNFizioterapija:
 
                         XmlReaderDelovniNalogBase readerEnadesetka = DocumentFactoryDelovniNalogi.CreateReader(r.Dokument, null);
                         odgovor.DelovniNalog = readerEnadesetka.GetDelovniNalog();

@@ -3,7 +3,7 @@ namespace TALRITIX.eHealth.IK.IKServer
     using log4net;
     using TALRITIX.eHealth.IK.Documents;
     using TALRITIX.eHealth.IK.Helpers;
-    using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+    using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
     using TALRITIX.eHealth.IK.Model;
     using TALRITIX.eHealth.IK.Model.External;
     using TALRITIX.eHealth.IK.Model.External.Messages.V3;

@@ -10,7 +10,7 @@ using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Model.Izjeme;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External;
 using TALRITIX.eHealth.IK.Model.Napotnice;
@@ -63,9 +63,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // shared by all calls.
                     var cosRequest = new ReferralTerminationWarningRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId,
                         AppointmentUniqueIdentifier = terminId,
                         Action = prekinitevNapotniceAkcija != S49PrekinitevNapotniceAkcija.NiDoloceno
@@ -134,9 +134,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // appointment and no action, and napotnicaId is not checked before sending.
                     var cosRequest = new ReferralTerminationRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId
                     };
 
@@ -260,9 +260,9 @@ namespace TALRITIX.eHealth.IK.IKServer
 
                     var cosRequest = new CreateReferralAttachmentRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AttachmentContent = priloga,
                         CreationDateTime = datumNastanka,
@@ -335,9 +335,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // by the Old* handle fields taken from ihIdentifikacija.
                     var cosRequest = new UpdateReferralAttachmentRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         NewAttachmentContent = priloga,
                         NewCreationDateTime = datumNastanka,
@@ -406,9 +406,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     }
                     var cosRequest = new DeleteReferralAttachmentRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AttachmentHandleId = ihIdentifikacija.Id,
                         AttachmentHandleUniqueId = ihIdentifikacija.EnolicniId,
@@ -460,9 +460,9 @@ namespace TALRITIX.eHealth.IK.IKServer
 
                     var cosRequest = new GetReferralAttachmentRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId,
                         HandleId = ihIdentifikacija.Id,
                         HandleUniqueId = ihIdentifikacija.EnolicniId,
@@ -516,9 +516,9 @@ namespace TALRITIX.eHealth.IK.IKServer
 
                     var cosRequest = new GetReferralAttachmentListRequest
                     {
-                        ApiKey = Konfiguracija.KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = napotnicaId
                     };
 

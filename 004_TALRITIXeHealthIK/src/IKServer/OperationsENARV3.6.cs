@@ -6,7 +6,7 @@ using log4net;
 using TALRITIX.eHealth.IK.Model.Napotnice;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
@@ -137,9 +137,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                         // index comes from the caller's institution.
                         var podrobnosti = new CancelAdmissionRequest
                         {
-                            ApiKey = KonfiguracijaNapotnice.ApiKey,
+                            ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                             HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                            HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                            HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                             ReferralUniqueIdentifier = idNapotnice,
                             AppointmentUniqueIdentifier = idTermina,
                             CancelledBy = razveljavitelj
@@ -172,9 +172,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // starts.
                     var podrobnosti = new AppointmentRealisationRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AppointmentUniqueIdentifier = idTermina,
                         RealisationDocIdentifier = izvajalecId,
@@ -226,9 +226,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // cancellation endpoint.
                     var podrobnosti = new CancelAppointmentRealisationRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AppointmentUniqueIdentifier = idTermina,
                         CancelledBy = razveljavitelj
@@ -260,7 +260,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 // insurance identifier. No provider index is sent.
                 var podrobnosti = new GetAppointmentRequest
                 {
-                    ApiKey = KonfiguracijaNapotnice.ApiKey,
+                    ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                     AppointmentUniqueIdentifier = idTermina,
                     PatientInsuranceIdentifier = pacientZzzsId
                 };
@@ -295,7 +295,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 {
                     var podrobnosti = new GetAppointmentsForPatientRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         PatientInsuranceIdentifier = pacientZZZSId,
                         MedicalProcedureCode = vzs,
                         ReferralUniqueIdentifier = idNapotnice,
@@ -336,7 +336,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 {
                     var podrobnosti = new GetAppointmentPdfRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         AppointmentUniqueIdentifier = rezerviranTerminId,
                         PageSize = pdfStranVelikost.GetXmlValue().EnumTryParseByStringValue(PageSizeType.A4)
                     };

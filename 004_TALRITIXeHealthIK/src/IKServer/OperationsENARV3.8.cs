@@ -1,7 +1,6 @@
-using CassiaTALRITIX;
 using log4net;
 using TALRITIX.eHealth.IK.Helpers;
-using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
+using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
 using TALRITIX.eHealth.IK.Model.Izjeme;

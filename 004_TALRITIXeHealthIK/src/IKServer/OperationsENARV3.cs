@@ -35,7 +35,7 @@ namespace TALRITIX.eHealth.IK.IKServer
     public partial class OperationsENARV3 : IOperationsENARv3
     {
         #region Class members
-        private static readonly ILog Log = Dranera.Logging.Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        private static readonly ILog Log = Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         private readonly bool testMode;
         private readonly IVarnostnaShema varnostnaShema;
@@ -589,7 +589,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                         // The unique identifier lives at different paths. A referral uses
                         // referral_unique_identifier/value/value, and every other type uses
                         // RequestUniqueIdentifier/value/id.
-                        if(napotniDokumentTip == S51NapotniDokumentTip.Napotnica)
+                        if(napotniDokumentTip == S51NapotniDokumentTip.Napotitev)
                         {
                             nodeUniqueID = tmpDokXml.SelectSingleNode("r:Referral_document/r:context/r:Specific_details/r:referral_unique_identifier/r:value/oe:value", tmpDokNs);
                         }
@@ -663,7 +663,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // type other than the three handled, throws.
                     switch (napotniDokumentTip)
                     {
-                        case S51NapotniDokumentTip.Napotnica:
+                        case S51NapotniDokumentTip.Napotitev:
                             switch (tipVizualizacije)
                             {
                                 case OperacijeNapotnica.Oddaja:

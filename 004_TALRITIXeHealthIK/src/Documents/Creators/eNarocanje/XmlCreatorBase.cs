@@ -113,28 +113,28 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
         /// </summary>
         protected virtual string GetPrecedencePregnancy(Napotnica napotnica)
         {
-            if(napotnica.PrednostNosecnost != PrednostNosecnost.Null) 
+            if(napotnica.PrednostNosecnost != Opcija.Null) 
                 return Resources.PrecedencePregnancyTemplate.Replace("@PrecedencePregnancy", napotnica.PrednostNosecnost.ToXmlBool());
             return null;
         }
 
         protected virtual string GetPrecedenceNursing(Napotnica napotnica)
         {
-            if(napotnica.PrednostDojenje != PrednostDojenje.Null)
+            if(napotnica.PrednostDojenje != Opcija.Null)
                 return Resources.PrecedenceNursingTemplate.Replace("@PrecedenceNursing", napotnica.PrednostDojenje.ToXmlBool());
             return null;
         }
 
         protected virtual string GetPrecedencePrevention(Napotnica napotnica)
         {
-            if (napotnica.PrednostPreventiva != PrednostPreventiva.Null)
+            if (napotnica.PrednostPreventiva != Opcija.Null)
                 return Resources.PrecedencePreventionTemplate.Replace("@PrecedencePrevention", napotnica.PrednostPreventiva.ToXmlBool());
             return null;
         }
 
         protected virtual string GetPrecedenceInability(Napotnica napotnica)
         {
-            if (napotnica.PrednostNezmoznost != PrednostNezmoznost.Null)
+            if (napotnica.PrednostNezmoznost != Opcija.Null)
                 return Resources.PrecedenceInabilityTemplate.Replace("@PrecedenceInability", napotnica.PrednostNezmoznost.ToXmlBool());
             return null;
         }
@@ -163,14 +163,14 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
         /// </summary>
         protected virtual string ConvertRequestorReferralType(Napotovalec napotovalec, bool existNapotovalec)
         {
-            if (existNapotovalec && napotovalec.VrstaNapotitve != VrstaNapotitve.Null)
+            if (existNapotovalec && napotovalec.VrstaNapotitve != Model.Enum.S32VrstaNapotitve.NiDoloceno)
                 return Resources.RequestorReferralTypeIdTemplate.Replace("@RequestorReferralType", napotovalec.VrstaNapotitve.GetXmlValue());
             return null;
         }
 
         protected virtual string ConvertRealizatorReferralType(Izvajalec izvajalec, bool existIzvajalec)
         {
-            if (existIzvajalec && izvajalec.VrstaNapotitve != VrstaNapotitve.Null)
+            if (existIzvajalec && izvajalec.VrstaNapotitve != Model.Enum.S32VrstaNapotitve.NiDoloceno)
                 return Resources.AdmissionReferralTypeIdTemplate.Replace("@RealizatorReferralType", izvajalec.VrstaNapotitve.GetXmlValue());
             return null;
         }
@@ -248,7 +248,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
         /// </summary>
         protected virtual string GetReferralStatus(Napotnica napotnica)
         {
-            if(napotnica.Status != NapotnicaStatus.NULL)
+            if(napotnica.Status != Model.Enum.S26StatusNapotnice.Neznan)
                 return Resources.ReferralStatusTemplate.Replace("@Status", napotnica.Status.GetXmlValue());
             return null;
         }

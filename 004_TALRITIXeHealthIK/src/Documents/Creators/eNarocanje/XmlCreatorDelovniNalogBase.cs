@@ -268,7 +268,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
             // not BLAN. For a normal order, this placeholder and the description below are always
             // removed, whatever the order carries.
             xmlString = xmlString.Replace("%REASON_FOR_CANCELLATION_CODE%",
-                                                                    stornacija && delovniNalog.RazlogRazveljavitveSifra != eEHealthOrderCancelReason.BLAN
+                                                                    stornacija && delovniNalog.RazlogRazveljavitveSifra != Model.Enum.S36RazlogRazveljavitveNapotnice.NiDoloceno
                                                                     ? DocumentTemplates.NameValueDefiningCodeTemplate
                                                                         .Replace("%TAG%", "ReasonForCancellationCode")
                                                                         .Replace("%NAME_VALUE%", "ReasonForCancellationCode")
@@ -471,7 +471,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
             // The service name is left out for the NULL order type, and written with its
             // description and numeric code otherwise.
             xmlString = xmlString.Replace("%SERVICE_REQUEST_CURRENT_ACTIVITY_SERVICE_NAME%",
-                                                                    delovniNalog.DelovniNalogTip != eEHealthOrderType.NULL
+                                                                    delovniNalog.DelovniNalogTip != Model.Enum.S51NapotniDokumentTip.Napotitev
                                                                     ? DocumentTemplates.NameValueDefiningCodeTemplate
                                                                         .Replace("%TAG%", "ServiceName")
                                                                         .Replace("%NAME_VALUE%", "ServiceName")
@@ -483,7 +483,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
             // The medical procedure has one source, chosen by priority. A physiotherapy type other
             // than NULL always wins over Vzs. Vzs is used only when its Sifra is non-blank, and
             // with neither the placeholder is removed.
-            if (delovniNalog.VrstaFizioterapevtskeObravnave != eEHealthPhysiotherapyType.NULL)
+            if (delovniNalog.VrstaFizioterapevtskeObravnave != Model.Enum.S52VrstaFizioterapevtskeObravnave.NiDoloceno)
             {
                 xmlString = xmlString.Replace("%SERVICE_REQUEST_CURRENT_ACTIVITY_MEDICAL_PROCEDURE%",
                                                                         DocumentTemplates.NameValueDefiningCodeTemplate
@@ -513,7 +513,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
             // The referral reason uses the coded-text template, not the defining-code one used by
             // most coded fields here.
             xmlString = xmlString.Replace("%SERVICE_REQUEST_CURRENT_ACTIVITY_REFERRAL_REASON%",
-                                                                    delovniNalog.RazlogObravnave != eEHealthReferralReason.NULL
+                                                                    delovniNalog.RazlogObravnave != Model.Enum.S14RazlogObravnave.Null
                                                                     ? DocumentTemplates.NameValueCodedTextTemplate
                                                                         .Replace("%TAG%", "ReferralReason")
                                                                         .Replace("%NAME_VALUE%", "ReferralReason")
@@ -554,7 +554,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
             // Urgency is left out only for NULL, so every other urgency value is written
             // explicitly.
             xmlString = xmlString.Replace("%SERVICE_REQUEST_CURRENT_ACTIVITY_REFERRAL_URGENCY_TYPE%",
-                                                                    delovniNalog.Nujnost != eEHealthOrderUrgency.NULL
+                                                                    delovniNalog.Nujnost != Model.Enum.S22StopnjaNujnosti.NiDoloceno
                                                                     ? DocumentTemplates.NameValueDefiningCodeTemplate
                                                                         .Replace("%TAG%", "ReferralUrgencyType")
                                                                         .Replace("%NAME_VALUE%", "ReferralUrgencyType")

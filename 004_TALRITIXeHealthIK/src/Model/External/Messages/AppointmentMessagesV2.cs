@@ -79,7 +79,7 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public partial class FreeSlotForProcedureResponse {
-        private string medicalFacilityIdField;
+        private int medicalFacilityIdField;
         
         private string medicalFacilityCodeField;
         
@@ -121,7 +121,7 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string MedicalFacilityId {
+        public int MedicalFacilityId {
             get {
                 return this.medicalFacilityIdField;
             }

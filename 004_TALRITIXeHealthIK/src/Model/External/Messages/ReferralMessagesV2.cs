@@ -2329,7 +2329,9 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages {
         
         private string medicalProcedureCodeField;
         
-        private System.Nullable<System.DateTime> earliestControlDateField;
+        private System.DateTime earliestControlDateField;
+        
+        private bool earliestControlDateFieldSpecified;
         
         private bool controlNotNeededField;
         
@@ -2417,13 +2419,24 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=true)]
-        public System.Nullable<System.DateTime> EarliestControlDate {
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public System.DateTime EarliestControlDate {
             get {
                 return this.earliestControlDateField;
             }
             set {
                 this.earliestControlDateField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EarliestControlDateSpecified {
+            get {
+                return this.earliestControlDateFieldSpecified;
+            }
+            set {
+                this.earliestControlDateFieldSpecified = value;
             }
         }
         

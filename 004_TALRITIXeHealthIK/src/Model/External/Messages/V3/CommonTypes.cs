@@ -28,7 +28,7 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages.V3 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true)]
     public partial class Error {
-        private string codeField;
+        private int codeField;
         
         private string descriptionField;
         
@@ -36,7 +36,7 @@ namespace TALRITIX.eHealth.IK.Model.External.Messages.V3 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
-        public string Code {
+        public int Code {
             get {
                 return this.codeField;
             }
