@@ -96,6 +96,7 @@ namespace TALRITIX.eHealth.IK.Model.Remote
     [Serializable]
     public class vizualizacijaNapotniceOperation
     {
+        public string napotnica { get; set; }
         public string napotniDokumentOpenEhrString { get; set; }
         public string napotniDokument { get; set; }
         public string napotniDokumentTip { get; set; }
