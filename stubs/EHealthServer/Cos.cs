@@ -1,7 +1,7 @@
 // Stand-in for the central ordering service (COS) of e-referrals: version 3 (SOAP namespace
 // http://IN2.Ordering.org/, operations take an int version and an XML request string and answer an
 // XML string carrying SuccessStatus and ErrorList) and versions 1/2 (namespace
-// http://IN2.MedicalOrdering.org/, see CosV2.cs). Both answer at /cos/ (UrlNapotnice of the
+// http://IN2.MedicalOrdering.org/, CosV2.cs). Both answer at /cos/ (UrlNapotnice of the
 // configuration). The registry keeps referrals (id, version, XML, signature, status, urgency,
 // validity), attachments, appointments with admissions and realisations, tasks with messages,
 // free slots with reservations and a timeline per referral; PDFs are made from the stored data.
@@ -94,9 +94,19 @@ namespace EHealthServer
         static string Ok(string root, params object[] content) =>
             new XElement(root, new XElement("SuccessStatus", "1"), content).ToString(SaveOptions.DisableFormatting);
 
+        /// <summary>Numeric error codes of the answers (Error.Code is a number).</summary>
+        static readonly string[] Codes =
+        {
+            "COS_ReferralNotFound", "COS_DuplicateReferral", "COS_ReferralCancelled", "COS_MissingSignature", "COS_MissingReferral", "COS_InvalidReferral",
+            "COS_InvalidValidity", "COS_MissingProcedure", "COS_AttachmentNotFound", "COS_AppointmentNotFound", "COS_SlotNotFound", "COS_SlotTaken",
+            "COS_NotAdmitted", "COS_NotRealised", "COS_TaskNotFound", "COS_TaskClosed", "COS_MissingAppointment",
+        };
+
+        static int Code(string name) => 1001 + Array.IndexOf(Codes, name);
+
         static string Fail(string root, string code, string description) =>
             new XElement(root, new XElement("SuccessStatus", "2"),
-                new XElement("ErrorList", new XElement("Error", new XElement("Code", code), new XElement("Description", description)))).ToString(SaveOptions.DisableFormatting);
+                new XElement("ErrorList", new XElement("Error", new XElement("Code", Code(code)), new XElement("Description", description)))).ToString(SaveOptions.DisableFormatting);
 
         static XElement E(string name, object value) => value == null ? null : new XElement(name, value is DateTime ? D((DateTime)value) : value is bool ? ((bool)value ? "true" : "false") : value);
 
@@ -143,7 +153,7 @@ namespace EHealthServer
                             E("ReferralUniqueIdentifier", x.Id), E("OldReferralUniqueIdentifier", x.OldId), E("PatientUniqueIdentifier", x.PatientId),
                             E("PatientInsuranceIdentifier", x.PatientZzzs), E("RequestorDocIdentifier", x.DoctorId), E("ReferralCreationDatetime", x.Created),
                             E("ReferralStatusCode", x.Status), E("MedicalDiagnosis", x.Diagnosis), E("MedicalProcedure", x.Procedure),
-                            E("DateValidTo", x.ValidTo), E("UrgencyType", x.Urgency), E("CancelReferralCode", x.CancelCode),
+                            E("DateValidTo", x.ValidTo), E("UrgencyType", x.Urgency), E("UrgencyTypeCode", x.Urgency), E("CancelReferralCode", x.CancelCode),
                             E("CancelReferralDescription", x.CancelDescription), E("CancelledBy", x.CancelledBy), E("CancellationDateTime", x.Cancelled),
                             E("DocumentTypeCode", x.DocumentType), E("ReasonForChangingUrgencyType", x.UrgencyReason)))));
                     }

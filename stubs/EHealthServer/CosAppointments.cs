@@ -128,7 +128,7 @@ namespace EHealthServer
                         var errors = list.Where(c => !appointments.ContainsKey(F(c, "AppointmentUniqueIdentifier") ?? "")).ToList();
                         if (errors.Count > 0)
                             return new XElement(root, new XElement("SuccessStatus", "2"), new XElement("ErrorList", errors.Select(c => new XElement("Error",
-                                E("Code", "COS_AppointmentNotFound"), E("Description", "Appointment does not exist."), E("AppointmentUniqueIdentifier", F(c, "AppointmentUniqueIdentifier")))))).ToString(SaveOptions.DisableFormatting);
+                                E("Code", Code("COS_AppointmentNotFound")), E("Description", "Appointment does not exist."), E("AppointmentUniqueIdentifier", F(c, "AppointmentUniqueIdentifier")))))).ToString(SaveOptions.DisableFormatting);
                         foreach (var c in list) Cancel(appointments[F(c, "AppointmentUniqueIdentifier")], F(c, "CancelledBy"), F(c, "CancellationReasonCode"), F(c, "CancellationReasonDescription"));
                         return Ok(root);
                     }
@@ -262,7 +262,5 @@ namespace EHealthServer
             if (a.ReferralId != null && referrals.TryGetValue(a.ReferralId, out r)) r.Timeline.Add(D(DateTime.Now) + " odpoved termina " + a.Id);
         }
 
-        /// <summary>Versions 1 and 2 (http://IN2.MedicalOrdering.org/): not served yet.</summary>
-        string V2(string name, XElement req, Dictionary<string, string> args, ref string referralXml) => null;
     }
 }

@@ -1,0 +1,146 @@
+// Stand-in for the central ordering service (COS), versions 1 and 2 (SOAP namespace
+// http://IN2.MedicalOrdering.org/): the same registry as version 3 (Cos.cs). A referral is created
+// (the service gives its id and document handle), then signed; answers carry IsSuccessful,
+// FailureReason and ErrorCode. Operations with the same request as in version 3 share its code.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+
+namespace EHealthServer
+{
+    public partial class CosService
+    {
+        /// <summary>A version 3 answer in the form of versions 1 and 2.</summary>
+        static string ToV1(string v3, string root)
+        {
+            var e = XElement.Parse(v3);
+            bool ok = F(e, "SuccessStatus") == "1";
+            var error = e.Descendants().FirstOrDefault(d => d.Name.LocalName == "Error");
+            e.Elements().Where(c => c.Name.LocalName == "SuccessStatus" || c.Name.LocalName == "ErrorList").Remove();
+            e.Name = root;
+            e.AddFirst(E("FailureReason", ok ? null : F(error, "Description")), E("IsSuccessful", ok), E("ErrorCode", ok ? null : F(error, "Code")));
+            return e.ToString(SaveOptions.DisableFormatting);
+        }
+
+        static string V1Fail(string root, string code, string description) =>
+            new XElement(root, E("FailureReason", description), E("IsSuccessful", false), E("ErrorCode", Code(code).ToString())).ToString(SaveOptions.DisableFormatting);
+
+        static string V1Ok(string root, params object[] content) =>
+            new XElement(root, E("IsSuccessful", true), content).ToString(SaveOptions.DisableFormatting);
+
+        string V2(string name, XElement req, Dictionary<string, string> args, ref string referralXml)
+        {
+            string root = name + "Response";
+            string id = F(req, "ReferralUniqueIdentifier");
+            Referral r = null;
+            if (id != null) referrals.TryGetValue(id, out r);
+            string xml;
+            args.TryGetValue("referral", out xml);
+            var now = DateTime.Now;
+            switch (name)
+            {
+                case "CreateReferral":
+                case "UpdateReferral":
+                case "UpdateReferralWithSign":
+                    {
+                        XDocument doc;
+                        try { doc = XDocument.Parse(xml); }
+                        catch (Exception e) { return V1Fail(root, "COS_InvalidReferral", "The referral document is not XML: " + e.Message); }
+                        if (name == "CreateReferral")
+                        {
+                            r = new Referral { Id = Next(now.ToString("yyyy")), Institution = F(req, "HealthcareProviderIndex"), Created = now, ValidTo = now.Date.AddMonths(12) };
+                            r.HandleUniqueId = "2.999.4.1." + r.Id;
+                            referrals[r.Id] = r;
+                            r.Timeline.Add(D(now) + " ustvarjena (v" + args["version"] + ")");
+                        }
+                        else
+                        {
+                            var docId = Leaf(doc, "referral_unique_identifier");
+                            if (docId == null || !referrals.TryGetValue(docId, out r) || !r.Submitted) return V1Fail(root, "COS_ReferralNotFound", "Referral " + docId + " does not exist.");
+                            if (r.Status == "6") return V1Fail(root, "COS_ReferralCancelled", "Referral " + r.Id + " is cancelled.");
+                            changes.Add(new Change { ReferralId = r.Id, Date = now, Type = "1" });
+                            r.Timeline.Add(D(now) + " popravek (" + F(req, "UpdateReason") + ")");
+                        }
+                        r.Xml = xml;
+                        r.PatientZzzs = Leaf(doc, "UNIQUE_IDENTIFIER");
+                        r.PatientId = r.PatientZzzs;
+                        r.DoctorId = Leaf(doc, "DOC_IDENTIFIER");
+                        r.Procedure = Leaf(doc, "medical_procedure_id");
+                        r.Diagnosis = Leaf(doc, "referral_reason_code");
+                        r.Urgency = Leaf(doc, "referral_urgency_type_id");
+                        r.Version++;
+                        referralXml = r.Xml;
+                        return V1Ok(root, E("ReferralUniqueIdentifier", r.Id), E("XdsDocumentHandleId", r.Id + "." + r.Version),
+                            E("XdsDocumentHandleUniqueId", r.HandleUniqueId + "." + r.Version), E("XdsDocumentHandleRepositoryUniqueId", "2.999.4.9"));
+                    }
+                case "SignDocument":
+                    {
+                        var handle = F(req, "XdsDocumentHandleUniqueId") ?? "";
+                        r = referrals.Values.FirstOrDefault(x => handle.StartsWith(x.HandleUniqueId + "."));
+                        if (r == null) return V1Fail(root, "COS_ReferralNotFound", "Document " + handle + " does not exist.");
+                        var signature = args.ContainsKey("signedDocument") ? Encoding.UTF8.GetString(Convert.FromBase64String(args["signedDocument"])) : null;
+                        if (string.IsNullOrEmpty(signature)) return V1Fail(root, "COS_MissingSignature", "The referral is not signed.");
+                        r.Signature = signature;
+                        if (!r.Submitted) r.Timeline.Add(D(now) + " izdana, VZS " + r.Procedure + ", nujnost " + r.Urgency);
+                        r.Submitted = true;
+                        return V1Ok(root);
+                    }
+                case "CancelReferral":
+                case "CancelReferralWithSign":
+                    {
+                        if (r == null || !r.Submitted) return V1Fail(root, "COS_ReferralNotFound", "Referral " + id + " does not exist.");
+                        if (r.Status == "6") return V1Fail(root, "COS_ReferralCancelled", "Referral " + id + " is cancelled.");
+                        r.Status = "6";
+                        r.Cancelled = now;
+                        r.CancelledBy = F(req, "CancelledBy");
+                        r.CancelCode = F(req, "CancellationReasonCode");
+                        r.CancelDescription = F(req, "CancellationReasonDescription");
+                        r.Version++;
+                        changes.Add(new Change { ReferralId = r.Id, Date = now, Type = "3", CancelledBy = r.CancelledBy, CancelCode = r.CancelCode, CancelDescription = r.CancelDescription });
+                        r.Timeline.Add(D(now) + " razveljavitev (" + r.CancelCode + ") " + r.CancelDescription);
+                        if (name == "CancelReferralWithSign") referralXml = r.Xml;
+                        return V1Ok(root, E("XdsDocumentHandleId", r.Id + "." + r.Version), E("XdsDocumentHandleUniqueId", r.HandleUniqueId + "." + r.Version), E("XdsDocumentHandleRepositoryUniqueId", "2.999.4.9"));
+                    }
+                case "GetReferral":
+                case "GetReferralList":
+                case "GetReferralPdf":
+                case "GetReferralTimeline":
+                case "UpdateReferralValidity":
+                case "GetGuidelineForProcedure":
+                case "ReferralTermination":
+                case "CreateReferralAttachment":
+                case "UpdateReferralAttachment":
+                case "DeleteReferralAttachment":
+                case "GetReferralAttachment":
+                case "GetReferralAttachmentList":
+                case "GetAppointment":
+                case "GetAppointmentsForPatient":
+                case "SubmitCrossborderSlot":
+                    return ToV1(V3(name, req, args, ref referralXml), root);
+                case "GetAppointmentPDF":
+                    return ToV1(V3(name, req, args, ref referralXml), "GetAppointmentPdfResponse");
+                case "ReferralTerminationWarning":
+                    return ToV1(V3(name, req, args, ref referralXml), "ReferralTerminationWarningResp");
+                case "ReferralUsed":
+                case "CancelReferralUsage":
+                    {
+                        if (r == null || !r.Submitted) return V1Fail(root, "COS_ReferralNotFound", "Referral " + id + " does not exist.");
+                        r.Status = name == "ReferralUsed" ? "11" : "1";
+                        r.Timeline.Add(D(now) + (name == "ReferralUsed" ? " porabljena, VZS " + F(req, "MedicalProcedureCode") : " preklic porabe"));
+                        return V1Ok(root);
+                    }
+                case "PatientAdmittedForReferral":
+                case "CancelAdmissionForReferral":
+                    {
+                        if (r == null || !r.Submitted) return V1Fail(name == "PatientAdmittedForReferral" ? "ReferralAdmissionResponse" : "CancelAdmissionResponse", "COS_ReferralNotFound", "Referral " + id + " does not exist.");
+                        r.FirstAdmission = name == "PatientAdmittedForReferral" ? (r.FirstAdmission ?? FD(req, "AdmissionDatetime") ?? now) : (DateTime?)null;
+                        r.Timeline.Add(D(now) + " " + name);
+                        return V1Ok(name == "PatientAdmittedForReferral" ? "ReferralAdmissionResponse" : "CancelAdmissionResponse");
+                    }
+            }
+            return null;
+        }
+    }
+}
