@@ -34,6 +34,11 @@ namespace TALRITIX.eHealth.IK.Helpers
         /// </summary>
         public static T Deserialize<T>(this string xml)
         {
+            if (string.IsNullOrEmpty(xml))
+            {
+                return default(T);
+            }
+
             var serializer = new XmlSerializer(typeof(T));
             using (var reader = new StringReader(xml))
             {
