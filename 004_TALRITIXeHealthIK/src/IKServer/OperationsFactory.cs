@@ -1,9 +1,5 @@
 using TALRITIX.eHealth.IK.Helpers;
-<<<<<<< HEAD
 using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
-=======
-using TALRITIX.eHealth.IK.Konfiguracija;
->>>>>>> h6
 using TALRITIX.eHealth.IK.VarnostnaShema;
 
 namespace TALRITIX.eHealth.IK.IKServer
