@@ -376,11 +376,11 @@ namespace TALRITIX.eHealth.IK
                 try
                 {
                     clinicalDecisionResponse = clinicalDecisionServiceAdapter.FullPlagMonograph(
-                        nacionalnaSifra: sifraZdravila,
-                        nosecnost: filter.Nosecnost,
-                        dojenje: filter.Dojenje,
-                        datumRojstva: filter.DatumRojstva,
-                        spol: filter.Spol.GetGenericEnumAttrValue<SincpValue>(string.Empty)?
+                        locId: sifraZdravila,
+                        pregnancy: filter.Nosecnost,
+                        lactation: filter.Dojenje,
+                        birthDate: filter.DatumRojstva,
+                        gender: filter.Spol.GetGenericEnumAttrValue<SincpValue>(string.Empty)?
                         .ToLowerInvariant());
 
                     try

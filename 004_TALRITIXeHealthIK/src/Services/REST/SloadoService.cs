@@ -8,6 +8,7 @@ using System.Web.Services.Protocols;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model.External.Messages.SLOADO;
+using Resources = TALRITIX.eHealth.IK.Properties;
 
 namespace TALRITIX.eHealth.IK.Services.REST
 {
