@@ -1,6 +1,5 @@
 using log4net;
 using Newtonsoft.Json;
-using TALRITIX.eHealth.IK.Enums;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Model;

@@ -1,4 +1,3 @@
-using IK.Data;
 using Newtonsoft.Json.Linq;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using Newtonsoft.Json;

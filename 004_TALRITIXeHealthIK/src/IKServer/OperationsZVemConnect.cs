@@ -14,7 +14,6 @@ namespace TALRITIX.eHealth.IK.IKServer
     using Model.ZVemConnect;
     using Newtonsoft.Json;
     using System.Security.Cryptography.X509Certificates;
-    using IKServer.Util.Logging;
     using VarnostnaShema;
 
     /// <summary>

@@ -12,14 +12,8 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 using log4net;
 using TALRITIX.eHealth.IK.Helpers;
-using TALRITIX.eHealth.IK.MCCI;
 using TALRITIX.eHealth.IK.Model;
-using TALRITIX.eHealth.IK.Model.MCCI;
 using TALRITIX.eHealth.IK.Model.Vmesniki;
-using TALRITIX.eHealth.IK.NAR;
-using TALRITIX.eHealth.IK.Obvescanje;
-using TALRITIX.eHealth.IK.PRICSP;
-using TALRITIX.eHealth.IK.VEGA;
 
 namespace TALRITIX.eHealth.IK.Services.REST
 {

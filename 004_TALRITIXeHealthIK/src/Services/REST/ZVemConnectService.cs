@@ -4,7 +4,6 @@ using System.Net;
 using System.Text;
 using System.Web.Services.Protocols;
 using log4net;
-using TALRITIX.eHealth.IK.Config;
 using TALRITIX.eHealth.IK.Helpers;
 using static TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Model;
