@@ -86,7 +86,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             // Suffix for the birth-date row. It names the lowest level shown when StarostStopnja
             // has a limit, and says all levels are shown otherwise. With no filter it reads "all
             // levels", but the row then shows "/" anyway.
-            var detailSelektor = filter != null && filter.StarostStopnja != Enums.StarostStopnja.Brez_omejitev
+            var detailSelektor = filter != null && filter.StarostStopnja != Kontraindikacije2024KontraindikacijaStopnja.NiPodatka
                             ? " (prikazane kontraindikacije stopnje >= " + filter.StarostStopnja.GetDescription() + ")"
                             : " (prikazane vse stopnje kontraindikacij)";
             // The birth date appears only when the filter has one and age is included; otherwise
@@ -103,7 +103,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.BackgroundColor = fillColor;
             table.AddCell(cell);
             // Same suffix rule as for age, driven by SpolStopnja.
-            detailSelektor = filter != null && filter.SpolStopnja != Enums.SpolStopnja.Brez_omejitev
+            detailSelektor = filter != null && filter.SpolStopnja != Kontraindikacije2024KontraindikacijaStopnja.NiPodatka
                             ? " (prikazane kontraindikacije stopnje >= " + filter.SpolStopnja.GetDescription() + ")"
                             : " (prikazane vse stopnje kontraindikacij)";
             // Only Moski and Zenski produce text. Any other Spol value, or sex not included, shows
@@ -122,7 +122,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             table.AddCell(cell);
             // For pregnancy the suffix is the whole cell value, so it has no leading space or
             // brackets.
-            detailSelektor = filter != null && filter.NosecnostStopnja != Enums.NosecnostStopnja.Brez_omejitev
+            detailSelektor = filter != null && filter.NosecnostStopnja != Kontraindikacije2024KontraindikacijaStopnja.NiPodatka
                             ? "prikazane kontraindikacije stopnje >= " + filter.NosecnostStopnja.GetDescription()
                             : "prikazane vse stopnje kontraindikacij";
             // "/" when there is no filter or pregnancy is not flagged.
@@ -137,7 +137,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.BackgroundColor = fillColor;
             table.AddCell(cell);
             // Same as pregnancy: the text is the whole value, driven by DojenjeStopnja.
-            detailSelektor = filter != null && filter.DojenjeStopnja != Enums.DojenjeStopnja.Brez_omejitev
+            detailSelektor = filter != null && filter.DojenjeStopnja != Kontraindikacije2024KontraindikacijaStopnja.NiPodatka
                             ? "prikazane kontraindikacije stopnje >= " + filter.DojenjeStopnja.GetDescription()
                             : "prikazane vse stopnje kontraindikacij";
             // "/" when there is no filter or breastfeeding is not flagged.
