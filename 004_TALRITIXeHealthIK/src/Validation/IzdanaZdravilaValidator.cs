@@ -36,7 +36,7 @@ namespace TALRITIX.eHealth.IK.Validation
                     if (izdanoZdravilo.OstaliPodatkiPredpisa == null || izdanoZdravilo.OstaliPodatkiPredpisa.Zdravilo == null)
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa manjkajo podatki o predpisanem zdravilu.");
 
-                    // Unknown means no prescription type was chosen.
+                    // Null means no prescription type was chosen.
                     if (izdanoZdravilo.OstaliPodatkiPredpisa.TipPredpisa == Model.Enum.S15TipPredpisa.Null)
                         throw new SplosnaIzjema("V izdaji brez elektronskega predpisa ni naveden tip predpisanega zdravila.");
 
