@@ -14,6 +14,7 @@ using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Model;
 using TALRITIX.eHealth.IK.Model.Certifikati;
 using TALRITIX.eHealth.IK.Model.DigitalniPodpisi;
+using TALRITIX.eHealth.IK.Model.Vmesniki.DigitalniPodpisi;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.Izjeme;
 using log4net;
@@ -25,6 +26,7 @@ using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.security;
 using Org.BouncyCastle.X509;
 using System.Text.RegularExpressions;
+using Environment = System.Environment;
 
 namespace TALRITIX.eHealth.IK
 {
