@@ -451,22 +451,4 @@ namespace TALRITIX.eHealth.IK.Model.Remote
     {
         public string queryRequest { get; set; }
     }
-
-    /// <summary>
-    /// Ping integracijskega strežnika.
-    /// </summary>
-    [Serializable]
-    public class pingIKServer
-    {
-        public string application { get; set; }
-    }
-
-    /// <summary>
-    /// Ping zalednega sistema eRecept.
-    /// </summary>
-    [Serializable]
-    public class ping
-    {
-        public string application { get; set; }
-    }
 }
