@@ -1,6 +1,5 @@
 using log4net;
 using Newtonsoft.Json;
-using TALRITIX.eHealth.IK.Enums;
 using TALRITIX.eHealth.IK.Helpers;
 using TALRITIX.eHealth.IK.Konfiguracija;
 using TALRITIX.eHealth.IK.Model;
@@ -376,11 +375,11 @@ namespace TALRITIX.eHealth.IK
                 try
                 {
                     clinicalDecisionResponse = clinicalDecisionServiceAdapter.FullPlagMonograph(
-                        nacionalnaSifra: sifraZdravila,
-                        nosecnost: filter.Nosecnost,
-                        dojenje: filter.Dojenje,
-                        datumRojstva: filter.DatumRojstva,
-                        spol: filter.Spol.GetGenericEnumAttrValue<SincpValue>(string.Empty)?
+                        locId: sifraZdravila,
+                        pregnancy: filter.Nosecnost,
+                        lactation: filter.Dojenje,
+                        birthDate: filter.DatumRojstva,
+                        gender: filter.Spol.GetGenericEnumAttrValue<SincpValue>(string.Empty)?
                         .ToLowerInvariant());
 
                     try

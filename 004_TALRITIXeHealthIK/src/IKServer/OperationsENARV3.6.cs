@@ -3,19 +3,17 @@ using System.Linq;
 using System.Runtime.Remoting;
 using System.ServiceModel;
 using log4net;
-using TALRITIX.eHealth.IK.Model.NapoteS24;
 using TALRITIX.eHealth.IK.Model.Napotnice;
-using TALRITIX.eHealth.IK.Model.Odgovori;
-using TALRITIX.eHealth.IK.Model.Pacient;
-using TALRITIX.eHealth.IK.Model.Registri;
-using TALRITIX.eHealth.IK.Registri;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Helpers;
 using IKConfig = TALRITIX.eHealth.IK.Konfiguracija.IKConfig;
 using TALRITIX.eHealth.IK.Documents;
 using TALRITIX.eHealth.IK.Model.Enum;
 using TALRITIX.eHealth.IK.Model.External.Messages.V3;
+using TALRITIX.eHealth.IK.Model;
 using Entities = TALRITIX.eHealth.IK.Model.Napotnice;
+using EHealthBase = TALRITIX.eHealth.IK.Model.EHealthBase;
+using Izjeme = TALRITIX.eHealth.IK.Model.Izjeme;
 
 using NamespaceEntities = TALRITIX.eHealth.IK.Model.External;
 
@@ -139,9 +137,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                         // index comes from the caller's institution.
                         var podrobnosti = new CancelAdmissionRequest
                         {
-                            ApiKey = KonfiguracijaNapotnice.ApiKey,
+                            ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                             HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                            HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                            HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                             ReferralUniqueIdentifier = idNapotnice,
                             AppointmentUniqueIdentifier = idTermina,
                             CancelledBy = razveljavitelj
@@ -174,9 +172,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // starts.
                     var podrobnosti = new AppointmentRealisationRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AppointmentUniqueIdentifier = idTermina,
                         RealisationDocIdentifier = izvajalecId,
@@ -228,9 +226,9 @@ namespace TALRITIX.eHealth.IK.IKServer
                     // cancellation endpoint.
                     var podrobnosti = new CancelAppointmentRealisationRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         HealthcareProviderIndex = varnostnaShema.VrniInstitucijo().IdBPI,
-                        HealthcareProviderSpecificIndex = KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
+                        HealthcareProviderSpecificIndex = IKConfig.Konfiguracija.KonfiguracijaNapotnice.HealthcareProviderSpecificIndex,
                         ReferralUniqueIdentifier = idNapotnice,
                         AppointmentUniqueIdentifier = idTermina,
                         CancelledBy = razveljavitelj
@@ -262,7 +260,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 // insurance identifier. No provider index is sent.
                 var podrobnosti = new GetAppointmentRequest
                 {
-                    ApiKey = KonfiguracijaNapotnice.ApiKey,
+                    ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                     AppointmentUniqueIdentifier = idTermina,
                     PatientInsuranceIdentifier = pacientZzzsId
                 };
@@ -297,7 +295,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 {
                     var podrobnosti = new GetAppointmentsForPatientRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         PatientInsuranceIdentifier = pacientZZZSId,
                         MedicalProcedureCode = vzs,
                         ReferralUniqueIdentifier = idNapotnice,
@@ -338,7 +336,7 @@ namespace TALRITIX.eHealth.IK.IKServer
                 {
                     var podrobnosti = new GetAppointmentPdfRequest
                     {
-                        ApiKey = KonfiguracijaNapotnice.ApiKey,
+                        ApiKey = IKConfig.Konfiguracija.KonfiguracijaNapotnice.ApiKey,
                         AppointmentUniqueIdentifier = rezerviranTerminId,
                         PageSize = pdfStranVelikost.GetXmlValue().EnumTryParseByStringValue(PageSizeType.A4)
                     };
