@@ -1012,7 +1012,10 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 			ServicePoint sp1 = ServicePointManager.FindServicePoint(new Uri(vsSTSUrl));
 			if (sp1 != null)
 			{
-				sp1.CloseConnectionGroup(ConnectionGroupName);
+				// Only this session's group (named at Authenticate); without a session there is none to
+				// close, and the unnamed default group belongs to other requests.
+				if (ConnectionGroupName != null)
+					sp1.CloseConnectionGroup(ConnectionGroupName);
 				try
 				{
 					// This non-public ServicePoint member is reached by reflection. If it is

@@ -700,7 +700,8 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
                 ? ServicePointManager.FindServicePoint(new Uri(constrUrl)) : null;
             if (servicePoint != null)
             {
-                servicePoint.CloseConnectionGroup(this.ConnectionGroupName);
+                if (this.ConnectionGroupName != null) // only this session's group; without a session there is none
+                    servicePoint.CloseConnectionGroup(this.ConnectionGroupName);
                 // Only for .NET Framework 452 (the POST-AR/quovadis crypto extreme slowdown fix)
                 try
                 {
@@ -717,7 +718,8 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
                 ? ServicePointManager.FindServicePoint(new Uri(constrUrl)) : null;
             if (servicePoint != null)
             {
-                servicePoint.CloseConnectionGroup(this.ConnectionGroupName);
+                if (this.ConnectionGroupName != null) // only this session's group; without a session there is none
+                    servicePoint.CloseConnectionGroup(this.ConnectionGroupName);
                 // Only for .NET Framework 452 (the POST-AR/quovadis crypto extreme slowdown fix)
                 try
                 {
