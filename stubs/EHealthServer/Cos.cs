@@ -59,6 +59,10 @@ namespace EHealthServer
 
         static string D(DateTime d) => d.ToString("yyyy-MM-ddTHH:mm:ss");
 
+        /// <summary>Urgency code of a referral document (openEHR term) as the service's urgency number.</summary>
+        static string UrgencyCode(string term) =>
+            term == "at0137" ? "1" : term == "at0.0.44" ? "2" : term == "at0.0.45" ? "3" : term == "at0.0.62" ? "4" : term;
+
         static string F(XElement e, string name) => e?.Elements().FirstOrDefault(c => c.Name.LocalName == name)?.Value;
 
         static DateTime? FD(XElement e, string name) { var v = F(e, name); return string.IsNullOrEmpty(v) ? (DateTime?)null : DateTime.Parse(v); }
@@ -291,12 +295,12 @@ namespace EHealthServer
                 try { doc = XDocument.Parse(xml); }
                 catch (Exception e) { return Fail(root, "COS_InvalidReferral", "The referral document is not XML: " + e.Message); }
                 r.Xml = xml;
-                r.PatientZzzs = Leaf(doc, "UNIQUE_IDENTIFIER");
-                r.PatientId = r.PatientZzzs;
+                r.PatientZzzs = Leaf(doc, "PATIENT_INSURANCE_IDENTIFIER");
+                r.PatientId = Leaf(doc, "UNIQUE_IDENTIFIER");
                 r.DoctorId = Leaf(doc, "DOC_IDENTIFIER");
                 r.Procedure = Leaf(doc, "medical_procedure_id");
                 r.Diagnosis = Leaf(doc, "referral_reason_code") ?? Leaf(doc, "reason_of_treatment");
-                var urgency = Leaf(doc, "referral_urgency_type_id");
+                var urgency = UrgencyCode(Leaf(doc, "referral_urgency_type_id"));
                 if (action == "2" && urgency != r.Urgency)
                     changes.Add(new Change { ReferralId = r.Id, Date = now, Type = "4", OldUrgency = r.Urgency, NewUrgency = urgency });
                 r.Urgency = urgency;

@@ -64,12 +64,12 @@ namespace EHealthServer
                             r.Timeline.Add(D(now) + " popravek (" + F(req, "UpdateReason") + ")");
                         }
                         r.Xml = xml;
-                        r.PatientZzzs = Leaf(doc, "UNIQUE_IDENTIFIER");
-                        r.PatientId = r.PatientZzzs;
+                        r.PatientZzzs = Leaf(doc, "PATIENT_INSURANCE_IDENTIFIER");
+                        r.PatientId = Leaf(doc, "UNIQUE_IDENTIFIER");
                         r.DoctorId = Leaf(doc, "DOC_IDENTIFIER");
                         r.Procedure = Leaf(doc, "medical_procedure_id");
                         r.Diagnosis = Leaf(doc, "referral_reason_code");
-                        r.Urgency = Leaf(doc, "referral_urgency_type_id");
+                        r.Urgency = UrgencyCode(Leaf(doc, "referral_urgency_type_id"));
                         r.Version++;
                         referralXml = r.Xml;
                         return V1Ok(root, E("ReferralUniqueIdentifier", r.Id), E("XdsDocumentHandleId", r.Id + "." + r.Version),
