@@ -46,6 +46,13 @@ namespace EHealthServer
             public DateTime Time;
         }
 
+        /// <summary>The national medicinal products database (CBZ): code -> name, short name, ATC, ATC name, form code, form name, EAN, pack.</summary>
+        public static readonly Dictionary<string, string[]> Drugs = new Dictionary<string, string[]>
+        {
+            ["012345"] = new[] { "Lekadol 500 mg tablete", "Lekadol", "N02BE01", "paracetamol", "10219000", "tableta", "3838989512345", "20 tablet" },
+            ["054321"] = new[] { "Amoksiklav 875 mg/125 mg filmsko obložene tablete", "Amoksiklav", "J01CR02", "amoksicilin in zaviralec beta-laktamaz", "10221000", "filmsko obložena tableta", "3838989554321", "14 tablet" },
+        };
+
         public static readonly Dictionary<string, Document> Prepared = new Dictionary<string, Document>();
         public static readonly Dictionary<string, Document> Documents = new Dictionary<string, Document>();
         public static readonly Dictionary<string, Item> Items = new Dictionary<string, Item>();
@@ -80,11 +87,13 @@ namespace EHealthServer
         public static string Reason(XDocument cda) =>
             cda.Root.Descendants(Hl7 + "section").Elements(Hl7 + "text").FirstOrDefault()?.Value;
 
-        public static string ItemName(XElement prescription) =>
-            prescription.Descendants(Hl7 + "manufacturedMaterial").Elements(Hl7 + "name").FirstOrDefault()?.Value;
+        /// <summary>The medicine of a prescription: a labeled drug (code, given name) or a magistral material.</summary>
+        static XElement Product(XElement prescription) =>
+            prescription.Descendants().FirstOrDefault(e => e.Name == Hl7 + "manufacturedLabeledDrug" || e.Name == Hl7 + "manufacturedMaterial");
 
-        public static string ItemCode(XElement prescription) =>
-            (string)prescription.Descendants(Hl7 + "manufacturedMaterial").Elements(Hl7 + "code").FirstOrDefault()?.Attribute("code");
+        public static string ItemName(XElement prescription) => Product(prescription)?.Element(Hl7 + "name")?.Value.Trim();
+
+        public static string ItemCode(XElement prescription) => (string)Product(prescription)?.Element(Hl7 + "code")?.Attribute("code");
 
         /// <summary>The caller's BPI and organisation from the SOAP security header.</summary>
         public static (string person, string organization, string organizationName, bool returnSignature) Caller(XDocument envelope)
