@@ -120,7 +120,9 @@ namespace TALRITIX.eHealth.IK.Helpers
                 // stringPtr will point to an unmanaged BSTR holding the cleartext value
                 IntPtr stringPtr = IntPtr.Zero;
 
-                System.Runtime.CompilerServices.RuntimeHelpers.ExecuteCodeWithGuaranteedCleanup(delegate
+                // try/finally rather than RuntimeHelpers.ExecuteCodeWithGuaranteedCleanup, which Mono
+                // implements as a no-op (neither delegate runs, the string stays all '\0').
+                try
                 {
                     System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
                     try { }
@@ -142,10 +144,11 @@ namespace TALRITIX.eHealth.IK.Helpers
                             *(pinnedRawPtr + i) = *(stringRawPtr + i);
                         }
                     }
-                }, delegate // Cleanup code: zeroes and frees the BSTR even if the copy above throws
+                }
+                finally // Cleanup code: zeroes and frees the BSTR even if the copy above throws
                 {
                     if (stringPtr != IntPtr.Zero) { Marshal.ZeroFreeBSTR(stringPtr); }
-                }, null);
+                }
             }
         } // end UpdateStringValue()
 
