@@ -9,3 +9,5 @@ using System.Reflection;
 
 [assembly: AssemblyVersion("3.4.5.0")]
 [assembly: AssemblyFileVersion("3.4.5.0")]
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
