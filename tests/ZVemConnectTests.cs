@@ -38,7 +38,7 @@ public class ZVemConnectTests
         return zvem;
     }
 
-    [Fact(Skip = "Sign-in over HTTPS with a client certificate leaves the runner's AppDomain unload hanging on Mono; run with -appdomains denied")]
+    [Fact]
     public void ApprovedMedication_OfAKnownPatient_AndOfAnUnknownOne()
     {
         var zvem = SignedIn();
@@ -50,7 +50,7 @@ public class ZVemConnectTests
         Assert.Equal(S11StatusOperacije.Napaka, zvem.VrniPotrjenOkz("000000000").Status);
     }
 
-    [Fact(Skip = "Sign-in over HTTPS with a client certificate leaves the runner's AppDomain unload hanging on Mono; run with -appdomains denied")]
+    [Fact]
     public void Contact_AddedAtTheCurrentVersion_ThenDeleted()
     {
         var zvem = SignedIn();
