@@ -30,11 +30,7 @@ namespace Tests
 
         static readonly Lazy<Napotnice> signedIn = new Lazy<Napotnice>(() =>
         {
-            // The announcements of the sign-in service come from the library's settings (the example
-            // has them in its App.config); the test runner's domain does not read Tests.dll.config.
-            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Napotnice).Assembly
-                .GetType("TALRITIX.eHealth.IK.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["IKLib_MessagesService_AnnouncementServiceService"] = "https://127.0.0.1:8443/VS.webservices/services/announcements";
+            AnnouncementsAtStandIn();
             var napotnice = new Napotnice();
             Assert.Equal(S11StatusOperacije.OK, napotnice.Konfiguriraj(Config).Status);
             var login = napotnice.COSv3.Login(Convert.ToBase64String(TestUser().RawData), S35VirCertifikata.WindowsStore,
@@ -43,16 +39,27 @@ namespace Tests
             return napotnice;
         });
 
+        /// <summary>
+        /// The announcements of the sign-in service come from the library's settings (the example has
+        /// them in its App.config); the test runner's domain does not read Tests.dll.config.
+        /// </summary>
+        internal static void AnnouncementsAtStandIn()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Napotnice).Assembly
+                .GetType("TALRITIX.eHealth.IK.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["IKLib_MessagesService_AnnouncementServiceService"] = "https://127.0.0.1:8443/VS.webservices/services/announcements";
+        }
+
         static Napotnice Napotnice => signedIn.Value;
 
         static INapotnice_COSv3 Cos => signedIn.Value.COSv3;
 
-        static X509Certificate2 TestUser() =>
+        internal static X509Certificate2 TestUser() =>
             new X509Certificate2(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), ".ehealth-test-certs/user.pfx"), "test");
 
-        static string Opis(Odgovor odgovor) => string.Join("; ", (odgovor.SeznamSporocil ?? new Sporocilo[0]).Select(s => s.Opis));
+        internal static string Opis(Odgovor odgovor) => string.Join("; ", (odgovor.SeznamSporocil ?? new Sporocilo[0]).Select(s => s.Opis));
 
-        static Napotnica Referral(string zzzs)
+        internal static Napotnica Referral(string zzzs)
         {
             var naslov = new Naslov { Ulica = "Glavna cesta", HisnaStevilka = "5", Posta = new Posta { Sifra = "1000", Naziv = "Ljubljana" }, Regija = S34Regija.Osrednjeslovenska };
             return new Napotnica
@@ -289,6 +296,36 @@ namespace Tests
 
             Assert.Equal(S11StatusOperacije.Napaka, oddaja.Status);
             Assert.True(Opis(oddaja).Contains(message), Opis(oddaja));
+        }
+    }
+
+    // Versions 1 and 2 of the service through Napotnice itself: the service gives the referral its id
+    // and the signature follows in a second call.
+    public class NapotniceV2Tests
+    {
+        const string Config = "<Konfiguracija>"
+            + "<UrlVarnostnaShema>https://127.0.0.1:8443/VS.wsAuthToken/services/PicketLinkSTS</UrlVarnostnaShema>"
+            + "<PinCachingEnabled>false</PinCachingEnabled>"
+            + "<KonfiguracijaEuez><UrlSaml>https://127.0.0.1:8443/VS.wsAuthToken/services/PicketLinkSTS</UrlSaml></KonfiguracijaEuez>"
+            + "<KonfiguracijaNapotnice><UrlNapotnice>http://127.0.0.1:8090/cos/COSWebServicePublic.asmx</UrlNapotnice>"
+            + "<ApiKey>test-api-key</ApiKey><WebServicesVersion>2</WebServicesVersion></KonfiguracijaNapotnice></Konfiguracija>";
+
+        [Fact]
+        public void SubmitReadAndCancelVersion2()
+        {
+            NapotniceTests.AnnouncementsAtStandIn();
+            var napotnice = new Napotnice();
+            napotnice.Konfiguriraj(Config);
+            var login = napotnice.Login(Convert.ToBase64String(NapotniceTests.TestUser().RawData), S35VirCertifikata.WindowsStore, new Institucija { IdBPI = "10000001" });
+            Assert.True(login.Status == S11StatusOperacije.OK, NapotniceTests.Opis(login));
+            var napotnica = NapotniceTests.Referral("099999999");
+            var podpis = XadesHelper.Sign(Encoding.UTF8.GetBytes(napotnice.ToOpenEHRString(napotnica)), "Signature", null, NapotniceTests.TestUser(), null, false, true).DocumentElement.OuterXml;
+
+            var oddaja = napotnice.OddajNapotnico(napotnica, podpis, null, null, null, null, S45KronicnoStanje.NiDoloceno, null);
+            var seznam = napotnice.VrniSeznamNapotnic("099999999", null, DateTime.MinValue, false, DateTime.MinValue, false, null);
+
+            Assert.True(oddaja.Status == S11StatusOperacije.OK, NapotniceTests.Opis(oddaja));
+            Assert.Equal(oddaja.DocumentId, seznam.Napotnice.Last().Id);
         }
     }
 }
