@@ -24,7 +24,7 @@ namespace Tests
     public class SignInTests
     {
         static readonly string CertDir = Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), ".ehealth-test-certs");
-        static readonly string ExampleDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../example");
+        static readonly string ExampleDir = Path.Combine(Path.GetDirectoryName(typeof(SignInTests).Assembly.Location), "../../../../example");
 
         static X509Certificate2 TestUser() => new X509Certificate2(Path.Combine(CertDir, "user.pfx"), "test");
         static string UserB64() => File.ReadAllText(Path.Combine(CertDir, "user.b64"));
