@@ -53,7 +53,7 @@ namespace TALRITIX.eHealth.IK.Model
                     cert = pkCertificate ?? DigSigHelper.FindCertificate( b64EncodedCertPublicKey );
                     signingCert = DigSigHelper.GetSignatureCert( cert );
 
-                    if( signingCert == null || DigSigHelper.HasPrivateKey( signingCert, true ) )
+                    if( signingCert == null || !DigSigHelper.HasPrivateKey( signingCert, true ) )
                     {
                         throw new SplosnaIzjema( "Digitalno potrdilo ne obstaja ali pa nimate na voljo privatnega ključa." );
                     }
