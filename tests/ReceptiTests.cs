@@ -20,7 +20,7 @@ namespace Tests
     /// <summary>A prescriber (organisation 10000001) and a pharmacist (10000002), both the test user, signed in at the stand-in.</summary>
     public class ReceptiSeja
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ReceptiSeja).Assembly.Location), "../../../.."));
         static string B64 => File.ReadAllText(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), ".ehealth-test-certs/user.b64")).Trim();
 
         public readonly IRecepti Zdravnik = Prijava("10000001");
