@@ -132,13 +132,14 @@ namespace EHealthServer
             Json(x, new { home_community_id = p.HcId, repository_id = p.RepId, id = p.Id, data = Convert.ToBase64String(Encoding.UTF8.GetBytes(Cda(p, patient))) });
         }
 
-        /// <summary>A dispensation makes the prescription not dispensable, its discard undoes that.</summary>
+        /// <summary>A dispensation (its CDA comes base64 encoded) makes the prescription not dispensable,
+        /// its discard, associated with the dispensation, undoes that.</summary>
         void Submit(Exchange x, string type, string prescriptionId, string documentId)
         {
-            var p = prescriptions.FirstOrDefault(r => r.Id == prescriptionId);
+            var p = prescriptions.FirstOrDefault(r => r.Id == prescriptionId || r.Dispensations.Contains(prescriptionId));
             if (p == null) { Error(x, 404, "Not Found", "Recept " + prescriptionId + " ne obstaja."); return; }
             if (x.Header("Dispensation-PIN-Code") != null && x.Header("Dispensation-PIN-Code") != p.Pin) { Error(x, 403, "Forbidden", "Napačna koda PIN za izdajo."); return; }
-            XDocument.Parse(x.Body);
+            XDocument.Parse(Encoding.UTF8.GetString(Convert.FromBase64String(x.Body)));
             if (type == "EDISPENSATION")
             {
                 if (!p.Dispensable) { Error(x, 409, "Conflict", "Recept " + p.Id + " je že izdan."); return; }
