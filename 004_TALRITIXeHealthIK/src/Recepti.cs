@@ -31,6 +31,8 @@ using TALRITIX.eHealth.IK.Model.Recepti.Zdravila;
 using TALRITIX.eHealth.IK.Properties;
 using TALRITIX.eHealth.IK.QueryService;
 using TALRITIX.eHealth.IK.Transform;
+using PaketReceptov = TALRITIX.eHealth.IK.Model.Recepti.Dokumenti.PaketReceptov;
+using IzdajaZdravila = TALRITIX.eHealth.IK.Model.Recepti.Dokumenti.IzdajaZdravila;
 using TALRITIX.eHealth.IK.Validation;
 using TALRITIX.eHealth.IK.VarnostnaShema;
 using TALRITIX.eHealth.IK.Vmesniki;

@@ -6,7 +6,6 @@ namespace TALRITIX.eHealth.IK.Transform {
     using System.Xml.XPath;
     using System.Xml.Xsl.Runtime;
 
-    [GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
     internal static partial class IzdajaZdravila {
         
         private static void WriteDispensingDetailsRows(XmlQueryRuntime runtime, XPathNavigator context0) {

@@ -38,9 +38,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     // SyncToNavigator reuses the existing navigator by moving it when it can,
                     // rather than cloning one per element. The attribute move then changes only
                     // this copy and never the iterator's position.
-                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, second.Current);
+                    rootAttribute = SyncToNavigator(rootAttribute, second.Current);
                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37")) {
-                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, second.Current);
+                        codeAttribute = SyncToNavigator(codeAttribute, second.Current);
                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && !string.Equals(codeAttribute.Value, "D")) {
                             found = true;
                         }
@@ -68,15 +68,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (!found && first.MoveNext()) {
                 second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                 while (!found && second.MoveNext()) {
-                    typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                    typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                     if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "REFR")) {
                         third.Create(second.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                         while (!found && third.MoveNext()) {
                             fourth.Create(third.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                             while (!found && fourth.MoveNext()) {
-                                rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                 if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28")) {
-                                    codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                    codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                     if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "BrezDoplacila")) {
                                         found = true;
                                     }
@@ -99,15 +99,15 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && first.MoveNext()) {
                     second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && second.MoveNext()) {
-                        typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                         if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "REFR")) {
                             third.Create(second.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                             while (!found && third.MoveNext()) {
                                 fourth.Create(third.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                                 while (!found && fourth.MoveNext()) {
-                                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                    rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28")) {
-                                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                        codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "ZavarovanaOseba")) {
                                             found = true;
                                         }
@@ -128,15 +128,15 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && first.MoveNext()) {
                     second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && second.MoveNext()) {
-                        typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                         if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "REFR")) {
                             third.Create(second.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                             while (!found && third.MoveNext()) {
                                 fourth.Create(third.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                                 while (!found && fourth.MoveNext()) {
-                                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                    rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28")) {
-                                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                        codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "Zavarovalnica")) {
                                             found = true;
                                         }
@@ -157,15 +157,15 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && first.MoveNext()) {
                     second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && second.MoveNext()) {
-                        typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                         if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "REFR")) {
                             third.Create(second.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                             while (!found && third.MoveNext()) {
                                 fourth.Create(third.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                                 while (!found && fourth.MoveNext()) {
-                                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                    rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28")) {
-                                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                        codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "Proracun")) {
                                             found = true;
                                         }
@@ -188,15 +188,15 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && first.MoveNext()) {
                     second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && second.MoveNext()) {
-                        typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                         if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "REFR")) {
                             third.Create(second.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                             while (!found && third.MoveNext()) {
                                 fourth.Create(third.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                                 while (!found && fourth.MoveNext()) {
-                                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                    rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28")) {
-                                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                        codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                         // Any code attribute matches here, so the first ...0001.28
                                         // element in document order supplies the text.
                                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
@@ -242,15 +242,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             // The navigator is moved to the root, and the atom-0 iterator then matches only the
             // document element. A document whose root element has a different name yields an empty
             // cell.
-            rootNavigator = XmlQueryRuntime.SyncToNavigator(rootNavigator, current);
+            rootNavigator = SyncToNavigator(rootNavigator, current);
             rootNavigator.MoveToRoot();
             first.Create(rootNavigator, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
             while (!found && first.MoveNext()) {
                 second.Create(first.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                 while (!found && second.MoveNext()) {
-                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, second.Current);
+                    rootAttribute = SyncToNavigator(rootAttribute, second.Current);
                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.16")) {
-                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, second.Current);
+                        codeAttribute = SyncToNavigator(codeAttribute, second.Current);
                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "D")) {
                             found = true;
                         }
@@ -268,15 +268,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             // non-"D" code under ...0001.16 gets "DA" followed by "NE" in the same cell. One
             // holding neither, or holding that root with no code attribute, gets an empty cell.
             found = false;
-            rootNavigator = XmlQueryRuntime.SyncToNavigator(rootNavigator, current);
+            rootNavigator = SyncToNavigator(rootNavigator, current);
             rootNavigator.MoveToRoot();
             first.Create(rootNavigator, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
             while (!found && first.MoveNext()) {
                 second.Create(first.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                 while (!found && second.MoveNext()) {
-                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, second.Current);
+                    rootAttribute = SyncToNavigator(rootAttribute, second.Current);
                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.16")) {
-                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, second.Current);
+                        codeAttribute = SyncToNavigator(codeAttribute, second.Current);
                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && !string.Equals(codeAttribute.Value, "D")) {
                             found = true;
                         }
@@ -320,9 +320,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (!found && first.MoveNext()) {
                 second.Create(first.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                 while (!found && second.MoveNext()) {
-                    rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, second.Current);
+                    rootAttribute = SyncToNavigator(rootAttribute, second.Current);
                     if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37")) {
-                        codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, second.Current);
+                        codeAttribute = SyncToNavigator(codeAttribute, second.Current);
                         if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "D")) {
                             found = true;
                         }
@@ -345,20 +345,20 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && first.MoveNext()) {
                     second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && second.MoveNext()) {
-                        typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                         if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                             third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                             while (!found && third.MoveNext()) {
-                                moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                 // Only atom-26 elements whose atom-32 attribute is exactly "ACT"
                                 // are searched. An element with another value, or with no such
                                 // attribute, is skipped even if it holds a matching code.
                                 if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                     fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                     while (!found && fourth.MoveNext()) {
-                                        rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                        rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                         if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                            codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                            codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                             if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "BolezenPreventiva")) {
                                                 found = true;
                                             }
@@ -383,17 +383,17 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && first.MoveNext()) {
                         second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && second.MoveNext()) {
-                            typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                            typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                             if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                                 third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                                 while (!found && third.MoveNext()) {
-                                    moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                    moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                     if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                         fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                         while (!found && fourth.MoveNext()) {
-                                            rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                            rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                             if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                                codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                                codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "PoskodbaIzvenDela")) {
                                                     found = true;
                                                 }
@@ -415,17 +415,17 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && first.MoveNext()) {
                         second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && second.MoveNext()) {
-                            typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                            typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                             if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                                 third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                                 while (!found && third.MoveNext()) {
-                                    moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                    moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                     if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                         fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                         while (!found && fourth.MoveNext()) {
-                                            rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                            rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                             if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                                codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                                codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "PoklicnaBolezen")) {
                                                     found = true;
                                                 }
@@ -447,17 +447,17 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && first.MoveNext()) {
                         second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && second.MoveNext()) {
-                            typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                            typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                             if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                                 third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                                 while (!found && third.MoveNext()) {
-                                    moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                    moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                     if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                         fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                         while (!found && fourth.MoveNext()) {
-                                            rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                            rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                             if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                                codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                                codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "PoskodbaPriDelu")) {
                                                     found = true;
                                                 }
@@ -479,17 +479,17 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && first.MoveNext()) {
                         second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && second.MoveNext()) {
-                            typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                            typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                             if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                                 third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                                 while (!found && third.MoveNext()) {
-                                    moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                    moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                     if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                         fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                         while (!found && fourth.MoveNext()) {
-                                            rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                            rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                             if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                                codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                                codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "PoskodbaPoTretjiOsebiIzvenDela")) {
                                                     found = true;
                                                 }
@@ -513,17 +513,17 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && first.MoveNext()) {
                         second.Create(first.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && second.MoveNext()) {
-                            typeAttribute = XmlQueryRuntime.SyncToNavigator(typeAttribute, second.Current);
+                            typeAttribute = SyncToNavigator(typeAttribute, second.Current);
                             if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(typeAttribute.Value, "RSON")) {
                                 third.Create(second.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                                 while (!found && third.MoveNext()) {
-                                    moodAttribute = XmlQueryRuntime.SyncToNavigator(moodAttribute, third.Current);
+                                    moodAttribute = SyncToNavigator(moodAttribute, third.Current);
                                     if (moodAttribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(8)) && string.Equals(moodAttribute.Value, "ACT")) {
                                         fourth.Create(third.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                                         while (!found && fourth.MoveNext()) {
-                                            rootAttribute = XmlQueryRuntime.SyncToNavigator(rootAttribute, fourth.Current);
+                                            rootAttribute = SyncToNavigator(rootAttribute, fourth.Current);
                                             if (rootAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.41")) {
-                                                codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, fourth.Current);
+                                                codeAttribute = SyncToNavigator(codeAttribute, fourth.Current);
                                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
                                                     found = true;
                                                 }

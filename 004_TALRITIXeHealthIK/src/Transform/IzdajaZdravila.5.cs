@@ -39,13 +39,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     // MoveToAttribute leaves the navigator on the attribute. It is therefore
                     // re-synced to the current element on every pass. Without this, the next test
                     // would start from an attribute node instead of the element.
-                    i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                    i = SyncToNavigator(i, Iterator_8.Current);
                     if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                         Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                         while (!found && Iterator_7.MoveNext()) {
                             Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                             while (!found && Iterator_9.MoveNext()) {
-                                i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                 // An element opens the gate only when attribute 22 is present and
                                 // is not "Ostalo". A missing attribute or "Ostalo" lets the search
                                 // go on to the next element, so one usable value anywhere in the
@@ -66,13 +66,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && Iterator_6.MoveNext()) {
                     Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                     while (!found && Iterator_8.MoveNext()) {
-                        i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                        i = SyncToNavigator(i, Iterator_8.Current);
                         if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                             Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                             while (!found && Iterator_7.MoveNext()) {
                                 Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_9.MoveNext()) {
-                                    i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                    i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                     // Tests run in this fixed priority: Enkratno, PoPotrebi,
                                     // NaDan, NaTeden, NaMesec, NaUre. Each test scans the whole
                                     // document. If several elements carry different values, the
@@ -101,13 +101,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_6.MoveNext()) {
                         Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                            i = SyncToNavigator(i, Iterator_8.Current);
                             if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                 Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_7.MoveNext()) {
                                     Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                     while (!found && Iterator_9.MoveNext()) {
-                                        i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                        i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                         found = i_0.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(8)) && string.Equals(i_0.Value, "PoPotrebi");
                                     }
                                 }
@@ -125,13 +125,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_6.MoveNext()) {
                         Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                            i = SyncToNavigator(i, Iterator_8.Current);
                             if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                 Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_7.MoveNext()) {
                                     Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                     while (!found && Iterator_9.MoveNext()) {
-                                        i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                        i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                         found = i_0.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(8)) && string.Equals(i_0.Value, "NaDan");
                                     }
                                 }
@@ -151,13 +151,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                         while (!valueFound && Iterator_6.MoveNext()) {
                             Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                             while (!valueFound && Iterator_8.MoveNext()) {
-                                i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                                i = SyncToNavigator(i, Iterator_8.Current);
                                 if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                     Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                     while (!valueFound && Iterator_7.MoveNext()) {
                                         Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                         while (!valueFound && Iterator_9.MoveNext()) {
-                                            i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                            i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                             if (i_0.MoveToAttribute(runtime.GetAtomizedName(21), runtime.GetAtomizedName(8))) {
                                                 doseValue = i_0.Value;
                                                 valueFound = true;
@@ -180,13 +180,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_6.MoveNext()) {
                         Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                            i = SyncToNavigator(i, Iterator_8.Current);
                             if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                 Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_7.MoveNext()) {
                                     Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                     while (!found && Iterator_9.MoveNext()) {
-                                        i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                        i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                         found = i_0.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(8)) && string.Equals(i_0.Value, "NaTeden");
                                     }
                                 }
@@ -203,13 +203,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                         while (!valueFound && Iterator_6.MoveNext()) {
                             Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                             while (!valueFound && Iterator_8.MoveNext()) {
-                                i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                                i = SyncToNavigator(i, Iterator_8.Current);
                                 if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                     Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                     while (!valueFound && Iterator_7.MoveNext()) {
                                         Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                         while (!valueFound && Iterator_9.MoveNext()) {
-                                            i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                            i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                             if (i_0.MoveToAttribute(runtime.GetAtomizedName(21), runtime.GetAtomizedName(8))) {
                                                 doseValue = i_0.Value;
                                                 valueFound = true;
@@ -230,13 +230,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_6.MoveNext()) {
                         Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                            i = SyncToNavigator(i, Iterator_8.Current);
                             if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                 Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_7.MoveNext()) {
                                     Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                     while (!found && Iterator_9.MoveNext()) {
-                                        i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                        i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                         found = i_0.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(8)) && string.Equals(i_0.Value, "NaMesec");
                                     }
                                 }
@@ -253,13 +253,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                         while (!valueFound && Iterator_6.MoveNext()) {
                             Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                             while (!valueFound && Iterator_8.MoveNext()) {
-                                i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                                i = SyncToNavigator(i, Iterator_8.Current);
                                 if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                     Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                     while (!valueFound && Iterator_7.MoveNext()) {
                                         Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                         while (!valueFound && Iterator_9.MoveNext()) {
-                                            i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                            i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                             if (i_0.MoveToAttribute(runtime.GetAtomizedName(21), runtime.GetAtomizedName(8))) {
                                                 doseValue = i_0.Value;
                                                 valueFound = true;
@@ -280,13 +280,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_6.MoveNext()) {
                         Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                            i = SyncToNavigator(i, Iterator_8.Current);
                             if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                 Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                 while (!found && Iterator_7.MoveNext()) {
                                     Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                     while (!found && Iterator_9.MoveNext()) {
-                                        i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                        i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                         found = i_0.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(8)) && string.Equals(i_0.Value, "NaUre");
                                     }
                                 }
@@ -306,13 +306,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                         while (!valueFound && Iterator_6.MoveNext()) {
                             Iterator_8.Create(Iterator_6.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                             while (!valueFound && Iterator_8.MoveNext()) {
-                                i = XmlQueryRuntime.SyncToNavigator(i, Iterator_8.Current);
+                                i = SyncToNavigator(i, Iterator_8.Current);
                                 if (i.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) && string.Equals(i.Value, "COMP")) {
                                     Iterator_7.Create(Iterator_8.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                                     while (!valueFound && Iterator_7.MoveNext()) {
                                         Iterator_9.Create(Iterator_7.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                         while (!valueFound && Iterator_9.MoveNext()) {
-                                            i_0 = XmlQueryRuntime.SyncToNavigator(i_0, Iterator_9.Current);
+                                            i_0 = SyncToNavigator(i_0, Iterator_9.Current);
                                             if (i_0.MoveToAttribute(runtime.GetAtomizedName(21), runtime.GetAtomizedName(8))) {
                                                 doseValue = i_0.Value;
                                                 valueFound = true;
@@ -357,11 +357,11 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (!found && Iterator_1.MoveNext()) {
                 Iterator_0.Create(Iterator_1.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                 while (!found && Iterator_0.MoveNext()) {
-                    n = (XmlQueryRuntime.SyncToNavigator(n, Iterator_0.Current));
+                    n = (SyncToNavigator(n, Iterator_0.Current));
                     if ((n.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
                         // n now sits on attribute 7, so a second navigator is synced to the same
                         // element to read attribute 9.
-                        n_0 = (XmlQueryRuntime.SyncToNavigator(n_0, Iterator_0.Current));
+                        n_0 = (SyncToNavigator(n_0, Iterator_0.Current));
                         // Only a value other than "NeodvisnoOdHrane" opens the gate. Elements with
                         // the identifier but without attribute 9, or with that value, are passed
                         // over, and the search continues.
@@ -381,9 +381,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                 while (!found && Iterator_3.MoveNext()) {
                     Iterator_2.Create(Iterator_3.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                     while (!found && Iterator_2.MoveNext()) {
-                        n_1 = (XmlQueryRuntime.SyncToNavigator(n_1, Iterator_2.Current));
+                        n_1 = (SyncToNavigator(n_1, Iterator_2.Current));
                         if ((n_1.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n_1.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
-                            n_2 = (XmlQueryRuntime.SyncToNavigator(n_2, Iterator_2.Current));
+                            n_2 = (SyncToNavigator(n_2, Iterator_2.Current));
                             found = n_2.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(n_2.Value, "NaTesce");
                         }
                     }
@@ -401,9 +401,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_5.MoveNext()) {
                         Iterator_4.Create(Iterator_5.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                         while (!found && Iterator_4.MoveNext()) {
-                            n_3 = (XmlQueryRuntime.SyncToNavigator(n_3, Iterator_4.Current));
+                            n_3 = (SyncToNavigator(n_3, Iterator_4.Current));
                             if ((n_3.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n_3.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
-                                n_4 = (XmlQueryRuntime.SyncToNavigator(n_4, Iterator_4.Current));
+                                n_4 = (SyncToNavigator(n_4, Iterator_4.Current));
                                 found = n_4.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(n_4.Value, "PredJedjo");
                             }
                         }
@@ -418,9 +418,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_7.MoveNext()) {
                         Iterator_6.Create(Iterator_7.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                         while (!found && Iterator_6.MoveNext()) {
-                            n_5 = (XmlQueryRuntime.SyncToNavigator(n_5, Iterator_6.Current));
+                            n_5 = (SyncToNavigator(n_5, Iterator_6.Current));
                             if ((n_5.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n_5.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
-                                n_6 = (XmlQueryRuntime.SyncToNavigator(n_6, Iterator_6.Current));
+                                n_6 = (SyncToNavigator(n_6, Iterator_6.Current));
                                 found = n_6.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(n_6.Value, "MedJedjo");
                             }
                         }
@@ -435,9 +435,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_9.MoveNext()) {
                         Iterator_8.Create(Iterator_9.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                         while (!found && Iterator_8.MoveNext()) {
-                            n_7 = (XmlQueryRuntime.SyncToNavigator(n_7, Iterator_8.Current));
+                            n_7 = (SyncToNavigator(n_7, Iterator_8.Current));
                             if ((n_7.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n_7.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
-                                n_8 = (XmlQueryRuntime.SyncToNavigator(n_8, Iterator_8.Current));
+                                n_8 = (SyncToNavigator(n_8, Iterator_8.Current));
                                 found = n_8.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(n_8.Value, "PoJedi");
                             }
                         }
@@ -452,9 +452,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (!found && Iterator_11.MoveNext()) {
                         Iterator_10.Create(Iterator_11.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                         while (!found && Iterator_10.MoveNext()) {
-                            n_9 = (XmlQueryRuntime.SyncToNavigator(n_9, Iterator_10.Current));
+                            n_9 = (SyncToNavigator(n_9, Iterator_10.Current));
                             if ((n_9.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(n_9.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.48"))) {
-                                n_10 = (XmlQueryRuntime.SyncToNavigator(n_10, Iterator_10.Current));
+                                n_10 = (SyncToNavigator(n_10, Iterator_10.Current));
                                 found = n_10.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(n_10.Value, "PredSpanjem");
                             }
                         }

@@ -25,7 +25,7 @@ namespace TALRITIX.eHealth.IK.Transform {
 				childIterator.Create(rootIterator.Current, runtime.GetAtomizedName(42), runtime.GetAtomizedName(1));
 				while (childIterator.MoveNext()) {
 					XPathNavigator attribute = null;
-					attribute = XmlQueryRuntime.SyncToNavigator(attribute, childIterator.Current);
+					attribute = SyncToNavigator(attribute, childIterator.Current);
 					if (attribute.MoveToAttribute(runtime.GetAtomizedName(21), runtime.GetAtomizedName(8))) {
 						// AddClone stores a copy, so the collected node keeps its position
 						// whatever the navigator does afterwards.
@@ -68,11 +68,11 @@ namespace TALRITIX.eHealth.IK.Transform {
 										level8.Create(level7.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
 										while (!isPrepared && level8.MoveNext()) {
 											XPathNavigator codeAttribute = null;
-											codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, level8.Current);
+											codeAttribute = SyncToNavigator(codeAttribute, level8.Current);
 											if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8))) {
 												if (string.Equals(codeAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.38")) {
 													XPathNavigator valueAttribute = null;
-													valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, level8.Current);
+													valueAttribute = SyncToNavigator(valueAttribute, level8.Current);
 													if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
 														// Ordinal, case-sensitive comparison: only "D"
 														// counts, not "d" or " D".
@@ -214,10 +214,10 @@ namespace TALRITIX.eHealth.IK.Transform {
 									while (!found && level7.MoveNext()) {
 										level8.Create(level7.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
 										while (!found && level8.MoveNext()) {
-											codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, level8.Current);
+											codeAttribute = SyncToNavigator(codeAttribute, level8.Current);
 											if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8))) {
 												if (string.Equals(codeAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.30")) {
-													valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, level8.Current);
+													valueAttribute = SyncToNavigator(valueAttribute, level8.Current);
 													if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
 														basicInsurance = valueAttribute.Value;
 														found = true;
@@ -253,10 +253,10 @@ namespace TALRITIX.eHealth.IK.Transform {
 									while (!hasBasicInsurance && level7.MoveNext()) {
 										level8.Create(level7.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
 										while (!hasBasicInsurance && level8.MoveNext()) {
-											codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, level8.Current);
+											codeAttribute = SyncToNavigator(codeAttribute, level8.Current);
 											if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8))) {
 												if (string.Equals(codeAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.30")) {
-													valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, level8.Current);
+													valueAttribute = SyncToNavigator(valueAttribute, level8.Current);
 													if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
 														if (! string.Equals(valueAttribute.Value, "")) {
 															hasBasicInsurance = true;
@@ -314,10 +314,10 @@ namespace TALRITIX.eHealth.IK.Transform {
 												while (!hasSecondValue && level9.MoveNext()) {
 													level10.Create(level9.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
 													while (!hasSecondValue && level10.MoveNext()) {
-														codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, level10.Current);
+														codeAttribute = SyncToNavigator(codeAttribute, level10.Current);
 														if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8))) {
 															if (string.Equals(codeAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.29")) {
-																valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, level10.Current);
+																valueAttribute = SyncToNavigator(valueAttribute, level10.Current);
 																if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
 																	if (! string.Equals(valueAttribute.Value, "")) {
 																		hasSecondValue = true;
@@ -377,10 +377,10 @@ namespace TALRITIX.eHealth.IK.Transform {
 											while (!found && level9.MoveNext()) {
 												level10.Create(level9.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
 												while (!found && level10.MoveNext()) {
-													codeAttribute = XmlQueryRuntime.SyncToNavigator(codeAttribute, level10.Current);
+													codeAttribute = SyncToNavigator(codeAttribute, level10.Current);
 													if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8))) {
 														if (string.Equals(codeAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.29")) {
-															valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, level10.Current);
+															valueAttribute = SyncToNavigator(valueAttribute, level10.Current);
 															if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8))) {
 																secondValue = valueAttribute.Value;
 																found = true;

@@ -11,6 +11,15 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class Napotnica201602
     {
         
+        private static global::System.Xml.XPath.XPathNavigator SyncToNavigator(global::System.Xml.XPath.XPathNavigator A_0, global::System.Xml.XPath.XPathNavigator A_1)
+        {
+            if (((A_0 != null) 
+                        && A_0.MoveTo(A_1))) {
+                return A_0;
+            }
+            return A_1.Clone();
+        }
+        
         /// <summary>
         /// Writes the boxes for the diagnosis code and the type of health service, then the label
         /// for the referring doctor's specialty kind, and hands off to cfv, which writes that

@@ -102,13 +102,13 @@ namespace TALRITIX.eHealth.IK.Transform
                 iterCode.Create(iterEntry.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (iterCode.MoveNext())
                 {
-                    codeSystemAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeSystemAttribute, iterCode.Current);
+                    codeSystemAttribute = SyncToNavigator(codeSystemAttribute, iterCode.Current);
                     // Both attributes are looked up with the same namespace name as the code
                     // attribute; an element without a codeSystem attribute, or with a different
                     // system, is skipped rather than ending the search.
                     if (!codeSystemAttribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) || !string.Equals(codeSystemAttribute.Value, codeSystem))
                         continue;
-                    codeAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeAttribute, iterCode.Current);
+                    codeAttribute = SyncToNavigator(codeAttribute, iterCode.Current);
                     // A matching codeSystem with no code attribute does not stop the scan; later
                     // code elements in the same entry or in later entries are still tried.
                     if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && (code == null || string.Equals(codeAttribute.Value, code)))
@@ -202,7 +202,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 iterRelationship.Create(iterEntry.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (iterRelationship.MoveNext())
                 {
-                    attribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(attribute, iterRelationship.Current);
+                    attribute = SyncToNavigator(attribute, iterRelationship.Current);
                     // The same navigator is re-synced at each level, so its position after a
                     // failed attribute move does not affect the next test.
                     if (!attribute.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) || !string.Equals(attribute.Value, "COMP"))
@@ -210,13 +210,13 @@ namespace TALRITIX.eHealth.IK.Transform
                     iterSupply.Create(iterRelationship.Current, runtime.GetAtomizedName(21), runtime.GetAtomizedName(1));
                     while (iterSupply.MoveNext())
                     {
-                        attribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(attribute, iterSupply.Current);
+                        attribute = SyncToNavigator(attribute, iterSupply.Current);
                         if (!attribute.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(6)) || !string.Equals(attribute.Value, "SPLY"))
                             continue;
                         iterRepeatNumber.Create(iterSupply.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                         while (iterRepeatNumber.MoveNext())
                         {
-                            attribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(attribute, iterRepeatNumber.Current);
+                            attribute = SyncToNavigator(attribute, iterRepeatNumber.Current);
                             // A repeat-number element without the attribute contributes nothing
                             // rather than an empty value.
                             if (attribute.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6)))
@@ -254,7 +254,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             iterFormCode.Create(iterManufacturedLabeledDrug.Current, runtime.GetAtomizedName(37), runtime.GetAtomizedName(1));
                             while (iterFormCode.MoveNext())
                             {
-                                formAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(formAttribute, iterFormCode.Current);
+                                formAttribute = SyncToNavigator(formAttribute, iterFormCode.Current);
                                 // Only the first attribute found is used, even if later drugs in
                                 // the same entry carry a different form.
                                 if (formAttribute.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(6)))
@@ -283,7 +283,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 iterRelationship.Create(iterEntry.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (iterRelationship.MoveNext())
                 {
-                    attribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(attribute, iterRelationship.Current);
+                    attribute = SyncToNavigator(attribute, iterRelationship.Current);
                     // Only relationships typed SUBJ are followed; others are skipped without
                     // searching their acts.
                     if (!attribute.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) || !string.Equals(attribute.Value, "SUBJ"))
@@ -297,7 +297,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             // A separate navigator is moved to the text's parent so the code check
                             // runs against the act's own children, leaving the iterator's current
                             // node untouched for the return.
-                            parent = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(parent, iterText.Current);
+                            parent = SyncToNavigator(parent, iterText.Current);
                             if (!parent.MoveToParent())
                                 continue;
                             bool isInstruction = false;
@@ -307,7 +307,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             iterCode.Create(parent, runtime.GetAtomizedName(32), runtime.GetAtomizedName(1));
                             while (iterCode.MoveNext())
                             {
-                                attribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(attribute, iterCode.Current);
+                                attribute = SyncToNavigator(attribute, iterCode.Current);
                                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(6)) && string.Equals(attribute.Value, "FINSTRUCT"))
                                 {
                                     isInstruction = true;

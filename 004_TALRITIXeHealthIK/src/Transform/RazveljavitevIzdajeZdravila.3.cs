@@ -154,14 +154,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (containers.MoveNext()) {
                 entries.Create(containers.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(1));
                 while (entries.MoveNext()) {
-                    codeSystemAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeSystemAttribute, entries.Current);
+                    codeSystemAttribute = SyncToNavigator(codeSystemAttribute, entries.Current);
                     // Entries without the code-system attribute, or with a different system, are
                     // skipped before the code is read. A code is therefore never taken from an
                     // unrelated vocabulary.
                     if (!codeSystemAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) || !string.Equals(codeSystemAttribute.Value, codeSystem)) {
                         continue;
                     }
-                    codeAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeAttribute, entries.Current);
+                    codeAttribute = SyncToNavigator(codeAttribute, entries.Current);
                     // An entry that has the right system but no code attribute is passed over, and
                     // the search continues with the next entry instead of returning.
                     if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && accept(codeAttribute.Value)) {
@@ -191,7 +191,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (sections.MoveNext()) {
                 relationships.Create(sections.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
                 while (relationships.MoveNext()) {
-                    typeAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(typeAttribute, relationships.Current);
+                    typeAttribute = SyncToNavigator(typeAttribute, relationships.Current);
                     if (!typeAttribute.MoveToAttribute(runtime.GetAtomizedName(18), runtime.GetAtomizedName(8)) || !string.Equals(typeAttribute.Value, "SUBJ")) {
                         continue;
                     }
@@ -199,7 +199,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                     while (observations.MoveNext()) {
                         values.Create(observations.Current, runtime.GetAtomizedName(27), runtime.GetAtomizedName(1));
                         while (values.MoveNext()) {
-                            parent = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(parent, values.Current);
+                            parent = SyncToNavigator(parent, values.Current);
                             // A value element always has a parent, so this skip never fires in
                             // practice. The parent is the observation, which is where the sibling
                             // code elements live.
@@ -208,7 +208,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                             }
                             codes.Create(parent, runtime.GetAtomizedName(28), runtime.GetAtomizedName(1));
                             while (codes.MoveNext()) {
-                                codeAttribute = System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeAttribute, codes.Current);
+                                codeAttribute = SyncToNavigator(codeAttribute, codes.Current);
                                 if (codeAttribute.MoveToAttribute(runtime.GetAtomizedName(28), runtime.GetAtomizedName(8)) && string.Equals(codeAttribute.Value, "FINSTRUCT")) {
                                     // The whole string value of the element is returned, meaning
                                     // all of its descendant text joined together, not a single

@@ -10,6 +10,14 @@ namespace TALRITIX.eHealth.IK.Transform {
     [GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
     internal static partial class RazveljavitevPaketaReceptov {
 
+        private static XPathNavigator SyncToNavigator(XPathNavigator navigator, XPathNavigator other) {
+            if (((navigator != null) 
+                        && navigator.MoveTo(other))) {
+                return navigator;
+            }
+            return other.Clone();
+        }
+
         private static void cek(XmlQueryRuntime runtime, XPathNavigator input) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
@@ -84,9 +92,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (componentIter.MoveNext()) {
                 relationshipIter.Create(componentIter.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (relationshipIter.MoveNext()) {
-                    codeNavigator = XmlQueryRuntime.SyncToNavigator(codeNavigator, relationshipIter.Current);
+                    codeNavigator = SyncToNavigator(codeNavigator, relationshipIter.Current);
                     if (codeNavigator.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && string.Equals(codeNavigator.Value, code)) {
-                        valueNavigator = XmlQueryRuntime.SyncToNavigator(valueNavigator, relationshipIter.Current);
+                        valueNavigator = SyncToNavigator(valueNavigator, relationshipIter.Current);
                         if (valueNavigator.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && (value == null || string.Equals(valueNavigator.Value, value))) {
                             return valueNavigator.Value;
                         }
@@ -123,15 +131,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (componentIter.MoveNext()) {
                 participantIter.Create(componentIter.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (participantIter.MoveNext()) {
-                    typeCodeNavigator = XmlQueryRuntime.SyncToNavigator(typeCodeNavigator, participantIter.Current);
+                    typeCodeNavigator = SyncToNavigator(typeCodeNavigator, participantIter.Current);
                     if (typeCodeNavigator.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) && string.Equals(typeCodeNavigator.Value, "COMP")) {
                         roleIter.Create(participantIter.Current, runtime.GetAtomizedName(21), runtime.GetAtomizedName(1));
                         while (roleIter.MoveNext()) {
-                            classCodeNavigator = XmlQueryRuntime.SyncToNavigator(classCodeNavigator, roleIter.Current);
+                            classCodeNavigator = SyncToNavigator(classCodeNavigator, roleIter.Current);
                             if (classCodeNavigator.MoveToAttribute(runtime.GetAtomizedName(22), runtime.GetAtomizedName(6)) && string.Equals(classCodeNavigator.Value, "SPLY")) {
                                 entityIter.Create(roleIter.Current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(1));
                                 while (entityIter.MoveNext()) {
-                                    entityNavigator = XmlQueryRuntime.SyncToNavigator(entityNavigator, entityIter.Current);
+                                    entityNavigator = SyncToNavigator(entityNavigator, entityIter.Current);
                                     if (entityNavigator.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6))) {
                                         VariableValue.AddClone(entityNavigator);
                                     }
@@ -193,7 +201,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                         while (containerIter.MoveNext()) {
                             formCodeIter.Create(containerIter.Current, runtime.GetAtomizedName(37), runtime.GetAtomizedName(1));
                             while (formCodeIter.MoveNext()) {
-                                formCodeNavigator = XmlQueryRuntime.SyncToNavigator(formCodeNavigator, formCodeIter.Current);
+                                formCodeNavigator = SyncToNavigator(formCodeNavigator, formCodeIter.Current);
                                 if (formCodeNavigator.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(6))) {
                                     return formCodeNavigator.Value;
                                 }
@@ -219,18 +227,18 @@ namespace TALRITIX.eHealth.IK.Transform {
             while (componentIter.MoveNext()) {
                 administrationIter.Create(componentIter.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (administrationIter.MoveNext()) {
-                    classCodeNavigator = XmlQueryRuntime.SyncToNavigator(classCodeNavigator, administrationIter.Current);
+                    classCodeNavigator = SyncToNavigator(classCodeNavigator, administrationIter.Current);
                     if (classCodeNavigator.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) && string.Equals(classCodeNavigator.Value, "SUBJ")) {
                         consumableIter.Create(administrationIter.Current, runtime.GetAtomizedName(30), runtime.GetAtomizedName(1));
                         while (consumableIter.MoveNext()) {
                             productIter.Create(consumableIter.Current, runtime.GetAtomizedName(31), runtime.GetAtomizedName(1));
                             while (productIter.MoveNext()) {
-                                parentNavigator = XmlQueryRuntime.SyncToNavigator(parentNavigator, productIter.Current);
+                                parentNavigator = SyncToNavigator(parentNavigator, productIter.Current);
                                 if (parentNavigator.MoveToParent()) {
                                     bool hasInstruction = false;
                                     managementIter.Create(parentNavigator, runtime.GetAtomizedName(32), runtime.GetAtomizedName(1));
                                     while (managementIter.MoveNext()) {
-                                        managementNavigator = XmlQueryRuntime.SyncToNavigator(managementNavigator, managementIter.Current);
+                                        managementNavigator = SyncToNavigator(managementNavigator, managementIter.Current);
                                         if (managementNavigator.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(6)) && string.Equals(managementNavigator.Value, "FINSTRUCT")) {
                                             hasInstruction = true;
                                             break;

@@ -75,12 +75,12 @@ namespace TALRITIX.eHealth.IK.Transform
                     // SyncToNavigator positions a separate navigator on the iterator's current
                     // node. Moving that navigator to an attribute then leaves the iterator's own
                     // position untouched, and the next MoveNext still sees the element.
-                    templateNav1 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav1, sectionIter1.Current);
+                    templateNav1 = SyncToNavigator(templateNav1, sectionIter1.Current);
                     if (templateNav1.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav1.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1"))
                     {
                         // A second navigator is needed because templateNav now sits on an
                         // attribute. The code attribute must be read from the element itself.
-                        codeNav1 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav1, sectionIter1.Current);
+                        codeNav1 = SyncToNavigator(codeNav1, sectionIter1.Current);
                         if (codeNav1.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav1.Value, "BeliRecept"))
                         {
                             isWhiteRecipe = true;
@@ -124,10 +124,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter2.Create(componentIter2.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter2.MoveNext())
                 {
-                    templateNav2 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav2, sectionIter2.Current);
+                    templateNav2 = SyncToNavigator(templateNav2, sectionIter2.Current);
                     if (templateNav2.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav2.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.13"))
                     {
-                        codeNav2 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav2, sectionIter2.Current);
+                        codeNav2 = SyncToNavigator(codeNav2, sectionIter2.Current);
                         if (codeNav2.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav2.Value, "D"))
                         {
                             isNotSubstitutable = true;
@@ -157,10 +157,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter3.Create(componentIter3.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter3.MoveNext())
                 {
-                    templateNav3 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav3, sectionIter3.Current);
+                    templateNav3 = SyncToNavigator(templateNav3, sectionIter3.Current);
                     if (templateNav3.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav3.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.13"))
                     {
-                        codeNav3 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav3, sectionIter3.Current);
+                        codeNav3 = SyncToNavigator(codeNav3, sectionIter3.Current);
                         if (codeNav3.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && !global::System.String.Equals(codeNav3.Value, "D"))
                         {
                             isSubstitutable = true;
@@ -199,10 +199,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter4.Create(componentIter4.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter4.MoveNext())
                 {
-                    templateNav4 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav4, sectionIter4.Current);
+                    templateNav4 = SyncToNavigator(templateNav4, sectionIter4.Current);
                     if (templateNav4.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav4.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.2"))
                     {
-                        codeNav4 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav4, sectionIter4.Current);
+                        codeNav4 = SyncToNavigator(codeNav4, sectionIter4.Current);
                         if (codeNav4.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav4.Value, "Obnovljivi"))
                         {
                             isRenewable = true;
@@ -229,10 +229,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter5.Create(componentIter5.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter5.MoveNext())
                 {
-                    templateNav5 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav5, sectionIter5.Current);
+                    templateNav5 = SyncToNavigator(templateNav5, sectionIter5.Current);
                     if (templateNav5.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav5.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.2"))
                     {
-                        codeNav5 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav5, sectionIter5.Current);
+                        codeNav5 = SyncToNavigator(codeNav5, sectionIter5.Current);
                         if (codeNav5.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && !global::System.String.Equals(codeNav5.Value, "Obnovljivi"))
                         {
                             isNotRenewable = true;
@@ -263,10 +263,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter6.Create(componentIter6.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter6.MoveNext())
                 {
-                    templateNav6 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav6, sectionIter6.Current);
+                    templateNav6 = SyncToNavigator(templateNav6, sectionIter6.Current);
                     if (templateNav6.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav6.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1"))
                     {
-                        codeNav6 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav6, sectionIter6.Current);
+                        codeNav6 = SyncToNavigator(codeNav6, sectionIter6.Current);
                         if (codeNav6.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav6.Value, "BeliRecept"))
                         {
                             isWhiteRecipeRow = true;
@@ -310,10 +310,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter7.Create(componentIter7.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter7.MoveNext())
                 {
-                    templateNav7 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav7, sectionIter7.Current);
+                    templateNav7 = SyncToNavigator(templateNav7, sectionIter7.Current);
                     if (templateNav7.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav7.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.51"))
                     {
-                        codeNav7 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav7, sectionIter7.Current);
+                        codeNav7 = SyncToNavigator(codeNav7, sectionIter7.Current);
                         if (codeNav7.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav7.Value, "D"))
                         {
                             isUrgent = true;
@@ -340,10 +340,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter8.Create(componentIter8.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter8.MoveNext())
                 {
-                    templateNav8 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav8, sectionIter8.Current);
+                    templateNav8 = SyncToNavigator(templateNav8, sectionIter8.Current);
                     if (templateNav8.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav8.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.51"))
                     {
-                        codeNav8 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav8, sectionIter8.Current);
+                        codeNav8 = SyncToNavigator(codeNav8, sectionIter8.Current);
                         if (codeNav8.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && !global::System.String.Equals(codeNav8.Value, "D"))
                         {
                             isNotUrgent = true;
@@ -395,10 +395,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 sectionIter.Create(componentIter.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (sectionIter.MoveNext())
                 {
-                    templateNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(templateNav, sectionIter.Current);
+                    templateNav = SyncToNavigator(templateNav, sectionIter.Current);
                     if (templateNav.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) && global::System.String.Equals(templateNav.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1"))
                     {
-                        codeNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeNav, sectionIter.Current);
+                        codeNav = SyncToNavigator(codeNav, sectionIter.Current);
                         if (codeNav.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeNav.Value, "BeliRecept"))
                         {
                             isWhiteRecipe = true;
@@ -511,7 +511,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 siteIter0.Create(componentIter0.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                 while (siteIter0.MoveNext())
                 {
-                    siteNav0 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav0, siteIter0.Current);
+                    siteNav0 = SyncToNavigator(siteNav0, siteIter0.Current);
                     if (siteNav0.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && !global::System.String.Equals(siteNav0.Value, "Ostalo"))
                     {
                         hasFrequency = true;
@@ -535,7 +535,7 @@ namespace TALRITIX.eHealth.IK.Transform
                     siteIter1.Create(componentIter1.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                     while (siteIter1.MoveNext())
                     {
-                        siteNav1 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav1, siteIter1.Current);
+                        siteNav1 = SyncToNavigator(siteNav1, siteIter1.Current);
                         if (siteNav1.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav1.Value, "Enkratno"))
                         {
                             isOnce = true;
@@ -559,7 +559,7 @@ namespace TALRITIX.eHealth.IK.Transform
                         siteIter2.Create(componentIter2.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                         while (siteIter2.MoveNext())
                         {
-                            siteNav2 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav2, siteIter2.Current);
+                            siteNav2 = SyncToNavigator(siteNav2, siteIter2.Current);
                             if (siteNav2.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav2.Value, "PoPotrebi"))
                             {
                                 isAsNeeded = true;
@@ -584,7 +584,7 @@ namespace TALRITIX.eHealth.IK.Transform
                         siteIter3.Create(componentIter3.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                         while (siteIter3.MoveNext())
                         {
-                            siteNav3 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav3, siteIter3.Current);
+                            siteNav3 = SyncToNavigator(siteNav3, siteIter3.Current);
                             if (siteNav3.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav3.Value, "NaDan"))
                             {
                                 isPerDay = true;
@@ -604,7 +604,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             daySiteIter.Create(dayComponentIter.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                             while (daySiteIter.MoveNext())
                             {
-                                dayValueNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(dayValueNav, daySiteIter.Current);
+                                dayValueNav = SyncToNavigator(dayValueNav, daySiteIter.Current);
                                 if (dayValueNav.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6)))
                                 {
                                     dayValue = dayValueNav.Value;
@@ -631,7 +631,7 @@ namespace TALRITIX.eHealth.IK.Transform
                         siteIter4.Create(componentIter4.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                         while (siteIter4.MoveNext())
                         {
-                            siteNav4 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav4, siteIter4.Current);
+                            siteNav4 = SyncToNavigator(siteNav4, siteIter4.Current);
                             if (siteNav4.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav4.Value, "NaTeden"))
                             {
                                 isPerWeek = true;
@@ -651,7 +651,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             weekSiteIter.Create(weekComponentIter.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                             while (weekSiteIter.MoveNext())
                             {
-                                weekValueNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(weekValueNav, weekSiteIter.Current);
+                                weekValueNav = SyncToNavigator(weekValueNav, weekSiteIter.Current);
                                 if (weekValueNav.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6)))
                                 {
                                     weekValue = weekValueNav.Value;
@@ -674,7 +674,7 @@ namespace TALRITIX.eHealth.IK.Transform
                         siteIter5.Create(componentIter5.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                         while (siteIter5.MoveNext())
                         {
-                            siteNav5 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav5, siteIter5.Current);
+                            siteNav5 = SyncToNavigator(siteNav5, siteIter5.Current);
                             if (siteNav5.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav5.Value, "NaMesec"))
                             {
                                 isPerMonth = true;
@@ -694,7 +694,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             monthSiteIter.Create(monthComponentIter.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                             while (monthSiteIter.MoveNext())
                             {
-                                monthValueNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(monthValueNav, monthSiteIter.Current);
+                                monthValueNav = SyncToNavigator(monthValueNav, monthSiteIter.Current);
                                 if (monthValueNav.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6)))
                                 {
                                     monthValue = monthValueNav.Value;
@@ -718,7 +718,7 @@ namespace TALRITIX.eHealth.IK.Transform
                         siteIter6.Create(componentIter6.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                         while (siteIter6.MoveNext())
                         {
-                            siteNav6 = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(siteNav6, siteIter6.Current);
+                            siteNav6 = SyncToNavigator(siteNav6, siteIter6.Current);
                             if (siteNav6.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(6)) && global::System.String.Equals(siteNav6.Value, "NaUre"))
                             {
                                 isPerHours = true;
@@ -740,7 +740,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             hourSiteIter.Create(hourComponentIter.Current, runtime.GetAtomizedName(25), runtime.GetAtomizedName(1));
                             while (hourSiteIter.MoveNext())
                             {
-                                hourValueNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(hourValueNav, hourSiteIter.Current);
+                                hourValueNav = SyncToNavigator(hourValueNav, hourSiteIter.Current);
                                 if (hourValueNav.MoveToAttribute(runtime.GetAtomizedName(24), runtime.GetAtomizedName(6)))
                                 {
                                     hourValue = hourValueNav.Value;
@@ -822,10 +822,10 @@ namespace TALRITIX.eHealth.IK.Transform
                 routeIter.Create(routeComponentIter.Current, runtime.GetAtomizedName(27), runtime.GetAtomizedName(1));
                 while (routeIter.MoveNext())
                 {
-                    codeSystemNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(codeSystemNav, routeIter.Current);
+                    codeSystemNav = SyncToNavigator(codeSystemNav, routeIter.Current);
                     if (codeSystemNav.MoveToAttribute(runtime.GetAtomizedName(28), runtime.GetAtomizedName(6)) && global::System.String.Equals(codeSystemNav.Value, "RouteOfAdministration"))
                     {
-                        displayNameNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(displayNameNav, routeIter.Current);
+                        displayNameNav = SyncToNavigator(displayNameNav, routeIter.Current);
                         if (displayNameNav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(6)))
                         {
                             routeName = displayNameNav.Value;
@@ -851,7 +851,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 mediaIter.Create(mediaComponentIter.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (instruction == null && mediaIter.MoveNext())
                 {
-                    classCodeNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(classCodeNav, mediaIter.Current);
+                    classCodeNav = SyncToNavigator(classCodeNav, mediaIter.Current);
                     // Only elements whose atom-20 attribute is exactly "SUBJ" are searched. An
                     // element without the attribute is skipped in the same way.
                     if (!(classCodeNav.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) && global::System.String.Equals(classCodeNav.Value, "SUBJ")))
@@ -865,7 +865,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             // The check runs on the parent of the candidate value element, so a
                             // value is picked by what its sibling elements say and not by
                             // attributes of its own.
-                            parentNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(parentNav, valueIter.Current);
+                            parentNav = SyncToNavigator(parentNav, valueIter.Current);
                             if (!parentNav.MoveToParent())
                                 continue;
                             // The same atom (32) names both the elements searched here and the
@@ -873,7 +873,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             methodIter.Create(parentNav, runtime.GetAtomizedName(32), runtime.GetAtomizedName(1));
                             while (methodIter.MoveNext())
                             {
-                                methodNav = global::System.Xml.Xsl.Runtime.XmlQueryRuntime.SyncToNavigator(methodNav, methodIter.Current);
+                                methodNav = SyncToNavigator(methodNav, methodIter.Current);
                                 if (methodNav.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(6)) && global::System.String.Equals(methodNav.Value, "PINSTRUCT"))
                                 {
                                     // Value of an element navigator is its whole text content,

@@ -271,15 +271,15 @@ namespace TALRITIX.eHealth.IK.Transform
             else
             {
                 //Recept
-                if (document is PaketReceptov)
+                if (document is Model.Recepti.Dokumenti.PaketReceptov)
                 {
                     // Each branch serializes with the concrete type rather than
                     // EHealthDocumentBase. Checks run in order and the first match wins.
-                    xml = SerializationHelper.Serialize<PaketReceptov>(document as PaketReceptov);
+                    xml = SerializationHelper.Serialize<Model.Recepti.Dokumenti.PaketReceptov>(document as Model.Recepti.Dokumenti.PaketReceptov);
                 }
-                else if (document is IzdajaZdravila)
+                else if (document is Model.Recepti.Dokumenti.IzdajaZdravila)
                 {
-                    xml = SerializationHelper.Serialize<IzdajaZdravila>(document as IzdajaZdravila);
+                    xml = SerializationHelper.Serialize<Model.Recepti.Dokumenti.IzdajaZdravila>(document as Model.Recepti.Dokumenti.IzdajaZdravila);
                 }
                 //Napotnica
                 else if (document is Model.Napotnice.Dokumenti.Napotnica)
