@@ -162,6 +162,22 @@ namespace TALRITIX.eHealth.IK.Transform
 			cio(xmlQueryRuntime, navigatorRoot);
 		}
 		
+		// Called by cin right after the "Pošta:" label, inside the box-content div that cim closes
+		// once cin returns. Nothing in this class's files says what value follows the label, so it
+		// writes nothing and leaves no element open.
+		private static void cio(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		{
+		}
+		
+		// The document template, called by Root with the input document's root node. It writes
+		// nothing itself and starts the chain at chx, which writes the html element and everything
+		// inside it. chx starts every one of its paths at this node (name 0 first), so the node is
+		// passed on unchanged.
+		private static void ciq(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		{
+			chx(xmlQueryRuntime, navigatorRoot);
+		}
+		
 		/// <summary>
 		/// Depth-first search that descends one path step per level. The two arrays index the
 		/// runtime's atomized name table, must have equal length, and must have at least one entry,

@@ -510,6 +510,41 @@ namespace TALRITIX.eHealth.IK.Transform {
                 cia(runtime, current);
             }
         }
+        
+        // Called by chz after box 10 is closed. Writes nothing itself: it hands over to the named
+        // template vrstaSpecialnosti, whose row (and, after it, soapPreos's boxes) therefore
+        // follows boxes 9 and 10 as siblings.
+        private static void cia(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+                vrstaSpecialnosti(runtime, current);
+            }
+        }
+        
+        // Called by soapPreos after its last box is closed, so anything written here would follow
+        // those boxes as a sibling. Nothing in this class's files says what goes there, so it
+        // writes nothing and leaves the nesting as it found it.
+        private static void cic(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+            }
+        }
+        
+        // Called by vrstaSpecialnosti inside its row, after the label span is closed and before
+        // the row is closed. Nothing in this class's files says what goes there, so it writes
+        // nothing and opens no element that the row's WriteEndElement would then close instead.
+        private static void cie(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+            }
+        }
+        
+        // Called by chy inside the 62px row, after box 1 is closed; chy closes the row after it
+        // returns. Writes nothing itself: it calls cig, which writes boxes 3, 4 and 5 and, through
+        // cih and cii, boxes 6, 8 and 7. cig leaves the nesting balanced, so the row is still the
+        // open element when this returns.
+        private static void cif(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+            {
+                cig(runtime, current);
+            }
+        }
     }
 }
 #pragma warning restore 1591
