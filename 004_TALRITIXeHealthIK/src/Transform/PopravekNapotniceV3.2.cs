@@ -214,6 +214,46 @@ namespace TALRITIX.eHealth.IK.Transform
     }
 
     /// <summary>
+    /// Follows the four sections of cjo as siblings: sections 7 to 10 (vaccinations, family
+    /// history, medicines, allergies), each a closed box from WriteHistorySections.
+    /// </summary>
+    private static void cjp(XmlQueryRuntime runtime, XPathNavigator current)
+    {
+      PopravekNapotniceV3.WriteHistorySections(runtime, current);
+    }
+
+    /// <summary>
+    /// The rest of cjn's header row, after the left-floated specialty span: the right-floated
+    /// span with the issue date. WriteIssueDate closes its span, so the row is left open for cjn
+    /// to close.
+    /// </summary>
+    private static void cjq(XmlQueryRuntime runtime, XPathNavigator current)
+    {
+      PopravekNapotniceV3.WriteIssueDate(runtime, current);
+    }
+
+    /// <summary>
+    /// Written inside IzvajalecV3's row, after the "box left" provider box is closed: box 2, the
+    /// doctor box ("box right"), which then calls cjs. Both boxes are closed again before this
+    /// returns, so IzvajalecV3's WriteEndElement still closes its row.
+    /// </summary>
+    private static void cjr(XmlQueryRuntime runtime, XPathNavigator current)
+    {
+      PopravekNapotniceV3.WriteDoctorBox(runtime, current);
+    }
+
+    /// <summary>
+    /// Written after the doctor box, still inside IzvajalecV3's row: the insured person's data
+    /// (cjy's box-content div, which goes on through cjz and cka), then the period code from cjx,
+    /// which may write nothing. Nothing is left open.
+    /// </summary>
+    private static void cjs(XmlQueryRuntime runtime, XPathNavigator current)
+    {
+      PopravekNapotniceV3.cjy(runtime, current);
+      PopravekNapotniceV3.cjx(runtime, current);
+    }
+
+    /// <summary>
     /// Text of the first element reached by the path, or an empty string when none exists, so an
     /// absent section renders as an empty box instead of failing.
     /// </summary>

@@ -34,6 +34,13 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndRoot();
         }
         
+        // Template for the document root: ckc sends the root node here. The page (<html> and
+        // everything in it) is written by Content, the same method Root calls.
+        [DebuggerHiddenAttribute()]
+        private static void cjk(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navCtxt) {
+            Content(runtime, navCtxt);
+        }
+        
         [DebuggerHiddenAttribute()]
         private static void Content(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navCtxt) {
             XmlQueryOutput output = runtime.Output;
