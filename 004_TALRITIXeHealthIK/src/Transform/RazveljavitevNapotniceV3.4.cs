@@ -525,5 +525,17 @@ namespace TALRITIX.eHealth.IK.Transform {
             // space.
             cjh(runtime, context);
         }
+
+        private static void cjh(XmlQueryRuntime runtime, XPathNavigator context) {
+            // Called by cjg after the "Pošta:" label and its space, inside the box-content div
+            // that cjf closes once cjg returns. No path for the postal value appears anywhere in
+            // this class, so nothing is written after the label and nothing is left open.
+        }
+
+        private static void cjj(XmlQueryRuntime runtime, XPathNavigator context) {
+            // The document template. Root passes the input's root node, and the page starts with
+            // cir, which writes <html> and chains on to every box of the form.
+            cir(runtime, context);
+        }
     }
 }

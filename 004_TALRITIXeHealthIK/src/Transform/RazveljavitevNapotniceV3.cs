@@ -275,5 +275,20 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
             ciu(runtime, context);
         }
+        
+        private static void ciu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        {
+            // Called by cit after boxes 9 and 10 are closed, inside the page div that cir closes.
+            // Nothing in the class says what follows box 10, so this writes nothing and leaves no
+            // element open.
+        }
+        
+        private static void ciy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        {
+            // Called by cis inside the height:62px row div, after box 1 has been closed; cis
+            // closes the row when this returns. It writes no box of its own and passes on to ciz,
+            // which writes boxes 3, 4, 5, 6, 8 and 7 and returns with its elements balanced.
+            ciz(runtime, context);
+        }
     }
 }
