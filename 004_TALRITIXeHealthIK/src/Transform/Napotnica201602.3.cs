@@ -125,6 +125,24 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Writes the referral-number, validity and authorisation-scope boxes through Render, at
+        /// top level after the insured-person box that cgb has closed. Render closes every element
+        /// it opens.
+        /// </summary>
+        private static void cgc(XmlQueryRuntime a, XPathNavigator b) {
+            Render(a, b);
+        }
+        
+        /// <summary>
+        /// Runs inside cgb's box-content div, after the address value. As soon as it returns, cgb
+        /// closes box-content and then the insured-person box, so nothing may be left open here.
+        /// Nothing in this class's files says what else belongs after the address, so nothing is
+        /// written.
+        /// </summary>
+        private static void cgf(XmlQueryRuntime a, XPathNavigator b) {
+        }
+        
+        /// <summary>
         /// Uses namespace index 1 at every step of the path.
         /// </summary>
         private static string FindValue(XmlQueryRuntime runtime, XPathNavigator context, int[] names, string expected) {

@@ -512,5 +512,33 @@ namespace TALRITIX.eHealth.IK.Transform {
             // closes the outer validity box.
             output.WriteEndElement();
         }
+        
+        /// <summary>
+        /// Writes the period after the "Perioda: " label, as text inside the caller's box-content
+        /// div, which the caller closes. The value is the one the caller tests for "99", with every
+        /// P and M removed, so "P3M" is written as "3". It is written only when the validity is not
+        /// permanent and not one-off, that is exactly when the caller wrote "S TRAJANJEM".
+        /// </summary>
+        private static void RenderRule_rule_repetitionIfNotRule__Permanent__repeat(XmlQueryRuntime runtime, XPathNavigator nav) {
+            XmlQueryOutput output = runtime.Output;
+            // Same path and namespace index (1 at every step) as tmp_Item_Value_out in the caller.
+            string period = FindValue(runtime, nav, new int[] { 0, 8, 18, 61, 62, 5, 5 }, null) ?? string.Empty;
+            string repeat = XsltFunctions.Translate(period, @"PM", string.Empty);
+            // Same path as the validity-code searches in the caller.
+            int[] codePath = { 0, 8, 18, 61, 63, 5, 15, 16 };
+            // Permanent: "99" with at0.0.0.66, the caller's first "TRAJNA" test.
+            if (string.Equals(repeat, "99") && FindValue(runtime, nav, codePath, "at0.0.0.66") != null) {
+                return;
+            }
+            // One-off: at0.0.0.65, the caller's "ENKRATNA".
+            if (FindValue(runtime, nav, codePath, "at0.0.0.65") != null) {
+                return;
+            }
+            // With a duration: at0.0.0.66, the caller's "S TRAJANJEM". With no code, or with
+            // at0.0.0.67 alone, nothing is written and the label stands alone.
+            if (FindValue(runtime, nav, codePath, "at0.0.0.66") != null) {
+                output.WriteStringUnchecked(repeat);
+            }
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class Napotnica201602
     {
         
+        private static global::System.Type[] ebTypes;
+        
         private static global::System.Xml.XPath.XPathNavigator SyncToNavigator(global::System.Xml.XPath.XPathNavigator A_0, global::System.Xml.XPath.XPathNavigator A_1)
         {
             if (((A_0 != null) 
@@ -18,6 +20,24 @@ namespace TALRITIX.eHealth.IK.Transform
                 return A_0;
             }
             return A_1.Clone();
+        }
+        
+        private static void Execute(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+        {
+            Root(runtime);
+        }
+        
+        /// <summary>
+        /// Calls the document template, cfu: the first template in name order and the only one
+        /// that no other template calls. The class has no template that writes an html element, so
+        /// the output is the sequence of top-level boxes that the chain from cfu writes.
+        /// </summary>
+        private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+        {
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartRoot();
+            cfu(runtime, runtime.ExternalContext.DefaultDataSource);
+            output.WriteEndRoot();
         }
         
         /// <summary>
@@ -795,6 +815,20 @@ namespace TALRITIX.eHealth.IK.Transform
             // This must come after the closes above, so that the next section starts at top level
             // and not inside the findings box.
             cfx(runtime, contextNode);
+        }
+        /// <summary>
+        /// Writes nothing of its own. It hands on, in name order, to the templates that no other
+        /// template calls: sections 6 to 10 (renderPotekZdravljenja, which writes 10 through
+        /// renderAlergije), the priority and reason boxes (renderUtemeljitev201602, which writes the
+        /// reason through cga), and the insured-person box (cgb, which goes on to cgf and cgc).
+        /// </summary>
+        private static void cfx(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        {
+            // cfw has closed all its boxes. Each call below starts at top level and leaves nothing
+            // open, so the calls only set the order of the sections.
+            renderPotekZdravljenja(runtime, contextNode);
+            renderUtemeljitev201602(runtime, contextNode);
+            cgb(runtime, contextNode);
         }
     }
 }
