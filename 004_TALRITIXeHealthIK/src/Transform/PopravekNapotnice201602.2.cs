@@ -741,5 +741,16 @@ namespace TALRITIX.eHealth.IK.Transform
             // depends on this call being last.
             chj(a, b);
         }
+        
+        /// <summary>
+        /// Continues the document after the combined 5/3/4 box, the last thing chi writes. chi's
+        /// comment says only that the document continues here, and nothing else in this class
+        /// names what follows, so this writes nothing. Every element chi opened is already closed
+        /// when this is called, and the 840px page div and html element that chd opened are closed
+        /// by chd after the chain returns.
+        /// </summary>
+        private static void chj(XmlQueryRuntime a, System.Xml.XPath.XPathNavigator b)
+        {
+        }
     }
 }

@@ -4,6 +4,16 @@ using System.Xml.Xsl.Runtime;
 namespace TALRITIX.eHealth.IK.Transform {
   internal static partial class PopravekNapotnice201602 {
 
+    /// <summary>
+    /// Writes what follows box 8 in its row. chf has closed box 8 (box-content and "box left")
+    /// before the call and closes the row div after it, so nothing is left open here. The only
+    /// content in this class for this place is chm's reason-of-referral text, which nothing else
+    /// calls; it is written straight into the row, with no box of its own.
+    /// </summary>
+    private static void chl(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+      chm(runtime, input);
+    }
+
     private static void chm(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
       XmlQueryOutput output = runtime.Output;
       int[] localNames = { 0, 8, 18, 41, 5, 15, 16 };

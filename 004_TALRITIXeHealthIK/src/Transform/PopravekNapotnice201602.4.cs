@@ -510,5 +510,41 @@ namespace TALRITIX.eHealth.IK.Transform {
             // div is closed by cho.
             output.WriteEndElement();
         }
+        
+        /// <summary>
+        /// Writes the period after chp's "Perioda: " label, inside box 5's box-content div, which
+        /// chp closes after this returns. WriteCodeValue writes the duration (P and M removed) only
+        /// for a validity coded at0.0.0.66 whose duration is not "99"; otherwise nothing follows
+        /// the label.
+        /// </summary>
+        private static void chq(XmlQueryRuntime runtime, XPathNavigator context) {
+            WriteCodeValue(runtime, context);
+        }
+        
+        /// <summary>
+        /// Writes the rest of box 3 after chn's street line: the house number, then the post code,
+        /// place, telephone and e-mail lines (WriteAddressAndContacts). It runs inside box 3's
+        /// box-content div; chn closes that div and the box after this returns.
+        /// </summary>
+        private static void chs(XmlQueryRuntime runtime, XPathNavigator context) {
+            WriteAddressAndContacts(runtime, context);
+        }
+        
+        /// <summary>
+        /// Writes what follows box 1 in the first row. che has closed box 1 before the call and
+        /// closes the row div after it, so nothing is left open here, and nothing in this class
+        /// names what goes beside box 1; this writes nothing.
+        /// </summary>
+        private static void chu(XmlQueryRuntime runtime, XPathNavigator context) {
+        }
+        
+        /// <summary>
+        /// The document template that Root calls with the input's root node. It hands that node
+        /// unchanged to chd, which writes the whole html element; the lookups in the chain start
+        /// at the root with the document element (name 0) as their first step.
+        /// </summary>
+        private static void chw(XmlQueryRuntime runtime, XPathNavigator context) {
+            chd(runtime, context);
+        }
     }
 }
