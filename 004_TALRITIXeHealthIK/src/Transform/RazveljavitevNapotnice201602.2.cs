@@ -278,6 +278,22 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Runs last in the chain, after the three text boxes that cgp writes. When it returns,
+        /// WriteHtmlDocument closes the page div and the html element, so nothing is open for it
+        /// to close. The class's files name no field or box for this point, so it writes nothing.
+        /// </summary>
+        private static void cgq(XmlQueryRuntime runtime, XPathNavigator current) {
+        }
+        
+        /// <summary>
+        /// Runs inside the 50px urgency row, after the box "8 - STOPNJA NUJNOSTI" is closed;
+        /// WriteUrgencySection closes the row after it. The class's files name no further box for
+        /// this row, so it writes nothing and leaves the row as it found it.
+        /// </summary>
+        private static void cgs(XmlQueryRuntime runtime, XPathNavigator current) {
+        }
+        
+        /// <summary>
         /// Returns the string value of the first element reached by the name path, or an empty
         /// string when nothing matches, so callers can write the result without a null check.
         /// </summary>

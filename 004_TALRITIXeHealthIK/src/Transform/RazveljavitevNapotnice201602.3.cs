@@ -7,6 +7,16 @@ namespace TALRITIX.eHealth.IK.Transform {
     
     internal static partial class RazveljavitevNapotnice201602 {
         
+        /// <summary>
+        /// Content of the 205px row that WriteProviderSection opens. The caller has written the
+        /// row's style attribute but not started its content, and closes the row after this
+        /// returns. cgv writes the right-hand boxes 4, 5 and 6; it opens its first div with the
+        /// checked WriteStartElementLocalName, which ends the row's attributes before the child.
+        /// </summary>
+        private static void cgu(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+            cgv(runtime, navRoot);
+        }
+        
         private static void cgv(XmlQueryRuntime runtime, XPathNavigator navRoot) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
@@ -163,6 +173,48 @@ namespace TALRITIX.eHealth.IK.Transform {
             // is closed after it.
             cgx(runtime, navRoot);
             output.WriteEndElement();
+        }
+        
+        /// <summary>
+        /// Writes the period after the "Perioda: " label, inside the box-content div that cgw
+        /// opened and closes. The library writes a plain month count n as "PnM", so removing P and
+        /// M leaves the number of months. The kind codes are tested in the same order as in cgw,
+        /// and only a periodic referral (at0.0.0.66 that is not the permanent "99") gets a number.
+        /// </summary>
+        private static void cgx(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+            XmlQueryOutput output = runtime.Output;
+            XPathNavigator trajanje = FindElementOnPath(runtime, navRoot, new int[] { 0, 8, 18, 61, 62, 5, 5 }, 1, null, 0);
+            string text1 = trajanje != null ? trajanje.Value : string.Empty;
+            string months = XsltFunctions.Translate(text1, "PM", string.Empty);
+            int[] vrstaPath = new int[] { 0, 8, 18, 61, 63, 5, 15, 16 };
+            // "TRAJNA" (99 months with at0.0.0.66) and "ENKRATNA" have no period; neither has
+            // at0.0.0.67 or a missing code.
+            if (string.Equals(months, "99")
+                && FindElementOnPath(runtime, navRoot, vrstaPath, 1, "at0.0.0.66", 0) != null) {
+                return;
+            }
+            if (FindElementOnPath(runtime, navRoot, vrstaPath, 1, "at0.0.0.65", 0) != null) {
+                return;
+            }
+            if (FindElementOnPath(runtime, navRoot, vrstaPath, 1, "at0.0.0.66", 0) != null) {
+                output.WriteStringUnchecked(months);
+            }
+        }
+        
+        /// <summary>
+        /// Runs inside the 62px provider row, after the box "1 - IZVAJALEC" is closed;
+        /// WriteProviderSection closes the row after it. The class's files name no further box for
+        /// this row, so it writes nothing.
+        /// </summary>
+        private static void cha(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        }
+        
+        /// <summary>
+        /// The document template that Root calls with the input's root. It starts the chain at
+        /// WriteHtmlDocument, which writes the html element and calls every other template in turn.
+        /// </summary>
+        private static void chc(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+            WriteHtmlDocument(runtime, navRoot);
         }
         
         /// <summary>
