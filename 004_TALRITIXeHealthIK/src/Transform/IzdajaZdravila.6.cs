@@ -137,6 +137,22 @@ namespace TALRITIX.eHealth.IK.Transform {
             // nested inside it.
             ccb(runtime, contextNode);
         }
+        
+        /// <summary>
+        /// Writes the rest of an entry's first row after the unit cell. The entry table has six
+        /// columns (the detail row of cbl spans 6), and rows two and three fill the three after
+        /// the unit cell with 1 + 2 cells (cbk, cbz) and one cell of 3 (cby). One cell spanning
+        /// those three columns completes this row. Nothing in these files says what the first row
+        /// shows there, so the cell stays empty and carries no style of its own.
+        /// </summary>
+        private static void ccb(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+            XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("td");
+            output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            WriteCellAttribute(output, "colspan", "3");
+            output.WriteEndElement();
+        }
 
         private static void WriteCellAttribute(XmlQueryOutput output, string name, string value) {
             output.WriteStartAttributeUnchecked(name);

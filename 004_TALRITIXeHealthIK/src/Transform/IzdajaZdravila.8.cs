@@ -110,6 +110,21 @@ namespace TALRITIX.eHealth.IK.Transform {
 		}
 		
 		/// <summary>
+		/// Writes what follows the heading: the item table from ccg, then the insurance row from
+		/// cci. cci writes a bare tr, so it gets a table of its own here; ccg has already closed
+		/// the item table by then.
+		/// </summary>
+		private static void ccf(XmlQueryRuntime runtime, XPathNavigator current) {
+			XmlQueryOutput output = runtime.Output;
+			ccg(runtime, current);
+			output.WriteStartElementLocalName("table");
+			output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+			output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+			cci(runtime, current);
+			output.WriteEndElement();
+		}
+		
+		/// <summary>
 		/// Writes the item table, with one row per element reached through names 0/43/44/43/45/46,
 		/// in document order. With no such elements the table is still written, but empty.
 		/// </summary>
@@ -407,6 +422,49 @@ namespace TALRITIX.eHealth.IK.Transform {
 			// Closes the td, then the tr.
 			output.WriteEndElement();
 			output.WriteEndElement();
+		}
+		
+		/// <summary>
+		/// Stands for the voluntary insurance value in the cell that cci leaves open after the
+		/// "Prostovoljno zav.:" label. Nothing in these files says which element holds that value,
+		/// so it writes nothing and the label stands alone. cci closes the td and the tr after it.
+		/// </summary>
+		private static void ccj(XmlQueryRuntime runtime, XPathNavigator current) {
+		}
+		
+		/// <summary>
+		/// Applies the templates to one node. Root passes the document node and ccg passes each
+		/// entry with its running number. The document node gets the document template: the
+		/// header of cce, which goes on through ccf to the item table and the insurance row. An
+		/// entry element (name 46 in namespace 1) gets its rows from cbi, numbered by position.
+		/// Any other node falls to the built-in rules: an element passes on its children, each
+		/// with its own position, and text is copied. Neither caller passes such a node.
+		/// </summary>
+		private static void ccp(XmlQueryRuntime runtime, XPathNavigator current, double position) {
+			XmlQueryOutput output = runtime.Output;
+			XPathNodeType nodeType = current.NodeType;
+			if (nodeType == XPathNodeType.Root) {
+				cce(runtime, current);
+				return;
+			}
+			if (nodeType == XPathNodeType.Element && runtime.IsQNameEqual(current, 46, 1)) {
+				cbi(runtime, current, position);
+				return;
+			}
+			if (nodeType == XPathNodeType.Element) {
+				ContentIterator children = default(ContentIterator);
+				double childPosition = 0;
+				children.Create(current);
+				while (children.MoveNext()) {
+					childPosition = childPosition + 1;
+					ccp(runtime, children.Current, childPosition);
+				}
+			}
+			else if (nodeType == XPathNodeType.Text
+				|| nodeType == XPathNodeType.SignificantWhitespace
+				|| nodeType == XPathNodeType.Whitespace) {
+				output.WriteString(current.Value);
+			}
 		}
 	}
 }

@@ -175,6 +175,152 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Writes the last two rows of an entry, in the way ccu does for a cancelled dispensation.
+        /// The third row holds only cby's urgent-treatment cell, which spans the three columns that
+        /// cbi's rowspan of 3 leaves free, and takes the same shading as the first two rows. The
+        /// detail row is one cell spanning all six columns with a nested table of label and value
+        /// rows: frequency (cbw), treatment reason (cbu), interactions checked (cbt) and the
+        /// co-payment (the "D" case here, cbs for the others), then the dispensing rows of
+        /// WriteDispensingDetailsRows.
+        /// </summary>
+        private static void cbl(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context) {
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            bool whitePrescription = IsWhitePrescription(xmlQueryRuntime, context);
+            output.WriteStartAttributeUnchecked("style");
+            if (whitePrescription) {
+                output.WriteStringUnchecked("background-color:#f1f1f2");
+            }
+            else {
+                output.WriteStringUnchecked("background-color:#96cbaa");
+            }
+            output.WriteEndAttributeUnchecked();
+            // cby starts its td with the checked writer, which closes this start tag first.
+            cby(xmlQueryRuntime, context);
+            output.WriteEndElement();
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            output.WriteStartAttributeUnchecked("style");
+            if (whitePrescription) {
+                output.WriteStringUnchecked("border:1px solid #000000;");
+            }
+            else {
+                output.WriteStringUnchecked("border:1px solid #000000; background-color:#addabf");
+            }
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            // Number, name and unit cell (one column each) and the three columns after them.
+            output.WriteStartAttributeUnchecked("colspan");
+            output.WriteStringUnchecked("6");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElementLocalName("table");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("tr");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Frekvenca:");
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("padding-right:60px");
+            output.WriteEndAttributeUnchecked();
+            // cbw starts the content itself only when it has frequency text, and cbx writes with
+            // the checked writer, so the start tag may still be open when the cell is closed.
+            cbw(xmlQueryRuntime, context);
+            output.WriteEndElement();
+            output.WriteEndElementUnchecked("tr");
+            output.WriteStartElementUnchecked("tr");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Razlog obravnave:");
+            output.WriteEndElementUnchecked("td");
+            // cbu writes the whole value cell, with cbv inside it.
+            cbu(xmlQueryRuntime, context);
+            output.WriteEndElementUnchecked("tr");
+            output.WriteStartElementUnchecked("tr");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Interakcije preverjene:");
+            output.WriteEndElementUnchecked("td");
+            cbt(xmlQueryRuntime, context);
+            output.WriteEndElementUnchecked("tr");
+            output.WriteStartElementUnchecked("tr");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Način doplačila:");
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementLocalName("td");
+            // A dispensation coded "D" in the .37 system carries the payment code on its own
+            // name-19 children. Every other one has it through REFR relationships, which cbs
+            // reads into the same cell. The two tests are not exclusive, so both can write.
+            if (HasChildCode(xmlQueryRuntime, context, 15, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37", "D", true)) {
+                output.StartElementContentUnchecked();
+                string payment;
+                // First match in this order wins, as in cbs.
+                if (HasChildCode(xmlQueryRuntime, context, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28", "BrezDoplacila", true)) {
+                    payment = "\n                    Brez doplačila\n                  ";
+                }
+                else if (HasChildCode(xmlQueryRuntime, context, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28", "ZavarovanaOseba", true)) {
+                    payment = "\n                    Zavarovana oseba\n                  ";
+                }
+                else if (HasChildCode(xmlQueryRuntime, context, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28", "Zavarovalnica", true)) {
+                    payment = "\n                    Zavarovalnica\n                  ";
+                }
+                else if (HasChildCode(xmlQueryRuntime, context, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28", "Proracun", true)) {
+                    payment = "\n                    Proračun\n                  ";
+                }
+                else {
+                    // Any other code in the .28 system is written as it stands. With none, the
+                    // text is empty.
+                    payment = "";
+                    bool found = false;
+                    global::System.Xml.Xsl.Runtime.ElementContentIterator administrations = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
+                    global::System.Xml.XPath.XPathNavigator systemNavigator = null;
+                    global::System.Xml.XPath.XPathNavigator codeNavigator = null;
+                    administrations.Create(context, xmlQueryRuntime.GetAtomizedName(19), xmlQueryRuntime.GetAtomizedName(1));
+                    while (!found && administrations.MoveNext()) {
+                        global::System.Xml.Xsl.Runtime.ElementContentIterator codes = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
+                        codes.Create(administrations.Current, xmlQueryRuntime.GetAtomizedName(16), xmlQueryRuntime.GetAtomizedName(1));
+                        while (!found && codes.MoveNext()) {
+                            systemNavigator = SyncToNavigator(systemNavigator, codes.Current);
+                            if ((systemNavigator.MoveToAttribute(xmlQueryRuntime.GetAtomizedName(7), xmlQueryRuntime.GetAtomizedName(8)) 
+                                        && string.Equals(systemNavigator.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28"))) {
+                                codeNavigator = SyncToNavigator(codeNavigator, codes.Current);
+                                if (codeNavigator.MoveToAttribute(xmlQueryRuntime.GetAtomizedName(9), xmlQueryRuntime.GetAtomizedName(8))) {
+                                    payment = codeNavigator.Value;
+                                    found = true;
+                                }
+                            }
+                        }
+                    }
+                }
+                output.WriteStringUnchecked(payment);
+            }
+            // cbs writes bare text into this still-open cell, so it runs before the cell is closed.
+            cbs(xmlQueryRuntime, context);
+            output.WriteEndElement();
+            output.WriteEndElementUnchecked("tr");
+            // The dispensing rows (without e-prescription, kind of dispensing, unused repeats,
+            // online id, combined dispensings, preparation, notice to the doctor) follow in the
+            // same nested table.
+            WriteDispensingDetailsRows(xmlQueryRuntime, context);
+            // Closes the nested table, the spanning cell and the detail row.
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        
+        /// <summary>
         /// Chooses the shading for both rows of an entry. When a name-15 child carries a code equal
         /// to "D" in the .37 system, the answer comes from its name-19 children. Otherwise it comes
         /// from name-19 children reached through REFR relationships.

@@ -131,6 +131,14 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Follows the payment row inside the nested table that ccv opens, which ccv closes after
+        /// the ccw chain returns. Nothing in these files names a further row for a cancelled
+        /// dispensation, so it writes nothing.
+        /// </summary>
+        private static void ccz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        }
+        
+        /// <summary>
         /// True when any matching container holds an entry whose code-system attribute equals
         /// codeSystem and whose code attribute equals code exactly. The comparison is ordinal and
         /// case-sensitive, so "inn" does not match "INN".

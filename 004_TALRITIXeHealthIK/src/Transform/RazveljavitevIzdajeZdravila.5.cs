@@ -138,5 +138,30 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
             return false;
         }
+        
+        /// <summary>
+        /// Writes the only cell of an entry's third row into the tr that ccu has just started:
+        /// the urgent-treatment cell spanning three columns, which RootTemplate writes (nothing
+        /// else calls it, whatever its name suggests).
+        /// </summary>
+        private static void cdi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+            RootTemplate(runtime, input);
+        }
+        
+        /// <summary>
+        /// Writes the renewal cell spanning two columns, after the substitution cell of cct's
+        /// second row. Red3Z writes that cell.
+        /// </summary>
+        private static void cdj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+            Red3Z(runtime, input);
+        }
+        
+        /// <summary>
+        /// Writes the unit and quantity cell (rowspan 3) after the wide cell of ccr's first row.
+        /// RedZ14 writes that cell and then WriteNextCell.
+        /// </summary>
+        private static void cdk(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+            RedZ14(runtime, input);
+        }
     }
 }

@@ -229,6 +229,24 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Writes the rest of an entry's first row after the unit cell. The entry table has six
+        /// columns (ccv's detail cell spans 6), and rows two and three fill the three after the
+        /// unit cell with 1 + 2 cells (cct, Red3Z) and one cell of 3 (RootTemplate). One cell
+        /// spanning those three columns completes this row. Nothing in these files says what the
+        /// first row shows there, so the cell stays empty and carries no style of its own.
+        /// </summary>
+        private static void WriteNextCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput query = runtime.Output;
+            query.WriteStartElementLocalName("td");
+            query.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            query.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            query.WriteStartAttributeUnchecked("colspan");
+            query.WriteStringUnchecked(@"3");
+            query.WriteEndAttributeUnchecked();
+            query.WriteEndElement();
+        }
+        
+        /// <summary>
         /// Returns true when any child named by index containerName holds a code element (name 16)
         /// whose code-system attribute equals codeSystem, and whose code attribute equals code when
         /// codeMatches is true, or differs from it when codeMatches is false. The false form is not

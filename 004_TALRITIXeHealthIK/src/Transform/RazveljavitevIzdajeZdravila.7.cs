@@ -4,6 +4,16 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class RazveljavitevIzdajeZdravila
     {
         /// <summary>
+        /// Stands for the content of the wide cell (rowspan 3) that ccr opens for an entry; ccr
+        /// closes the cell after it. In the dispensation stylesheet that cell holds the medicine
+        /// name, read through names this class never uses (its table has no index for the product
+        /// path), so it writes nothing and the cell stays empty.
+        /// </summary>
+        private static void cdn(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        {
+        }
+
+        /// <summary>
         /// Collects attributes from the context into a sequence and hands it to ccs. Then it writes
         /// a line break and the list heading, and continues with cdp on the same context.
         /// </summary>
@@ -53,6 +63,22 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteEndElement();
             // cdp receives the original context, not the collected attributes.
             cdp(runtime, context);
+        }
+
+        /// <summary>
+        /// Writes what follows the heading: the section text and the item table from cdq, then
+        /// the insurance row from cdr. cdr writes a bare tr, so it gets a table of its own here;
+        /// cdq has already closed the item table by then.
+        /// </summary>
+        private static void cdp(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        {
+            XmlQueryOutput output = runtime.Output;
+            cdq(runtime, context);
+            output.WriteStartElementLocalName("table");
+            output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            cdr(runtime, context);
+            output.WriteEndElement();
         }
 
         /// <summary>
@@ -505,6 +531,56 @@ namespace TALRITIX.eHealth.IK.Transform
             // tr. This matches the order in which they were opened.
             output.WriteEndElement();
             output.WriteEndElement();
+        }
+
+        /// <summary>
+        /// Stands for the voluntary insurance value in the cell that cdr leaves open after the
+        /// "Prostovoljno zav.:" label. Nothing in these files says which element holds that value,
+        /// so it writes nothing and the label stands alone. cdr closes the td and the tr after it.
+        /// </summary>
+        private static void cds(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        {
+        }
+
+        /// <summary>
+        /// Applies the templates to one node. Root passes the document node and cdq passes each
+        /// entry with its running number. The document node gets the document template: the
+        /// header of cdo, which goes on through cdp to the item table and the insurance row. An
+        /// entry element (name 50 in namespace 1) gets its rows from ccr, numbered by position.
+        /// Any other node falls to the built-in rules: an element passes on its children, each
+        /// with its own position, and text is copied. Neither caller passes such a node.
+        /// </summary>
+        private static void cdy(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, double position)
+        {
+            XmlQueryOutput output = runtime.Output;
+            global::System.Xml.XPath.XPathNodeType nodeType = context.NodeType;
+            if (nodeType == global::System.Xml.XPath.XPathNodeType.Root)
+            {
+                cdo(runtime, context);
+                return;
+            }
+            if (nodeType == global::System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(context, 50, 1))
+            {
+                ccr(runtime, context, position);
+                return;
+            }
+            if (nodeType == global::System.Xml.XPath.XPathNodeType.Element)
+            {
+                ContentIterator children = default(ContentIterator);
+                double childPosition = 0;
+                children.Create(context);
+                while (children.MoveNext())
+                {
+                    childPosition = childPosition + 1;
+                    cdy(runtime, children.Current, childPosition);
+                }
+            }
+            else if (nodeType == global::System.Xml.XPath.XPathNodeType.Text
+                || nodeType == global::System.Xml.XPath.XPathNodeType.SignificantWhitespace
+                || nodeType == global::System.Xml.XPath.XPathNodeType.Whitespace)
+            {
+                output.WriteString(context.Value);
+            }
         }
     }
 }
