@@ -326,5 +326,15 @@ namespace TALRITIX.eHealth.IK.Transform
             }
             return null;
         }
+
+        /// <summary>
+        /// Writes the therapy-type and dose-overrun row and, when a pickup pharmacy is given, the
+        /// pharmacy row (WriteTherapyRows); cai calls it after its instruction row, so these rows
+        /// follow in the same nested table.
+        /// </summary>
+        private static void caj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        {
+            WriteTherapyRows(runtime, contextNode);
+        }
     }
 }

@@ -57,6 +57,24 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
+        /// Follows the heading that cao writes: the medicine table (car), then a table holding the
+        /// rows that cat (the insurance row written by caw), cau and cav write. caw writes a tr and
+        /// car has closed its own table by then, so the rows get a table of their own here. The
+        /// parameters are declared in the order cao passes them, so they pair by name.
+        /// </summary>
+        private static void caq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            car(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            output.WriteStartElementLocalName("table");
+            output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            cat(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            cau(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            cav(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            output.WriteEndElement();
+        }
+        
+        /// <summary>
         /// Writes the medicine table with one row per entry reached through the document,
         /// component, body, component and section children of current. Rows are numbered from 1 in
         /// document order. With no entries the table is still written and stays empty.
@@ -423,6 +441,131 @@ namespace TALRITIX.eHealth.IK.Transform {
         private static void cax(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             cay(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+        }
+        
+        /// <summary>
+        /// The voluntary insurance value, written into the td that caw leaves open after the
+        /// "Prostovoljno zav.:" label (caw closes the td and the tr after it). Which of the
+        /// document's values belongs here is not known from these files, so this writes nothing.
+        /// The parameters are declared in the order cax passes them, so they pair by name.
+        /// </summary>
+        private static void cay(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+        }
+        
+        /// <summary>
+        /// Reached through cau, after the insurance row, inside the table that caq opens. What it
+        /// showed is not known from these files, so it writes nothing. The parameters are
+        /// declared in the order cau passes them, so they pair by name.
+        /// </summary>
+        private static void cba(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+        }
+        
+        /// <summary>
+        /// Reached through cav, after cba, inside the table that caq opens. What it showed is not
+        /// known from these files, so it writes nothing. The parameters are declared in the order
+        /// cav passes them, so they pair by name.
+        /// </summary>
+        private static void cbb(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+        }
+        
+        /// <summary>
+        /// Applies templates to node with v as its position: Root calls it on the document root
+        /// (position 1) and car on each entry with its running row number. The root node gets the
+        /// document template, an entry element the row template bzx, and any other node the
+        /// built-in rules (an element's child nodes in turn, a text or attribute its value).
+        /// </summary>
+        private static void cbg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, double v) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            switch (node.NodeType) {
+                case System.Xml.XPath.XPathNodeType.Root: {
+                    System.Xml.Xsl.Runtime.ElementContentIterator documentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+                    System.Xml.Xsl.Runtime.ContentIterator childIterator = default(System.Xml.Xsl.Runtime.ContentIterator);
+                    System.Xml.Xsl.Runtime.ContentIterator grandchildIterator = default(System.Xml.Xsl.Runtime.ContentIterator);
+                    System.Xml.Xsl.Runtime.ElementContentIterator templateIdIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+                    System.Xml.XPath.XPathNavigator rootAttribute = default(System.Xml.XPath.XPathNavigator);
+                    System.Xml.XPath.XPathNavigator extensionAttribute = default(System.Xml.XPath.XPathNavigator);
+                    System.Xml.Xsl.Runtime.XmlQueryOutput rtfOutput;
+                    // The patient's risk groups: the extension of the templateId with the root
+                    // ".0001.15", two element levels below ClinicalDocument (the library writes it
+                    // under recordTarget/patientRole, as "Nosecnica,Sportnik" and the like). The
+                    // first one found is taken; without one the variable holds empty text.
+                    bool riskGroupsFound = false;
+                    documentIterator.Create(node, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+                    while ((!riskGroupsFound && documentIterator.MoveNext())) {
+                        childIterator.Create(documentIterator.Current);
+                        while ((!riskGroupsFound && childIterator.MoveNext())) {
+                            if ((childIterator.Current.NodeType != System.Xml.XPath.XPathNodeType.Element)) {
+                                continue;
+                            }
+                            grandchildIterator.Create(childIterator.Current);
+                            while ((!riskGroupsFound && grandchildIterator.MoveNext())) {
+                                if ((grandchildIterator.Current.NodeType != System.Xml.XPath.XPathNodeType.Element)) {
+                                    continue;
+                                }
+                                templateIdIterator.Create(grandchildIterator.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+                                while (templateIdIterator.MoveNext()) {
+                                    rootAttribute = PaketReceptov.SyncToNavigator(rootAttribute, templateIdIterator.Current);
+                                    if ((rootAttribute.MoveToAttribute(runtime.GetAtomizedName(5), runtime.GetAtomizedName(6)) 
+                                                && System.String.Equals(rootAttribute.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.15"))) {
+                                        extensionAttribute = PaketReceptov.SyncToNavigator(extensionAttribute, templateIdIterator.Current);
+                                        if (extensionAttribute.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(6))) {
+                                            riskGroupsFound = true;
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    System.Xml.XPath.XPathNavigator RizicneSkupine = runtime.TextRtfConstruction((riskGroupsFound ? extensionAttribute.Value : ""), node.BaseURI);
+                    // Each further variable is the one before with one risk-group code replaced
+                    // by its label (bzz replaces the first occurrence), so Nosecnica ends up with
+                    // every replacement made. Codes and labels are the names and descriptions of
+                    // S10RizicnaSkupina.
+                    runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
+                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(RizicneSkupine), "Otrok1_6", "Otrok od 1. do 6. leta");
+                    System.Xml.XPath.XPathNavigator Otrok16 = runtime.EndRtfConstruction(out rtfOutput);
+                    runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
+                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Otrok16), "Dojencek", "Dojenček");
+                    System.Xml.XPath.XPathNavigator Dojencek = runtime.EndRtfConstruction(out rtfOutput);
+                    runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
+                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Dojencek), "Sportnik", "Športnik");
+                    System.Xml.XPath.XPathNavigator Sportnik = runtime.EndRtfConstruction(out rtfOutput);
+                    runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
+                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Sportnik), "Nosecnica", "Nosečnica");
+                    System.Xml.XPath.XPathNavigator Nosecnica = runtime.EndRtfConstruction(out rtfOutput);
+                    // The document chain: date and heading (cao), medicine table (car through
+                    // caq), then the insurance table (cat, cau, cav through caq).
+                    cao(runtime, node, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+                    break;
+                }
+                case System.Xml.XPath.XPathNodeType.Element: {
+                    if (runtime.IsQNameEqual(node, 52, 1)) {
+                        bzx(runtime, node, v);
+                        break;
+                    }
+                    System.Xml.Xsl.Runtime.ContentIterator contentIterator = default(System.Xml.Xsl.Runtime.ContentIterator);
+                    double position = 0;
+                    contentIterator.Create(node);
+                    while (contentIterator.MoveNext()) {
+                        position = (position + 1);
+                        cbg(runtime, contentIterator.Current, position);
+                    }
+                    break;
+                }
+                case System.Xml.XPath.XPathNodeType.Attribute:
+                case System.Xml.XPath.XPathNodeType.Text:
+                case System.Xml.XPath.XPathNodeType.SignificantWhitespace:
+                case System.Xml.XPath.XPathNodeType.Whitespace:
+                    output.WriteString(node.Value);
+                    break;
+                default:
+                    // Comments, processing instructions and namespace nodes give nothing.
+                    break;
+            }
         }
     }
 }

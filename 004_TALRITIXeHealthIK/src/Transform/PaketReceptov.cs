@@ -346,5 +346,347 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
             output0.WriteStringUnchecked(tmp);
         }
+        
+        /// <summary>
+        /// Writes rows two and three of an entry, the rows beside the three rowspan="3" cells that
+        /// bzx opens: row two holds the substitution cell and the renewal cell (colspan 2), row
+        /// three the urgent-treatment cell (colspan 3), so each row fills the three columns that
+        /// cam's two cells fill in row one. Both rows get the background of row one. cac then adds
+        /// the dosing row.
+        /// </summary>
+        private static void cab(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            // Same white-form test as bzx: a templateId with the ".0001.1" root and the extension
+            // "BeliRecept".
+            bool whitePrescription = (FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", value => System.String.Equals(value, "BeliRecept")) != null);
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            if (whitePrescription) {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("background-color:#f1f1f2");
+                output.WriteEndAttributeUnchecked();
+            }
+            else {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("background-color:#96cbaa");
+                output.WriteEndAttributeUnchecked();
+            }
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("align");
+            output.WriteStringUnchecked("center");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("width");
+            output.WriteStringUnchecked("100");
+            output.WriteEndAttributeUnchecked();
+            // Substitution (".0001.13"): "D" gives the bold "Ne zamenjuj", any other code
+            // "Zamenljivo". The two tests are independent, so both labels or neither can appear.
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.13", value => System.String.Equals(value, "D")) != null)) {
+                output.StartElementContentUnchecked();
+                output.WriteStartElementUnchecked("b");
+                output.StartElementContentUnchecked();
+                output.WriteStringUnchecked("Ne zamenjuj");
+                output.WriteEndElementUnchecked("b");
+            }
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.13", value => !System.String.Equals(value, "D")) != null)) {
+                output.WriteString("\n          Zamenljivo\n        ");
+            }
+            output.WriteEndElement();
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("colspan");
+            output.WriteStringUnchecked("2");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("align");
+            output.WriteStringUnchecked("center");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("width");
+            output.WriteStringUnchecked("100");
+            output.WriteEndAttributeUnchecked();
+            // Renewal (".0001.2"): "Obnovljivi" gives the bold "Obnovljiv", any other code
+            // "Neobnovljiv"; again two independent tests.
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.2", value => System.String.Equals(value, "Obnovljivi")) != null)) {
+                output.StartElementContentUnchecked();
+                output.WriteStartElementUnchecked("b");
+                output.StartElementContentUnchecked();
+                output.WriteStringUnchecked("Obnovljiv");
+                output.WriteEndElementUnchecked("b");
+            }
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.2", value => !System.String.Equals(value, "Obnovljivi")) != null)) {
+                output.WriteString("\n          Neobnovljiv\n        ");
+            }
+            // Closes the renewal cell, then row two, before row three opens as its sibling.
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            if (whitePrescription) {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("background-color:#f1f1f2");
+                output.WriteEndAttributeUnchecked();
+            }
+            else {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("background-color:#96cbaa");
+                output.WriteEndAttributeUnchecked();
+            }
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("colspan");
+            output.WriteStringUnchecked("3");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("align");
+            output.WriteStringUnchecked("center");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("width");
+            output.WriteStringUnchecked("200");
+            output.WriteEndAttributeUnchecked();
+            // Urgent treatment (".0001.51"): "D" gives the bold "Nujno zdravljenje", any other
+            // code an empty br.
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.51", value => System.String.Equals(value, "D")) != null)) {
+                output.StartElementContentUnchecked();
+                output.WriteStartElementUnchecked("b");
+                output.StartElementContentUnchecked();
+                output.WriteStringUnchecked("Nujno zdravljenje");
+                output.WriteEndElementUnchecked("b");
+            }
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.51", value => !System.String.Equals(value, "D")) != null)) {
+                output.WriteStartElementLocalName("br");
+                output.WriteEndElement();
+            }
+            // Closes the urgent cell, then row three; the dosing row follows as a sibling.
+            output.WriteEndElement();
+            output.WriteEndElement();
+            cac(runtime, node);
+        }
+        
+        /// <summary>
+        /// Writes the dosing row of an entry: a bordered tr, shaded #addabf unless the prescription
+        /// is white, holding the single cell that cad writes.
+        /// </summary>
+        private static void cac(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", value => System.String.Equals(value, "BeliRecept")) != null)) {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("border:1px solid #000000;");
+                output.WriteEndAttributeUnchecked();
+            }
+            else {
+                output.WriteStartAttributeUnchecked("style");
+                output.WriteStringUnchecked("border:1px solid #000000; background-color:#addabf");
+                output.WriteEndAttributeUnchecked();
+            }
+            // The cell is written while the tr is open; the tr is closed after cad returns.
+            cad(runtime, node);
+            output.WriteEndElement();
+        }
+        
+        /// <summary>
+        /// Writes the six-column cell of the dosing row with a nested table. Its first row holds
+        /// the frequency (with the intake timing of WriteIntakeTiming inside the same cell) and the
+        /// dose (WriteCombinedValueCell); cae and the templates after it add the further rows. The
+        /// nested table and the cell are closed before this method returns.
+        /// </summary>
+        private static void cad(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            // substanceAdministration/rateQuantity: index 26 holds the frequency kind, index 24
+            // the count.
+            int[] ratePath = new int[] { 18, 25 };
+            output.WriteStartElementLocalName("td");
+            output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("border:1px solid #000000;");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("colspan");
+            output.WriteStringUnchecked("6");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElementLocalName("table");
+            output.WriteStartElementLocalName("tr");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Frekvenca:");
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementLocalName("td");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("padding-right:60px");
+            output.WriteEndAttributeUnchecked();
+            // Text is written only when some kind other than "Ostalo" is present; the kinds are
+            // then tried in this fixed order and the first one found is shown. The count is the
+            // first value found, not necessarily on the element that carried the kind.
+            if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => !System.String.Equals(value, "Ostalo")) != null)) {
+                System.Xml.XPath.XPathNavigator count = default(System.Xml.XPath.XPathNavigator);
+                if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "Enkratno")) != null)) {
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked("\n                    enkratno\n                  ");
+                }
+                else if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "PoPotrebi")) != null)) {
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked("\n                    po potrebi\n                  ");
+                }
+                else if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "NaDan")) != null)) {
+                    output.StartElementContentUnchecked();
+                    count = FindAttribute(runtime, node, ratePath, 0, null, 24, null);
+                    output.WriteStringUnchecked(((count != null) ? count.Value : ""));
+                    output.WriteStringUnchecked("\u00A0x na dan\n                  ");
+                }
+                else if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "NaTeden")) != null)) {
+                    output.StartElementContentUnchecked();
+                    count = FindAttribute(runtime, node, ratePath, 0, null, 24, null);
+                    output.WriteStringUnchecked(((count != null) ? count.Value : ""));
+                    output.WriteStringUnchecked("\u00A0x na teden\n                  ");
+                }
+                else if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "NaMesec")) != null)) {
+                    output.StartElementContentUnchecked();
+                    count = FindAttribute(runtime, node, ratePath, 0, null, 24, null);
+                    output.WriteStringUnchecked(((count != null) ? count.Value : ""));
+                    output.WriteStringUnchecked("\u00A0x na mesec\n                  ");
+                }
+                else if ((FindAttribute(runtime, node, ratePath, 0, null, 26, value => System.String.Equals(value, "NaUre")) != null)) {
+                    output.StartElementContentUnchecked();
+                    output.WriteStringUnchecked("\n                    na ");
+                    count = FindAttribute(runtime, node, ratePath, 0, null, 24, null);
+                    output.WriteStringUnchecked(((count != null) ? count.Value : ""));
+                    output.WriteStringUnchecked("\u00A0ur\n                  ");
+                }
+            }
+            // The frequency cell is still open, so the intake timing lands in it.
+            WriteIntakeTiming(runtime, node);
+            output.WriteEndElement();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("\n              Odmerek:\n            ");
+            output.WriteEndElementUnchecked("td");
+            WriteCombinedValueCell(runtime, node);
+            // Closes the first row of the nested table; cae's row follows it.
+            output.WriteEndElement();
+            cae(runtime, node);
+            // Closes the nested table, then the six-column cell; cac closes the row.
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        
+        /// <summary>
+        /// Writes the route and patient-instruction row of the nested table, closes it, and hands
+        /// on to caf, whose output follows the row in the same table.
+        /// </summary>
+        private static void cae(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator0 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.XPath.XPathNavigator nav = default(System.Xml.XPath.XPathNavigator);
+            System.Xml.XPath.XPathNavigator nav0 = default(System.Xml.XPath.XPathNavigator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator1 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator2 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator3 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator4 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.Xsl.Runtime.ElementContentIterator iterator5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+            System.Xml.XPath.XPathNavigator nav1 = default(System.Xml.XPath.XPathNavigator);
+            System.Xml.XPath.XPathNavigator nav2 = default(System.Xml.XPath.XPathNavigator);
+            System.Xml.XPath.XPathNavigator nav3 = default(System.Xml.XPath.XPathNavigator);
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            output.WriteStartElementLocalName("tr");
+            output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
+            output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
+            output.StartElementContentUnchecked();
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Naziv poti uporabe:");
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementUnchecked("td");
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked("padding-right:60px");
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            // The route name: the displayName of the first routeCode whose codeSystemName is
+            // "RouteOfAdministration" and that has one; empty when there is none.
+            System.String tmp;
+            bool routeFound = false;
+            iterator.Create(node, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
+            while ((!routeFound && iterator.MoveNext())) {
+                iterator0.Create(iterator.Current, runtime.GetAtomizedName(27), runtime.GetAtomizedName(1));
+                while (iterator0.MoveNext()) {
+                    nav = PaketReceptov.SyncToNavigator(nav, iterator0.Current);
+                    if ((nav.MoveToAttribute(runtime.GetAtomizedName(28), runtime.GetAtomizedName(6)) 
+                                && System.String.Equals(nav.Value, "RouteOfAdministration"))) {
+                        nav0 = PaketReceptov.SyncToNavigator(nav0, iterator0.Current);
+                        if (nav0.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(6))) {
+                            routeFound = true;
+                            break;
+                        }
+                    }
+                }
+            }
+            tmp = (routeFound ? nav0.Value : "");
+            output.WriteStringUnchecked(tmp);
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked("Navodilo pacientu:");
+            output.WriteEndElementUnchecked("td");
+            output.WriteStartElementUnchecked("td");
+            output.StartElementContentUnchecked();
+            // The patient instruction: the first text of an act, under an entryRelationship typed
+            // SUBJ, whose act also has a code element with the code "PINSTRUCT" (the pharmacist's
+            // FINSTRUCT text is written by cai).
+            System.String tmp0 = null;
+            iterator1.Create(node, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
+            while (((tmp0 == null) && iterator1.MoveNext())) {
+                iterator2.Create(iterator1.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
+                while (((tmp0 == null) && iterator2.MoveNext())) {
+                    nav1 = PaketReceptov.SyncToNavigator(nav1, iterator2.Current);
+                    if (!(nav1.MoveToAttribute(runtime.GetAtomizedName(20), runtime.GetAtomizedName(6)) 
+                                && System.String.Equals(nav1.Value, "SUBJ"))) {
+                        continue;
+                    }
+                    iterator3.Create(iterator2.Current, runtime.GetAtomizedName(30), runtime.GetAtomizedName(1));
+                    while (((tmp0 == null) && iterator3.MoveNext())) {
+                        iterator4.Create(iterator3.Current, runtime.GetAtomizedName(31), runtime.GetAtomizedName(1));
+                        while (((tmp0 == null) && iterator4.MoveNext())) {
+                            nav2 = PaketReceptov.SyncToNavigator(nav2, iterator4.Current);
+                            if (!nav2.MoveToParent()) {
+                                continue;
+                            }
+                            iterator5.Create(nav2, runtime.GetAtomizedName(32), runtime.GetAtomizedName(1));
+                            while (iterator5.MoveNext()) {
+                                nav3 = PaketReceptov.SyncToNavigator(nav3, iterator5.Current);
+                                if ((nav3.MoveToAttribute(runtime.GetAtomizedName(32), runtime.GetAtomizedName(6)) 
+                                            && System.String.Equals(nav3.Value, "PINSTRUCT"))) {
+                                    tmp0 = iterator4.Current.Value;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            output.WriteStringUnchecked(((tmp0 != null) ? tmp0 : ""));
+            output.WriteEndElementUnchecked("td");
+            output.WriteEndElement();
+            caf(runtime, node);
+        }
+        
+        /// <summary>
+        /// Follows the route row in the nested table of the dosing cell (cae has closed that row)
+        /// and hands on to cah, which writes the payer row there; it writes nothing of its own.
+        /// </summary>
+        private static void caf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+            System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+            cah(runtime, node);
+        }
     }
 }

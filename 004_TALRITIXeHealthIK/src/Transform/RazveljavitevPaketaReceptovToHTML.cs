@@ -4,6 +4,52 @@ namespace TALRITIX.eHealth.IK.Transform
     {
         
         /// <summary>
+        /// Writes the repeat count into the cell that cel opens with the checked writer (its
+        /// style attribute already written): the first of the values 1 to 11 found among the
+        /// collected repeatNumber values, in words, e.g. "2" gives "2x (dvakrat)". With none of
+        /// those, the first value as it stands; with no value, nothing.
+        /// </summary>
+        private static void ced(
+                    global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
+                    global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> number)
+        {
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput t_out = runtime.Output;
+            t_out.StartElementContentUnchecked();
+            string[] values = new string[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11" };
+            string[] texts = new string[] {
+                    "1x (enkrat)",
+                    "2x (dvakrat)",
+                    "3x (trikrat)",
+                    "4x (štirikrat)",
+                    "5x (petkrat)",
+                    "6x (šestkrat)",
+                    "7x (sedemkrat)",
+                    "8x (osemkrat)",
+                    "9x (devetkrat)",
+                    "10x (desetkrat)",
+                    "11x (enajstkrat)"};
+            // The values are tried in this order, each against every collected node, so with
+            // "3" and "1" present "1x (enkrat)" is written.
+            string text = null;
+            for (int k = 0; ((k < values.Length) && (text == null)); k++)
+            {
+                for (int i = 0; (i < number.Count); i++)
+                {
+                    if (global::System.String.Equals(number[i].Value, values[k]))
+                    {
+                        text = texts[k];
+                        break;
+                    }
+                }
+            }
+            if (text == null)
+            {
+                text = ((number.Count > 0) ? number[0].Value : "");
+            }
+            t_out.WriteStringUnchecked(text);
+        }
+        
+        /// <summary>
         /// Writes the two marker rows of a prescription: row one holds the substitution and renewal
         /// cells, row two the urgent-treatment cell. Then cef adds the dosing row. Every marker is
         /// found by its own full rescan of the context, so the markers are independent. None of
@@ -894,6 +940,18 @@ namespace TALRITIX.eHealth.IK.Transform
             t_out.WriteEndElementUnchecked("td");
             t_out.WriteEndElement();
             cei(runtime, context);
+        }
+        
+        /// <summary>
+        /// Follows the route row in the nested table of the dosing cell (ceh has closed that row)
+        /// and hands on to cek, which writes the payer row there; it writes nothing of its own.
+        /// </summary>
+        private static void cei(
+                    global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
+                    global::System.Xml.XPath.XPathNavigator context)
+        {
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput t_out = runtime.Output;
+            cek(runtime, context);
         }
     }
 }
