@@ -52,9 +52,9 @@ static class Program
         var path = words[0].Split('.');
         object target = Instance(path[0]);
         for (int i = 1; i < path.Length - 1; i++)
-            target = Find(target.GetType(), path[i], 0, true).Invoke(target, null);
+            target = Find(target.GetType(), path[i], new string[0], true).Invoke(target, null);
         var args = words.Skip(1).ToArray();
-        var method = Find(target.GetType(), path[path.Length - 1], args.Length, false);
+        var method = Find(target.GetType(), path[path.Length - 1], args, false);
         var ps = method.GetParameters();
         var values = new object[ps.Length];
         for (int i = 0; i < ps.Length; i++)
@@ -82,15 +82,32 @@ static class Program
             if (File.Exists(Path.Combine(dir, f + ".dll"))) yield return Assembly.LoadFrom(Path.Combine(dir, f + ".dll"));
     }
 
-    // A public method of the class, or one of a COM interface it implements (explicitly too).
-    static MethodInfo Find(Type type, string name, int argc, bool getter)
+    // A public method of the class, or one of a COM interface it implements (explicitly too). Of overloads
+    // taking as many arguments, the one whose enum parameters each get a member's name comes first, then the
+    // one with the most string parameters.
+    static MethodInfo Find(Type type, string name, string[] args, bool getter)
     {
         if (getter) name = "get_" + name;
         var candidates = type.GetMethods(BindingFlags.Public | BindingFlags.Instance)
             .Concat(type.GetInterfaces().SelectMany(i => i.GetMethods()))
-            .Where(m => m.Name == name && m.GetParameters().Count(p => !p.IsOut) == argc).ToList();
-        if (candidates.Count == 0) throw new MissingMethodException(type.Name, name + "/" + argc);
-        return candidates.OrderBy(m => m.GetParameters().Count(p => p.ParameterType != typeof(string) && !p.IsOut)).First();
+            .Where(m => m.Name == name && m.GetParameters().Count(p => !p.IsOut) == args.Length).ToList();
+        if (candidates.Count == 0) throw new MissingMethodException(type.Name, name + "/" + args.Length);
+        return candidates.OrderByDescending(m => EnumFit(m, args))
+            .ThenBy(m => m.GetParameters().Count(p => p.ParameterType != typeof(string) && !p.IsOut)).First();
+    }
+
+    // -1 when an argument for an enum parameter names no member of that enum, else the number of enum parameters.
+    static int EnumFit(MethodInfo method, string[] args)
+    {
+        var ps = method.GetParameters().Where(p => !p.IsOut).ToArray();
+        int fit = 0;
+        for (int i = 0; i < ps.Length; i++)
+        {
+            if (!ps[i].ParameterType.IsEnum) continue;
+            if (!Enum.GetNames(ps[i].ParameterType).Contains(args[i])) return -1;
+            fit++;
+        }
+        return fit;
     }
 
     static object Convert(string text, Type type)

@@ -2,7 +2,8 @@
 # Part 003 uploads to a fixed address, https://ra.ezdrav.si/AmbulanteService/AmbulanteService.svc. So that
 # a run reaches the stand-in on this machine instead: the host name is mapped to 127.0.0.1 in /etc/hosts,
 # a TLS certificate naming it (issued by the test CA of setup-10-certs.sh) is made for HttpListener on
-# port 443, and one stand-in server instance serves https://ra.ezdrav.si:443/. Nothing is done twice.
+# port 443, and one stand-in server instance serves https://ra.ezdrav.si:443/ (its pid recorded in
+# /tmp/ehealthserver-443.pid). Nothing is done twice.
 # Mono's HttpListener takes its certificate for port N from <ApplicationData>/.mono/httplistener/N.cer
 # and N.pvk, ApplicationData being ~/.config (XDG_CONFIG_HOME) on Linux. The client (WCF over Mono's
 # btls) trusts only the new-format stores, so cert-sync puts the test CA into the user's one.
@@ -26,6 +27,7 @@ trust=${XDG_CONFIG_HOME:-$HOME/.config}/.mono/new-certs/Trust
 if ! curl -s -o /dev/null --cacert "$dir/ca.crt" "https://$host/"; then
   dotnet build stubs/EHealthServer/EHealthServer.csproj -c Release -v q -nologo >/dev/null
   nohup mono stubs/EHealthServer/bin/Release/net48/EHealthServer.exe "https://$host:443/" > /tmp/ehealthserver-443.log 2>&1 &
+  echo $! > /tmp/ehealthserver-443.pid
   for _ in $(seq 1 50); do
     curl -s -o /dev/null --cacert "$dir/ca.crt" "https://$host/" && exit 0
     sleep 0.2
