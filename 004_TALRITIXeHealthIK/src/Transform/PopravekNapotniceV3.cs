@@ -11,6 +11,83 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         private static System.Type[] ebTypes;
         
+        // The names runtime.GetAtomizedName(n) returns: element names and namespaces of the input document
+        // (the openEHR XML of a version-3 referral, Properties/Resources/ReferralV3Template.xml and its
+        // fragments, as ToOpenEHRString writes it). Indexes that no code reads are empty.
+        private static byte[] staticData = StaticDataWriter.Write(
+            "Referral_document",                                    // 0
+            "http://schemas.oceanehr.com/templates",                // 1
+            "context",                                              // 2
+            "Specific_details",                                     // 3
+            "referral_unique_identifier",                           // 4
+            "value",                                                // 5
+            "http://schemas.openehr.org/v1",                        // 6
+            "prev_referral_unique_identifier",                      // 7
+            "Referral_request_Slovenia",                            // 8
+            "protocol",                                             // 9
+            "Professional_Individual_demographics_for_Slovenia",    // 10
+            "Organisation",                                         // 11
+            "ORG_NAME",                                             // 12
+            "ORG_DEPARTMENT_IDENTIFIER",                            // 13
+            "ORG_DEPARTMENT_IDENTIFIER_1",                          // 14
+            "defining_code",                                        // 15
+            "code_string",                                          // 16
+            "ORG_DEPARTMENT_IDENTIFIER_2",                          // 17
+            "Referral_summery_specification",                       // 18
+            "IHE_narratives",                                       // 19
+            "data",                                                 // 20
+            "IHE_REASON_FOR_REFERRAL_CODED",                        // 21
+            "referral_request",                                     // 22
+            "medical_procedure_id",                                 // 23
+            "Professional_role",                                    // 24
+            "Unstructured_role",                                    // 25
+            "IHE_REASON_FOR_REFERRAL_NARRATIVE",                    // 26
+            "IHE_ACTIVE_PROBLEMS",                                  // 27
+            "IHE_PATIENTS_RELEVANT_STUDIES",                        // 28
+            "IHE_HISTORY_PRESENT_ILLNESS",                          // 29
+            "IHE_IMMUNIZATIONS",                                    // 30
+            "IHE_FAMILY_HISTORY",                                   // 31
+            "IHE_CURRENT_MEDS",                                     // 32
+            "IHE_ALLERGIES",                                        // 33
+            "referral_creation_datetime",                           // 34
+            "Personal_demographics",                                // 35
+            "",                                                     // 36
+            "",                                                     // 37
+            "",                                                     // 38
+            "",                                                     // 39
+            "",                                                     // 40
+            "",                                                     // 41
+            "",                                                     // 42
+            "",                                                     // 43
+            "referral_validity",                                    // 44
+            "referral_validity_duration",                           // 45
+            "referral_validity_id",                                 // 46
+            "Personal_insurance",                                   // 47
+            "PATIENT_INSURANCE_IDENTIFIER",                         // 48
+            "BIRTH_DATE",                                           // 49
+            "Personal_name_for_Slovenia",                           // 50
+            "Personal_name",                                        // 51
+            "Structured_name",                                      // 52
+            "FAMILY_NAME",                                          // 53
+            "GIVEN_NAME",                                           // 54
+            "SEX",                                                  // 55
+            "patient_contact",                                      // 56
+            "Address_Slovenia",                                     // 57
+            "Address",                                              // 58
+            "Structured_address",                                   // 59
+            "Address_line",                                         // 60
+            "Property_number",                                      // 61
+            "City",                                                 // 62
+            "Post_code",                                            // 63
+            "City_name",                                            // 64
+            "Telecom_details",                                      // 65
+            "Telecoms",                                             // 66
+            "Structured_telecoms",                                  // 67
+            "Number",                                               // 68
+            "Email_address",                                        // 69
+            "DOC_IDENTIFIER",                                       // 70
+            "Email");                                               // 71
+        
         private static System.Xml.XPath.XPathNavigator SyncToNavigator(System.Xml.XPath.XPathNavigator navigator, System.Xml.XPath.XPathNavigator ancestor) {
             if (((navigator != null) 
                         && navigator.MoveTo(ancestor))) {
