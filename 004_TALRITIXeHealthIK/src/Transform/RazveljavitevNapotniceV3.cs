@@ -11,6 +11,73 @@ namespace TALRITIX.eHealth.IK.Transform {
     {
         private static System.Type[] ebTypes;
         
+        // The names runtime.GetAtomizedName(n) returns: element names and namespaces of the input document
+        // (the openEHR XML of a version-3 referral that ToOpenEHRString writes, root Referral_document of
+        // ReferralV3Template.xml). Indexes that no code reads are empty.
+        private static byte[] staticData = StaticDataWriter.Write(
+            "Referral_document",                                  // 0
+            "http://schemas.oceanehr.com/templates",              // 1
+            "context",                                            // 2
+            "Specific_details",                                   // 3
+            "referral_unique_identifier",                         // 4   header, right h1 (guess)
+            "value",                                              // 5
+            "http://schemas.openehr.org/v1",                      // 6
+            "prev_referral_unique_identifier",                    // 7   header, after the h1 (guess)
+            "Referral_request_Slovenia",                          // 8
+            "protocol",                                           // 9
+            "Professional_Individual_demographics_for_Slovenia",  // 10
+            "Organisation",                                       // 11
+            "ORG_NAME",                                           // 12
+            "ORG_DEPARTMENT_IDENTIFIER",                          // 13
+            "ORG_DEPARTMENT_IDENTIFIER_1",                        // 14
+            "defining_code",                                      // 15
+            "code_string",                                        // 16
+            "ORG_DEPARTMENT_IDENTIFIER_2",                        // 17
+            "Referral_summery_specification",                     // 18
+            "IHE_narratives",                                     // 19
+            "data",                                               // 20
+            "IHE_REASON_FOR_REFERRAL_CODED",                      // 21
+            "referral_request",                                   // 22
+            "medical_procedure_id",                               // 23
+            "",                                                   // 24
+            "",                                                   // 25
+            "",                                                   // 26
+            "",                                                   // 27
+            "",                                                   // 28
+            "",                                                   // 29
+            "",                                                   // 30
+            "",                                                   // 31
+            "",                                                   // 32
+            "",                                                   // 33
+            "",                                                   // 34
+            "Personal_demographics",                              // 35
+            "NEWBORN",                                            // 36
+            "referral_internal_identifier",                       // 37  box 4 "Št. napotnice:" (guess)
+            "scope",                                              // 38
+            "scope_examination",                                  // 39  "1" (guess)
+            "scope_treatment",                                    // 40  "2" (guess)
+            "scope_specialist",                                   // 41  "3" (guess)
+            "referral_urgency_type_id",                           // 42
+            "referral_reason_id",                                 // 43
+            "referral_validity",                                  // 44
+            "referral_validity_duration",                         // 45
+            "referral_validity_id",                               // 46
+            "Personal_insurance",                                 // 47
+            "PATIENT_INSURANCE_IDENTIFIER",                       // 48
+            "BIRTH_DATE",                                         // 49
+            "Personal_name_for_Slovenia",                         // 50
+            "Personal_name",                                      // 51
+            "Structured_name",                                    // 52
+            "FAMILY_NAME",                                        // 53
+            "GIVEN_NAME",                                         // 54
+            "SEX",                                                // 55
+            "patient_contact",                                    // 56
+            "Address_Slovenia",                                   // 57
+            "Address",                                            // 58
+            "Structured_address",                                 // 59
+            "Address_line",                                       // 60
+            "Property_number");                                   // 61
+        
         private static System.Xml.XPath.XPathNavigator SyncToNavigator(System.Xml.XPath.XPathNavigator navigator, System.Xml.XPath.XPathNavigator target)
         {
             if (((navigator != null) 
