@@ -8,10 +8,81 @@ namespace TALRITIX.eHealth.IK.Transform
     using System.Xml;
     
     
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
     internal static partial class Napotnica201602
     {
         
         private static global::System.Type[] ebTypes;
+        
+        // The names runtime.GetAtomizedName(n) returns: element names and namespaces of the input document
+        // (the referral document, Referral_document, as XmlCreator/XmlCreatorV2 build it from
+        // Properties/Resources/ReferralTemplate.xml / ReferralV2Template.xml and the fragment templates
+        // beside them). Indexes that no code reads are empty.
+        private static byte[] staticData = StaticDataWriter.Write(
+            "Referral_document",                                    // 0
+            "http://schemas.oceanehr.com/templates",                // 1  (default namespace)
+            "context",                                              // 2
+            "Specific_details",                                     // 3
+            "",                                                     // 4
+            "value",                                                // 5
+            "http://schemas.openehr.org/v1",                        // 6  (prefix oe)
+            "",                                                     // 7
+            "Referral_request_Slovenia",                            // 8
+            "protocol",                                             // 9
+            "Professional_Individual_demographics_for_Slovenia",    // 10
+            "",                                                     // 11
+            "",                                                     // 12
+            "",                                                     // 13
+            "",                                                     // 14
+            "defining_code",                                        // 15
+            "code_string",                                          // 16
+            "",                                                     // 17
+            "referral_request",                                     // 18
+            "",                                                     // 19
+            "Referral_summery_specification",                       // 20 (spelled so in the template)
+            "IHE_narratives",                                       // 21
+            "data",                                                 // 22
+            "IHE_REASON_FOR_REFERRAL_CODED",                        // 23 12 - MKB
+            "medical_procedure_id",                                 // 24 13 - VZS
+            "Professional_role",                                    // 25
+            "Unstructured_role",                                    // 26 kind of referring doctor
+            "referral_creation_datetime",                           // 27 date of issue
+            "IHE_REASON_FOR_REFERRAL_NARRATIVE",                    // 28 section 1
+            "IHE_ACTIVE_PROBLEMS",                                  // 29 section 2
+            "IHE_PATIENTS_RELEVANT_STUDIES",                        // 30 sections 5, 3, 4
+            "IHE_HISTORY_PRESENT_ILLNESS",                          // 31 section 6
+            "IHE_IMMUNIZATIONS",                                    // 32 section 7
+            "IHE_FAMILY_HISTORY",                                   // 33 section 8
+            "IHE_CURRENT_MEDS",                                     // 34 section 9
+            "IHE_ALLERGIES",                                        // 35 section 10
+            "precedence",                                           // 36 9 - PREDNOSTNI KRITERIJ
+            "precedence_pregnancy",                                 // 37
+            "precedence_nursing",                                   // 38
+            "precedence_prevention",                                // 39
+            "precedence_inability",                                 // 40
+            "referral_reason_id",                                   // 41 7 - RAZLOG OBRAVNAVE
+            "Personal_insurance",                                   // 42
+            "PATIENT_INSURANCE_IDENTIFIER",                         // 43
+            "Personal_demographics",                                // 44
+            "BIRTH_DATE",                                           // 45
+            "Personal_name_for_Slovenia",                           // 46
+            "Personal_name",                                        // 47
+            "Structured_name",                                      // 48
+            "FAMILY_NAME",                                          // 49
+            "GIVEN_NAME",                                           // 50
+            "patient_contact",                                      // 51
+            "Address_Slovenia",                                     // 52
+            "Address",                                              // 53
+            "Structured_address",                                   // 54
+            "Address_line",                                         // 55
+            "referral_unique_identifier",                           // 56 4 - NAPOTNICA, number
+            "scope",                                                // 57 6 - OBSEG POOBLASTILA
+            "scope_treatment",                                      // 58 "1"
+            "scope_examination",                                    // 59 "2"
+            "scope_specialist",                                     // 60 "3"
+            "referral_validity",                                    // 61 5 - VELJAVNOST
+            "referral_validity_duration",                           // 62
+            "referral_validity_id");                                // 63
         
         private static global::System.Xml.XPath.XPathNavigator SyncToNavigator(global::System.Xml.XPath.XPathNavigator A_0, global::System.Xml.XPath.XPathNavigator A_1)
         {
@@ -31,12 +102,16 @@ namespace TALRITIX.eHealth.IK.Transform
         /// Calls the document template, cfu: the first template in name order and the only one
         /// that no other template calls. The class has no template that writes an html element, so
         /// the output is the sequence of top-level boxes that the chain from cfu writes.
+        /// Root encloses that sequence (boxes and loose text) in one html element, because the
+        /// caller's XmlWriter (ConformanceLevel.Document) takes only one top-level element.
         /// </summary>
         private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
         {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
+            output.WriteStartElementLocalName("html");
             cfu(runtime, runtime.ExternalContext.DefaultDataSource);
+            output.WriteEndElement();
             output.WriteEndRoot();
         }
         
