@@ -13,6 +13,85 @@ namespace TALRITIX.eHealth.IK.Transform
         
         private static System.Type[] ebTypes;
         
+        // The names runtime.GetAtomizedName(n) returns: element names and namespaces of the input document
+        // (the openEHR referral that Napotnice.ToOpenEHRString makes from a Napotnica, root template
+        // Properties/Resources/ReferralV2Template.xml for versions 1/2, with the fragment templates beside it).
+        // Indexes that no code reads are empty.
+        private static byte[] staticData = StaticDataWriter.Write(
+            "Referral_document",                                    // 0
+            "http://schemas.oceanehr.com/templates",                // 1
+            "context",                                              // 2
+            "Specific_details",                                     // 3
+            "prev_referral_unique_identifier",                      // 4  header, right h1
+            "value",                                                // 5
+            "http://schemas.openehr.org/v1",                        // 6
+            "referral_internal_identifier",                         // 7  header, after the h1
+            "Referral_request_Slovenia",                            // 8
+            "protocol",                                             // 9
+            "Professional_Individual_demographics_for_Slovenia",    // 10
+            "Organisation",                                         // 11
+            "ORG_NAME",                                             // 12 "Enota:"
+            "ORG_DEPARTMENT_IDENTIFIER",                            // 13
+            "ORG_DEPARTMENT_IDENTIFIER_1",                          // 14 "VZD:"
+            "defining_code",                                        // 15
+            "code_string",                                          // 16
+            "ORG_DEPARTMENT_IDENTIFIER_2",                          // 17
+            "referral_request",                                     // 18
+            "referral_urgency_type_id",                             // 19 box 8
+            "Referral_summery_specification",                       // 20
+            "IHE_narratives",                                       // 21
+            "data",                                                 // 22
+            "IHE_REASON_FOR_REFERRAL_CODED",                        // 23 "MKB:"
+            "medical_procedure_id",                                 // 24 "VZS:"
+            "Professional_role",                                    // 25
+            "Unstructured_role",                                    // 26 kind of referring doctor
+            "referral_creation_datetime",                           // 27 "Datum izdaje napotnice:"
+            "IHE_REASON_FOR_REFERRAL_NARRATIVE",                    // 28 section 1
+            "IHE_ACTIVE_PROBLEMS",                                  // 29 section 2
+            "IHE_PATIENTS_RELEVANT_STUDIES",                        // 30 sections 5, 3, 4
+            "",                                                     // 31
+            "",                                                     // 32
+            "",                                                     // 33
+            "",                                                     // 34
+            "",                                                     // 35
+            "",                                                     // 36
+            "",                                                     // 37
+            "",                                                     // 38
+            "",                                                     // 39
+            "",                                                     // 40
+            "referral_reason_id",                                   // 41 reason of treatment (chm)
+            "Personal_insurance",                                   // 42
+            "PATIENT_INSURANCE_IDENTIFIER",                         // 43 "Št. zavar. osebe:"
+            "Personal_demographics",                                // 44
+            "BIRTH_DATE",                                           // 45 "Datum rojstva:"
+            "Personal_name_for_Slovenia",                           // 46
+            "Personal_name",                                        // 47
+            "Structured_name",                                      // 48
+            "FAMILY_NAME",                                          // 49 "Priimek:"
+            "GIVEN_NAME",                                           // 50 "Ime:"
+            "patient_contact",                                      // 51
+            "Address_Slovenia",                                     // 52
+            "Address",                                              // 53
+            "Structured_address",                                   // 54
+            "Address_line",                                         // 55 "Naslov:"
+            "referral_unique_identifier",                           // 56 "Št. napotnice:"
+            "scope",                                                // 57 box 6
+            "scope_treatment",                                      // 58 "1"
+            "scope_examination",                                    // 59 "2"
+            "scope_specialist",                                     // 60 "3"
+            "referral_validity",                                    // 61 box 5
+            "referral_validity_duration",                           // 62 "Perioda:"
+            "referral_validity_id",                                 // 63 "Veljavnost:"
+            "Property_number",                                      // 64 house number, after the street
+            "City",                                                 // 65
+            "Post_code",                                            // 66 "Pošta:"
+            "City_name",                                            // 67 "Kraj:"
+            "Telecom_details",                                      // 68
+            "Telecoms",                                             // 69
+            "Structured_telecoms",                                  // 70
+            "Number",                                               // 71 "Telefonska št.:"
+            "Email_address");                                       // 72 "E-pošta:"
+        
         private static XPathNavigator SyncToNavigator(XPathNavigator navigatorThis, XPathNavigator navigatorToSync) {
             if (((navigatorThis != null) 
                         && navigatorThis.MoveTo(navigatorToSync))) {
