@@ -4,6 +4,75 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class RazveljavitevNapotnice201602
     {
         private static global::System.Type[] ebTypes;
+
+        // The names runtime.GetAtomizedName(n) returns: element names and namespaces of the input document
+        // (the referral XML of versions 1/2, Referral_document as XmlCreatorBase builds it from ReferralV2Template.xml
+        // and its fragments). Indexes that no code reads are empty.
+        private static byte[] staticData = StaticDataWriter.Write(
+            "Referral_document",                                        // 0
+            "http://schemas.oceanehr.com/templates",                    // 1
+            "context",                                                  // 2
+            "Specific_details",                                         // 3
+            "prev_referral_unique_identifier",                          // 4
+            "value",                                                    // 5
+            "http://schemas.openehr.org/v1",                            // 6
+            "referral_internal_identifier",                             // 7
+            "Referral_request_Slovenia",                                // 8
+            "protocol",                                                 // 9
+            "Professional_Individual_demographics_for_Slovenia",        // 10
+            "Organisation",                                             // 11
+            "ORG_NAME",                                                 // 12
+            "ORG_DEPARTMENT_IDENTIFIER",                                // 13
+            "ORG_DEPARTMENT_IDENTIFIER_1",                              // 14
+            "defining_code",                                            // 15
+            "code_string",                                              // 16
+            "ORG_DEPARTMENT_IDENTIFIER_2",                              // 17
+            "referral_request",                                         // 18
+            "referral_urgency_type_id",                                 // 19
+            "Referral_summery_specification",                           // 20
+            "IHE_narratives",                                           // 21
+            "data",                                                     // 22
+            "IHE_REASON_FOR_REFERRAL_CODED",                            // 23
+            "medical_procedure_id",                                     // 24
+            "Professional_role",                                        // 25
+            "Unstructured_role",                                        // 26
+            "referral_creation_datetime",                               // 27
+            "IHE_REASON_FOR_REFERRAL_NARRATIVE",                        // 28
+            "IHE_ACTIVE_PROBLEMS",                                      // 29
+            "IHE_PATIENTS_RELEVANT_STUDIES",                            // 30
+            "",                                                         // 31
+            "",                                                         // 32
+            "",                                                         // 33
+            "",                                                         // 34
+            "",                                                         // 35
+            "",                                                         // 36
+            "",                                                         // 37
+            "",                                                         // 38
+            "",                                                         // 39
+            "",                                                         // 40
+            "",                                                         // 41
+            "",                                                         // 42
+            "",                                                         // 43
+            "",                                                         // 44
+            "",                                                         // 45
+            "",                                                         // 46
+            "",                                                         // 47
+            "",                                                         // 48
+            "",                                                         // 49
+            "",                                                         // 50
+            "",                                                         // 51
+            "",                                                         // 52
+            "",                                                         // 53
+            "",                                                         // 54
+            "",                                                         // 55
+            "referral_unique_identifier",                               // 56
+            "scope",                                                    // 57
+            "scope_treatment",                                          // 58
+            "scope_examination",                                        // 59
+            "scope_specialist",                                         // 60
+            "referral_validity",                                        // 61
+            "referral_validity_duration",                               // 62
+            "referral_validity_id");                                    // 63
         
         private static global::System.Xml.XPath.XPathNavigator SyncToNavigator(global::System.Xml.XPath.XPathNavigator A_0, global::System.Xml.XPath.XPathNavigator A_1)
         {
