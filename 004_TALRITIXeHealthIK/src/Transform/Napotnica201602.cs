@@ -77,8 +77,8 @@ namespace TALRITIX.eHealth.IK.Transform
             "Address_line",                                         // 55
             "referral_unique_identifier",                           // 56 4 - NAPOTNICA, number
             "scope",                                                // 57 6 - OBSEG POOBLASTILA
-            "scope_treatment",                                      // 58 "1"
-            "scope_examination",                                    // 59 "2"
+            "scope_examination",                                    // 58 "1"
+            "scope_treatment",                                      // 59 "2"
             "scope_specialist",                                     // 60 "3"
             "referral_validity",                                    // 61 5 - VELJAVNOST
             "referral_validity_duration",                           // 62

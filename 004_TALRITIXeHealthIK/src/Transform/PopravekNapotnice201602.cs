@@ -22,10 +22,10 @@ namespace TALRITIX.eHealth.IK.Transform
             "http://schemas.oceanehr.com/templates",                // 1
             "context",                                              // 2
             "Specific_details",                                     // 3
-            "prev_referral_unique_identifier",                      // 4  header, right h1
+            "referral_internal_identifier",                         // 4  header, right h1
             "value",                                                // 5
             "http://schemas.openehr.org/v1",                        // 6
-            "referral_internal_identifier",                         // 7  header, after the h1
+            "prev_referral_unique_identifier",                      // 7  header, after the h1
             "Referral_request_Slovenia",                            // 8
             "protocol",                                             // 9
             "Professional_Individual_demographics_for_Slovenia",    // 10
@@ -76,8 +76,8 @@ namespace TALRITIX.eHealth.IK.Transform
             "Address_line",                                         // 55 "Naslov:"
             "referral_unique_identifier",                           // 56 "Št. napotnice:"
             "scope",                                                // 57 box 6
-            "scope_treatment",                                      // 58 "1"
-            "scope_examination",                                    // 59 "2"
+            "scope_examination",                                    // 58 "1"
+            "scope_treatment",                                      // 59 "2"
             "scope_specialist",                                     // 60 "3"
             "referral_validity",                                    // 61 box 5
             "referral_validity_duration",                           // 62 "Perioda:"

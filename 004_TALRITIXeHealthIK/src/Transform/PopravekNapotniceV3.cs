@@ -19,7 +19,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             "http://schemas.oceanehr.com/templates",                // 1
             "context",                                              // 2
             "Specific_details",                                     // 3
-            "referral_unique_identifier",                           // 4
+            "referral_internal_identifier",                         // 4
             "value",                                                // 5
             "http://schemas.openehr.org/v1",                        // 6
             "prev_referral_unique_identifier",                      // 7

@@ -13,10 +13,10 @@ namespace TALRITIX.eHealth.IK.Transform
             "http://schemas.oceanehr.com/templates",                    // 1
             "context",                                                  // 2
             "Specific_details",                                         // 3
-            "prev_referral_unique_identifier",                          // 4
+            "referral_internal_identifier",                             // 4
             "value",                                                    // 5
             "http://schemas.openehr.org/v1",                            // 6
-            "referral_internal_identifier",                             // 7
+            "prev_referral_unique_identifier",                          // 7
             "Referral_request_Slovenia",                                // 8
             "protocol",                                                 // 9
             "Professional_Individual_demographics_for_Slovenia",        // 10
@@ -67,8 +67,8 @@ namespace TALRITIX.eHealth.IK.Transform
             "",                                                         // 55
             "referral_unique_identifier",                               // 56
             "scope",                                                    // 57
-            "scope_treatment",                                          // 58
-            "scope_examination",                                        // 59
+            "scope_examination",                                        // 58
+            "scope_treatment",                                          // 59
             "scope_specialist",                                         // 60
             "referral_validity",                                        // 61
             "referral_validity_duration",                               // 62

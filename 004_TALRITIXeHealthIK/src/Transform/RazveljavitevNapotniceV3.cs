@@ -19,7 +19,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             "http://schemas.oceanehr.com/templates",              // 1
             "context",                                            // 2
             "Specific_details",                                   // 3
-            "referral_unique_identifier",                         // 4   header, right h1 (guess)
+            "referral_internal_identifier",                       // 4   header, right h1 (guess)
             "value",                                              // 5
             "http://schemas.openehr.org/v1",                      // 6
             "prev_referral_unique_identifier",                    // 7   header, after the h1 (guess)
@@ -52,7 +52,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             "",                                                   // 34
             "Personal_demographics",                              // 35
             "NEWBORN",                                            // 36
-            "referral_internal_identifier",                       // 37  box 4 "Št. napotnice:" (guess)
+            "referral_unique_identifier",                         // 37  box 4 "Št. napotnice:"
             "scope",                                              // 38
             "scope_examination",                                  // 39  "1" (guess)
             "scope_treatment",                                    // 40  "2" (guess)
