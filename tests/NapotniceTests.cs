@@ -271,6 +271,40 @@ namespace Tests
             Assert.True(Opis(oddaja).Contains("podpis ni veljaven"), Opis(oddaja));
         }
 
+        // The views of the signing dialog: the library's own document through the compiled stylesheets.
+        [Fact]
+        public void ReferralVisualisationShowsTheDocument()
+        {
+            var napotnica = Referral("066666666");
+            napotnica.Id = "2000666666";
+
+            var html = Cos.VizualizacijaNoveNapotnice(napotnica);
+
+            Assert.True(html.Status == S11StatusOperacije.OK, Opis(html));
+            Assert.True(html.Vizualizacija.Contains("Novak"), "Novak");
+            Assert.True(html.Vizualizacija.Contains("I20.8"), "I20.8");
+            Assert.True(html.Vizualizacija.Contains("2000666666"), "2000666666");
+        }
+
+        [Fact]
+        public void WorkOrderVisualisationShowsTheDocument()
+        {
+            var napotnica = Referral("055555555");
+            var nalog = new DelovniNalog
+            {
+                Id = "3000555555", DelovniNalogTip = S51NapotniDokumentTip.DNFizioterapija, Napotovalec = napotnica.Napotovalec,
+                Pacient = napotnica.Pacient, Kontakt = napotnica.Kontakt, Nujnost = S22StopnjaNujnosti.Redno,
+                VzrokZaNapotitev = new VzrokZaNapotitev { Diagnoze = new[] { new EHealthCatalogValue { Sifra = "M54.5", Opis = "Bolečine v križu" } } },
+            };
+
+            var html = Cos.VizualizacijaNovegaDelovnegaNaloga(nalog, S51NapotniDokumentTip.DNFizioterapija);
+
+            Assert.True(html.Status == S11StatusOperacije.OK, Opis(html));
+            Assert.True(html.Vizualizacija.Contains("055555555"), "055555555");
+            Assert.True(html.Vizualizacija.Contains("M54.5"), "M54.5");
+            Assert.True(html.Vizualizacija.Contains("3000555555"), "3000555555");
+        }
+
         // DelovniNalogValidator, as submitting a work order runs it.
         [Theory]
         [InlineData("papir", "P-2", "usklajena")]
@@ -326,6 +360,22 @@ namespace Tests
 
             Assert.True(oddaja.Status == S11StatusOperacije.OK, NapotniceTests.Opis(oddaja));
             Assert.Equal(oddaja.DocumentId, seznam.Napotnice.Last().Id);
+        }
+
+        [Fact]
+        public void ReferralVisualisationVersion2ShowsTheDocument()
+        {
+            var napotnice = new Napotnice();
+            napotnice.Konfiguriraj(Config);
+            var napotnica = NapotniceTests.Referral("044444444");
+            napotnica.Id = "2000444444";
+
+            var html = napotnice.VizualizacijaNapotnice(napotnice.ToOpenEHRString(napotnica));
+
+            Assert.True(html.Status == S11StatusOperacije.OK, NapotniceTests.Opis(html));
+            Assert.True(html.Vizualizacija.Contains("Novak"), "Novak");
+            Assert.True(html.Vizualizacija.Contains("I20.8"), "I20.8");
+            Assert.True(html.Vizualizacija.Contains("2000444444"), "2000444444");
         }
     }
 }
