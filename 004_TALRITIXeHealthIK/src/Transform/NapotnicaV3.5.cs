@@ -163,10 +163,33 @@ namespace TALRITIX.eHealth.IK.Transform
 		}
 		
 		// Called by cin right after the "Pošta:" label, inside the box-content div that cim closes
-		// once cin returns. Nothing in this class's files says what value follows the label, so it
-		// writes nothing and leaves no element open.
+		// once cin returns: the post code, then town, phone and e-mail under their labels, as the
+		// correction's stylesheet writes them at the same place (PopravekNapotniceV3.cka). Leaves no
+		// element open.
 		private static void cio(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
+			XmlQueryOutput xmlQueryOutput = xmlQueryRuntime.Output;
+			xmlQueryOutput.WriteStringUnchecked(SelectValueAtPath(xmlQueryRuntime, navigatorRoot, new[] { 0, 8, 22, 56, 57, 58, 62, 63, 5 }, new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1 }));
+			WriteLineAndLabel(xmlQueryOutput, "Kraj:");
+			xmlQueryOutput.WriteStringUnchecked(SelectValueAtPath(xmlQueryRuntime, navigatorRoot, new[] { 0, 8, 22, 56, 57, 58, 62, 64, 5 }, new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1 }));
+			WriteLineAndLabel(xmlQueryOutput, "Telefonska št.:");
+			xmlQueryOutput.WriteStringUnchecked(SelectValueAtPath(xmlQueryRuntime, navigatorRoot, new[] { 0, 8, 22, 56, 65, 66, 67, 68, 5 }, new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1 }));
+			WriteLineAndLabel(xmlQueryOutput, "E-pošta:");
+			xmlQueryOutput.WriteStringUnchecked(SelectValueAtPath(xmlQueryRuntime, navigatorRoot, new[] { 0, 8, 22, 56, 65, 69, 5 }, new[] { 1, 1, 1, 1, 1, 1, 1 }));
+			xmlQueryOutput.WriteStartElementLocalName("br");
+			xmlQueryOutput.WriteEndElement();
+		}
+		
+		// A line break, then a bold label and a space, as cin writes "Naslov:" and "Pošta:".
+		private static void WriteLineAndLabel(XmlQueryOutput xmlQueryOutput, string label)
+		{
+			xmlQueryOutput.WriteStartElementLocalName("br");
+			xmlQueryOutput.WriteEndElement();
+			xmlQueryOutput.WriteStartElementLocalName("b");
+			xmlQueryOutput.StartElementContentUnchecked();
+			xmlQueryOutput.WriteStringUnchecked(label);
+			xmlQueryOutput.WriteEndElement();
+			xmlQueryOutput.WriteStringUnchecked(" ");
 		}
 		
 		// The document template, called by Root with the input document's root node. It writes

@@ -74,7 +74,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             "Address",                                              // 58
             "Structured_address",                                   // 59
             "Address_line",                                         // 60
-            "Property_number");                                     // 61
+            "Property_number",                                      // 61
+            "City",                                                 // 62
+            "Post_code",                                            // 63
+            "City_name",                                            // 64
+            "Telecom_details",                                      // 65
+            "Telecoms",                                             // 66
+            "Structured_telecoms",                                  // 67
+            "Number",                                               // 68
+            "Email_address");                                       // 69
         
         private static System.Xml.XPath.XPathNavigator SyncToNavigator(System.Xml.XPath.XPathNavigator cached, System.Xml.XPath.XPathNavigator target) {
             if (((cached != null) 

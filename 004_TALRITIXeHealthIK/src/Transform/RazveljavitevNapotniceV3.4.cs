@@ -528,8 +528,30 @@ namespace TALRITIX.eHealth.IK.Transform {
 
         private static void cjh(XmlQueryRuntime runtime, XPathNavigator context) {
             // Called by cjg after the "Pošta:" label and its space, inside the box-content div
-            // that cjf closes once cjg returns. No path for the postal value appears anywhere in
-            // this class, so nothing is written after the label and nothing is left open.
+            // that cjf closes once cjg returns: the post code, then town, phone and e-mail under
+            // their labels, as the correction's stylesheet writes them at the same place
+            // (PopravekNapotniceV3.cka). Nothing is left open.
+            XmlQueryOutput output = runtime.Output;
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 56, 1, 57, 1, 58, 1, 62, 1, 63, 1, 5, 1));
+            WriteLineAndLabel(output, "Kraj:");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 56, 1, 57, 1, 58, 1, 62, 1, 64, 1, 5, 1));
+            WriteLineAndLabel(output, "Telefonska št.:");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 56, 1, 65, 1, 66, 1, 67, 1, 68, 1, 5, 1));
+            WriteLineAndLabel(output, "E-pošta:");
+            output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 56, 1, 65, 1, 69, 1, 5, 1));
+            output.WriteStartElementLocalName("br");
+            output.WriteEndElement();
+        }
+
+        // A line break, then a bold label and a space, as cjg writes "Naslov:" and "Pošta:".
+        private static void WriteLineAndLabel(XmlQueryOutput output, string label) {
+            output.WriteStartElementLocalName("br");
+            output.WriteEndElement();
+            output.WriteStartElementLocalName("b");
+            output.StartElementContentUnchecked();
+            output.WriteStringUnchecked(label);
+            output.WriteEndElement();
+            output.WriteStringUnchecked(" ");
         }
 
         private static void cjj(XmlQueryRuntime runtime, XPathNavigator context) {
