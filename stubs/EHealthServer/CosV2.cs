@@ -32,7 +32,8 @@ namespace EHealthServer
 
         string V2(string name, XElement req, Dictionary<string, string> args, ref string referralXml)
         {
-            string root = name + "Response";
+            // The ...WithSign operations answer as their plain twins (UpdateReferralResponse, CancelReferralResponse).
+            string root = name.Replace("WithSign", "") + "Response";
             string id = F(req, "ReferralUniqueIdentifier");
             Referral r = null;
             if (id != null) referrals.TryGetValue(id, out r);
@@ -54,6 +55,16 @@ namespace EHealthServer
                             r.HandleUniqueId = "2.999.4.1." + r.Id;
                             referrals[r.Id] = r;
                             r.Timeline.Add(D(now) + " ustvarjena (v" + args["version"] + ")");
+                            // The document kept (and handed back for signing) carries the id the service gave.
+                            var kept = XDocument.Parse(xml, LoadOptions.PreserveWhitespace);
+                            var details = kept.Descendants().FirstOrDefault(d => d.Name.LocalName == "Specific_details");
+                            if (details != null && Leaf(kept, "referral_unique_identifier") == null)
+                            {
+                                XNamespace oe = "http://schemas.openehr.org/v1";
+                                details.AddFirst(new XElement(details.Name.Namespace + "referral_unique_identifier",
+                                    new XElement(details.Name.Namespace + "value", new XElement(oe + "value", r.Id))));
+                                xml = (kept.Declaration != null ? kept.Declaration.ToString() : "") + kept.ToString(SaveOptions.DisableFormatting);
+                            }
                         }
                         else
                         {
