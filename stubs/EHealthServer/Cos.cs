@@ -83,7 +83,9 @@ namespace EHealthServer
             args.TryGetValue("request", out request);
             var req = string.IsNullOrEmpty(request) ? null : XElement.Parse(request);
             string referralXml = null;
-            string result = op.Name.NamespaceName == NsV3 ? V3(op.Name.LocalName, req, args, ref referralXml) : V2(op.Name.LocalName, req, args, ref referralXml);
+            string result;
+            try { result = op.Name.NamespaceName == NsV3 ? V3(op.Name.LocalName, req, args, ref referralXml) : V2(op.Name.LocalName, req, args, ref referralXml); }
+            catch (V1Fault f) { Soap.Fault(x, "Client", f.Message); return; }
             if (result == null)
             {
                 Soap.Fault(x, "Client", "Unknown operation " + op.Name.LocalName);

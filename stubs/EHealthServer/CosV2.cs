@@ -2,6 +2,8 @@
 // http://IN2.MedicalOrdering.org/): the same registry as version 3 (Cos.cs). A referral is created
 // (the service gives its id and document handle), then signed; answers carry IsSuccessful,
 // FailureReason and ErrorCode. Operations with the same request as in version 3 share its code.
+// Booking: free slots, recall, reservation and its cancellation (their answers have no IsSuccessful,
+// so they fail with a SOAP fault "code - description"), visits on a referral, rescheduled and cancelled.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +31,17 @@ namespace EHealthServer
 
         static string V1Ok(string root, params object[] content) =>
             new XElement(root, E("IsSuccessful", true), content).ToString(SaveOptions.DisableFormatting);
+
+        class V1Fault : Exception { public V1Fault(string message) : base(message) { } }
+
+        /// <summary>A version 3 answer; its failure as the fault of versions 1 and 2.</summary>
+        static XElement V3Ok(string v3)
+        {
+            var e = XElement.Parse(v3);
+            var error = e.Descendants().FirstOrDefault(d => d.Name.LocalName == "Error");
+            if (F(e, "SuccessStatus") != "1") throw new V1Fault(F(error, "Code") + " - " + F(error, "Description"));
+            return e;
+        }
 
         string V2(string name, XElement req, Dictionary<string, string> args, ref string referralXml)
         {
@@ -142,6 +155,43 @@ namespace EHealthServer
                         r.Timeline.Add(D(now) + (name == "ReferralUsed" ? " porabljena, VZS " + F(req, "MedicalProcedureCode") : " preklic porabe"));
                         return V1Ok(root);
                     }
+                case "GetFreeSlotForProcedure":
+                    {
+                        var procedure = F(req, "MedicalProcedureCode");
+                        if (string.IsNullOrEmpty(procedure)) throw new V1Fault(Code("COS_MissingProcedure") + " - Medical procedure code is missing.");
+                        var free = SlotsFor(procedure, F(req, "RegionCode"), F(req, "UrgencyTypeCode")).Where(s => s.ReservedAppointment == null);
+                        return new XElement("ArrayOfFreeSlotForProcedureResponse", free.GroupBy(s => s.Facility).Select(g => new XElement("FreeSlotForProcedureResponse",
+                            E("MedicalFacilityId", g.Key), E("MedicalFacilityCode", g.Key), E("MedicalFacilityName", g.First().FacilityName), E("MedicalProcedureCode", procedure),
+                            E("MedicalProcedureName", procedure), E("RegionCode", g.First().Region), E("UrgencyTypeCode", g.First().Urgency), E("ResponseCode", "01"),
+                            E("FirstSlotDate", g.Min(s => s.Date)), E("BlockSlotDate", g.Max(s => s.Date))))).ToString(SaveOptions.DisableFormatting);
+                    }
+                case "GetPrereservationForProcedure":
+                    {
+                        var procedure = F(req, "MedicalProcedureCode");
+                        var start = FD(req, "StartDate") ?? DateTime.Today;
+                        var free = SlotsFor(procedure, null, F(req, "UrgencyTypeCode")).Where(s => s.ReservedAppointment == null && s.Facility == F(req, "MedicalFacilityCode") && s.Date >= start);
+                        return new XElement("ArrayOfPrereservationResponse", free.Select(s => new XElement("PrereservationResponse", E("HOSIdentifier", s.Hos),
+                            E("MedicalFacilityCode", s.Facility), E("MedicalProcedureCode", procedure), E("Name", procedure), E("Description", procedure + " " + s.Date.ToString("g")),
+                            E("DateTime", s.Date), E("UrgencyTypeCode", s.Urgency), E("ResponseCode", "01")))).ToString(SaveOptions.DisableFormatting);
+                    }
+                case "BookReservation":
+                    {
+                        var booked = V3Ok(V3Appointments("BookReservationCOS", req, r, id));
+                        var a = appointments[F(booked, "AppointmentUniqueIdentifier")];
+                        return new XElement(root, E("MedicalFacilityCode", a.Facility), E("MedicalProcedureCode", a.Procedure), E("ApointmentUniqueIdentifier", a.Id),
+                            E("HOSIdentifier", a.Hos), E("MedicalFacilityNotes", F(booked, "AdditionalNotes")), E("SiteDescription", a.Site)).ToString(SaveOptions.DisableFormatting);
+                    }
+                case "CancelReservation":
+                    V3Ok(V3Appointments("CancelReservationCOS", new XElement(req.Name, req.Elements(), E("AppointmentUniqueIdentifier", F(req, "ApointmentUniqueIdentifier"))), r, id));
+                    return new XElement(root, E("CancellationStatus", bool.TrueString)).ToString(SaveOptions.DisableFormatting);
+                case "AppointmentCreatedForReferral":
+                    return ToV1(V3Appointments("CreateAppointments", new XElement("CreateAppointmentsRequest", E("HealthcareProviderIndex", F(req, "MedicalFacilityCode")),
+                        new XElement("NewAppointment", req.Elements(), E("UrgencyType", F(req, "UrgencyTypeCode")))), r, id), root);
+                case "AppointmentRescheduled":
+                    return ToV1(V3Appointments("UpdateAppointments", new XElement("UpdateAppointmentsRequest",
+                        new XElement("AppointmentUpdate", req.Elements(), E("UrgencyType", F(req, "UrgencyTypeCode")))), r, id), root);
+                case "CancelAppointmentForReferral":
+                    return ToV1(V3Appointments("CancelAppointments", new XElement("CancelAppointmentsRequest", new XElement("CancelAppoitmentDetails", req.Elements())), r, id), root);
                 case "PatientAdmittedForReferral":
                 case "CancelAdmissionForReferral":
                     {
