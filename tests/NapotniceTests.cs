@@ -363,6 +363,39 @@ namespace Tests
         }
 
         [Fact]
+        public void BookVisitRescheduleAndCancelVersion2()
+        {
+            NapotniceTests.AnnouncementsAtStandIn();
+            var napotnice = new Napotnice();
+            napotnice.Konfiguriraj(Config);
+            napotnice.Login(Convert.ToBase64String(NapotniceTests.TestUser().RawData), S35VirCertifikata.WindowsStore, new Institucija { IdBPI = "10000001" });
+            var napotnica = NapotniceTests.Referral("010101010");
+            var podpis = XadesHelper.Sign(Encoding.UTF8.GetBytes(napotnice.ToOpenEHRString(napotnica)), "Signature", null, NapotniceTests.TestUser(), null, false, true).DocumentElement.OuterXml;
+            var id = napotnice.OddajNapotnico(napotnica, podpis, null, null, null, null, S45KronicnoStanje.NiDoloceno, null).DocumentId;
+            var blok = napotnice.VrniProsteBlokTermine(S34Regija.Osrednjeslovenska, "1502P", S22StopnjaNujnosti.Redno).ProstiTermini.First();
+            var prosti = napotnice.PriklicTermina(blok.Institucija.IdBPI, "1502P", id, S22StopnjaNujnosti.Redno, DateTime.Today, napotnica.Pacient, "I20.8", null, null).ProstiTermini.First();
+            Func<RezervirajTerminOdgovor> rezerviraj = () => napotnice.RezervirajTerminV2(prosti, napotnica.Pacient, id, "I20.8", false, S38ZeljePacienta.NiDoloceno, S39MedicinskoPogojeno.NiDoloceno, DateTime.Today, false, true);
+
+            var termin = rezerviraj().RezerviranTermin;
+            var zaseden = rezerviraj();
+            termin.Pacient = napotnica.Pacient;
+            var obisk = napotnice.UstvariObiskNaNapotniciV2(termin, id, "I20.8", false, S38ZeljePacienta.NiDoloceno, S39MedicinskoPogojeno.NiDoloceno, false, true, null);
+            var prestavitev = napotnice.PrestaviTerminV2(termin, new RezerviranTermin { Datum = prosti.Datum.AddDays(7), Nujnost = S22StopnjaNujnosti.Redno, Pacient = napotnica.Pacient }, S38ZeljePacienta.PrestavljenTermin, S39MedicinskoPogojeno.NiDoloceno);
+            var prestavljen = napotnice.VrniRezerviranTermin(termin.IdTermina);
+            var razveljavitev = napotnice.RazveljaviObiskNaNapotniciV2(termin, id, "10000123", S37RazlogRazveljavitveNarocila.NaLastnoZeljo, "Ne more priti");
+            var ponovno = rezerviraj();
+
+            Assert.Equal(prosti.HOSId, termin.HOSId);
+            Assert.True(NapotniceTests.Opis(zaseden).Contains(prosti.HOSId + " is already reserved"), NapotniceTests.Opis(zaseden));
+            Assert.True(obisk.Status == S11StatusOperacije.OK, NapotniceTests.Opis(obisk));
+            Assert.True(prestavitev.Status == S11StatusOperacije.OK, NapotniceTests.Opis(prestavitev));
+            Assert.Equal(prosti.Datum.AddDays(7), prestavljen.Termin.Datum);
+            Assert.Equal(id, prestavljen.Termin.napotnicaId);
+            Assert.True(razveljavitev.Status == S11StatusOperacije.OK, NapotniceTests.Opis(razveljavitev));
+            Assert.True(ponovno.Status == S11StatusOperacije.OK, NapotniceTests.Opis(ponovno));
+        }
+
+        [Fact]
         public void ReferralVisualisationVersion2ShowsTheDocument()
         {
             var napotnice = new Napotnice();
