@@ -126,6 +126,20 @@ namespace Tests
             Assert.Equal(S22StopnjaNujnosti.Hitro, prebrana.Nujnost);
         }
 
+        // By its id: the service hands back the stored document with its signature inside.
+        [Fact]
+        public void SignatureCheckedById()
+        {
+            var napotnica = Submitted("012121212");
+
+            var preverjen = Cos.PreveriPodpisDokumenta(napotnica.Id, "012121212", S01TipDokumenta.Napotnica, false);
+            var neznan = Cos.PreveriPodpisDokumenta("2000999999", "012121212", S01TipDokumenta.Napotnica, false);
+
+            Assert.True(preverjen.Status == S11StatusOperacije.OK, Opis(preverjen));
+            Assert.Equal(S11StatusOperacije.Napaka, neznan.Status);
+            Assert.True(Opis(neznan).Contains("2000999999"), Opis(neznan));
+        }
+
         [Fact]
         public void ListPdfChangesAndTimeline()
         {

@@ -5,6 +5,7 @@
 // configuration). The registry keeps referrals (id, version, XML, signature, status, urgency,
 // validity), attachments, appointments with admissions and realisations, tasks with messages,
 // free slots with reservations and a timeline per referral; PDFs are made from the stored data.
+// With ReturnSignature in the security header, GetReferral's document carries its stored signature.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,6 +55,7 @@ namespace EHealthServer
         readonly Dictionary<string, TaskItem> tasks = new Dictionary<string, TaskItem>();
         readonly List<Slot> slots = new List<Slot>();
         int counter;
+        bool returnSignature;
 
         string Next(string prefix) => prefix + (++counter).ToString("D6");
 
@@ -82,6 +84,7 @@ namespace EHealthServer
             string request;
             args.TryGetValue("request", out request);
             var req = string.IsNullOrEmpty(request) ? null : XElement.Parse(request);
+            returnSignature = ERecepti.Caller(Soap.Envelope(x)).returnSignature;
             string referralXml = null;
             string result = op.Name.NamespaceName == NsV3 ? V3(op.Name.LocalName, req, args, ref referralXml) : V2(op.Name.LocalName, req, args, ref referralXml);
             if (result == null)
@@ -139,7 +142,9 @@ namespace EHealthServer
                     return Submit(req, r, id, args);
                 case "GetReferral":
                     if (r == null || !r.Submitted) return Fail(root, "COS_ReferralNotFound", "Referral " + id + " does not exist.");
-                    referralXml = r.Xml;
+                    // ReturnSignature in the security header: the stored signature element inside the document, before the root's end tag.
+                    referralXml = returnSignature && r.Signature != null
+                        ? r.Xml.Insert(r.Xml.LastIndexOf("</"), XElement.Parse(r.Signature, LoadOptions.PreserveWhitespace).ToString(SaveOptions.DisableFormatting)) : r.Xml;
                     return Ok(root, ReferralFields(r).ToArray());
                 case "GetReferralList":
                     {

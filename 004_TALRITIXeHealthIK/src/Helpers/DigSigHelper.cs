@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Xsl;
 using TALRITIX.eHealth.IK.DigSig.CryptoApi;
@@ -19,7 +20,9 @@ namespace TALRITIX.eHealth.IK.Helpers
 {
     /// <summary>
     /// Certificates (find, load, select, install) and the user signatures of documents (detached
-    /// signatures whose document reference is served under uuidSignatureReferencePrefix).
+    /// signatures whose document reference is served under uuidSignatureReferencePrefix). A null
+    /// signature of a referral means that the document carries it (COS returns a stored referral so
+    /// when ReturnSignature is set): it is taken out and checked, with the signer's certificate it holds.
     /// </summary>
     public static class DigSigHelper
     {
@@ -30,6 +33,10 @@ namespace TALRITIX.eHealth.IK.Helpers
 
         /// <summary>Root of the ClinicalDocument id whose extension names the signed document.</summary>
         private const string DocumentIdRoot = "1.3.6.1.4.1.19376.1.5.3.4.705.0001.19";
+
+        /// <summary>The signature last taken out of a document (the signing dialog reads its signer after DisplayTransform).</summary>
+        [ThreadStatic]
+        private static string embeddedSignature;
 
         #region Certificates
 
@@ -243,9 +250,15 @@ namespace TALRITIX.eHealth.IK.Helpers
 
         #region User signatures
 
-        /// <summary>The signer's certificate carried in the signature's KeyInfo.</summary>
+        /// <summary>The signer's certificate carried in the signature's KeyInfo; null signature: the one last taken out of a document, if any.</summary>
         public static X509Certificate2 GetCertificateFromSignature(string signature)
         {
+            signature = signature ?? embeddedSignature;
+            if (signature == null)
+            {
+                return null;
+            }
+
             var signatureDocument = new XmlDocument { PreserveWhitespace = true };
             signatureDocument.LoadXml(signature);
             var certificateNode = signatureDocument.GetElementsByTagName("X509Certificate", SignedXml.XmlDsigNamespaceUrl).Cast<XmlNode>().FirstOrDefault();
@@ -292,6 +305,12 @@ namespace TALRITIX.eHealth.IK.Helpers
         /// <summary>Checks an enveloping (XAdES) signature and the document digest in its manifest.</summary>
         public static bool VerifyUserSignatureNoUuid(string document, string signature, X509Certificate2 certificate)
         {
+            if (signature == null)
+            {
+                signature = TakeOutSignature(ref document);
+                certificate = GetCertificateFromSignature(signature);
+            }
+
             var signatureDocument = new XmlDocument { PreserveWhitespace = true };
             signatureDocument.LoadXml(signature);
             return SignatureVerification.VerifyXmlSignature(signatureDocument.DocumentElement, certificate, signatureDocument, document);
@@ -303,6 +322,7 @@ namespace TALRITIX.eHealth.IK.Helpers
         /// </summary>
         public static string DisplayTransform(string document, string signature)
         {
+            signature = signature ?? TakeOutSignature(ref document);
             var signatureDocument = new XmlDocument { PreserveWhitespace = true };
             signatureDocument.LoadXml(signature);
             var stylesheetUri = signatureDocument.GetElementsByTagName("Reference", SignedXml.XmlDsigNamespaceUrl).Cast<XmlElement>()
@@ -321,6 +341,19 @@ namespace TALRITIX.eHealth.IK.Helpers
                 transform.Transform(reader, null, writer);
                 return writer.ToString();
             }
+        }
+
+        /// <summary>The XML-DSig Signature element that the document carries, taken out of its text: the document is left as it was signed.</summary>
+        private static string TakeOutSignature(ref string document)
+        {
+            var match = Regex.Match(document, @"<((?:\w+:)?)Signature[\s>][\s\S]*?</\1Signature>");
+            if (!match.Success)
+            {
+                throw new CryptographicException("Dokument ne vsebuje digitalnega podpisa.");
+            }
+
+            document = document.Remove(match.Index, match.Length);
+            return embeddedSignature = match.Value;
         }
 
         /// <summary>An enveloping signature of the given XML text: the signature holds the text in its object.</summary>
