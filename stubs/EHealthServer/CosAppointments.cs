@@ -21,7 +21,7 @@ namespace EHealthServer
                         found.Add(new Slot { Hos = "HOS-" + procedure + "-" + (++i), Facility = f[0], FacilityName = f[1], Procedure = procedure, Region = string.IsNullOrEmpty(region) ? "1" : region, Urgency = urgency ?? "2", Date = DateTime.Today.AddDays(7 * week).AddHours(8 + i) });
                 slots.AddRange(found);
             }
-            return found;
+            return found.Where(s => s.ReservedAppointment == null).ToList();
         }
 
         XElement AppointmentXml(string element, Appointment a) => new XElement(element,
@@ -45,7 +45,7 @@ namespace EHealthServer
                     {
                         var procedure = F(req, "MedicalProcedureCode");
                         if (string.IsNullOrEmpty(procedure)) return Fail(root, "COS_MissingProcedure", "Medical procedure code is missing.");
-                        var free = SlotsFor(procedure, F(req, "RegionCode"), F(req, "UrgencyTypeCode")).Where(s => s.ReservedAppointment == null);
+                        var free = SlotsFor(procedure, F(req, "RegionCode"), F(req, "UrgencyTypeCode"));
                         return Ok("GetFreeSlotsForProcedureResponseCOS", new XElement("FreeSlotsForProcedureList", new XElement("FreeSlotsForProcedure",
                             free.GroupBy(s => s.Facility).Select(g => new XElement("FreeSlotForProcedure",
                                 E("MedicalFacilityCode", g.Key), E("MedicalFacilityName", g.First().FacilityName), E("MedicalProcedureCode", procedure), E("RegionCode", g.First().Region),
@@ -56,7 +56,7 @@ namespace EHealthServer
                         var procedure = F(req, "MedicalProcedureCode");
                         var facility = F(req, "MedicalFacilityCode");
                         var start = FD(req, "StartDate") ?? DateTime.Today;
-                        var free = SlotsFor(procedure, null, F(req, "UrgencyType")).Where(s => s.ReservedAppointment == null && s.Facility == facility && s.Date >= start);
+                        var free = SlotsFor(procedure, null, F(req, "UrgencyType")).Where(s => s.Facility == facility && s.Date >= start);
                         return Ok("GetPrereservationsForProcedureResponseCOS", new XElement("PrereservationsList", new XElement("Prereservations",
                             free.Select(s => new XElement("Prereservation", E("HOSIdentifier", s.Hos), E("Name", s.FacilityName), E("Description", procedure + " " + s.Date.ToString("g")),
                                 E("DateTime", s.Date), E("UrgencyType", s.Urgency), E("ResponseCode", "01"))))));

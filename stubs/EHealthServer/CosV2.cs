@@ -159,7 +159,7 @@ namespace EHealthServer
                     {
                         var procedure = F(req, "MedicalProcedureCode");
                         if (string.IsNullOrEmpty(procedure)) throw new V1Fault(Code("COS_MissingProcedure") + " - Medical procedure code is missing.");
-                        var free = SlotsFor(procedure, F(req, "RegionCode"), F(req, "UrgencyTypeCode")).Where(s => s.ReservedAppointment == null);
+                        var free = SlotsFor(procedure, F(req, "RegionCode"), F(req, "UrgencyTypeCode"));
                         return new XElement("ArrayOfFreeSlotForProcedureResponse", free.GroupBy(s => s.Facility).Select(g => new XElement("FreeSlotForProcedureResponse",
                             E("MedicalFacilityId", g.Key), E("MedicalFacilityCode", g.Key), E("MedicalFacilityName", g.First().FacilityName), E("MedicalProcedureCode", procedure),
                             E("MedicalProcedureName", procedure), E("RegionCode", g.First().Region), E("UrgencyTypeCode", g.First().Urgency), E("ResponseCode", "01"),
@@ -169,7 +169,7 @@ namespace EHealthServer
                     {
                         var procedure = F(req, "MedicalProcedureCode");
                         var start = FD(req, "StartDate") ?? DateTime.Today;
-                        var free = SlotsFor(procedure, null, F(req, "UrgencyTypeCode")).Where(s => s.ReservedAppointment == null && s.Facility == F(req, "MedicalFacilityCode") && s.Date >= start);
+                        var free = SlotsFor(procedure, null, F(req, "UrgencyTypeCode")).Where(s => s.Facility == F(req, "MedicalFacilityCode") && s.Date >= start);
                         return new XElement("ArrayOfPrereservationResponse", free.Select(s => new XElement("PrereservationResponse", E("HOSIdentifier", s.Hos),
                             E("MedicalFacilityCode", s.Facility), E("MedicalProcedureCode", procedure), E("Name", procedure), E("Description", procedure + " " + s.Date.ToString("g")),
                             E("DateTime", s.Date), E("UrgencyTypeCode", s.Urgency), E("ResponseCode", "01")))).ToString(SaveOptions.DisableFormatting);
