@@ -358,34 +358,43 @@ namespace Tests
             + "<KonfiguracijaNapotnice><UrlNapotnice>http://127.0.0.1:8090/cos/COSWebServicePublic.asmx</UrlNapotnice>"
             + "<ApiKey>test-api-key</ApiKey><WebServicesVersion>2</WebServicesVersion></KonfiguracijaNapotnice></Konfiguracija>";
 
-        [Fact]
-        public void SubmitReadAndCancelVersion2()
+        /// <summary>Napotnice configured for version 2 and signed in for the organisation 10000001.</summary>
+        static Napotnice SignedIn()
         {
             NapotniceTests.AnnouncementsAtStandIn();
             var napotnice = new Napotnice();
             napotnice.Konfiguriraj(Config);
             var login = napotnice.Login(Convert.ToBase64String(NapotniceTests.TestUser().RawData), S35VirCertifikata.WindowsStore, new Institucija { IdBPI = "10000001" });
             Assert.True(login.Status == S11StatusOperacije.OK, NapotniceTests.Opis(login));
-            var napotnica = NapotniceTests.Referral("099999999");
-            var podpis = XadesHelper.Sign(Encoding.UTF8.GetBytes(napotnice.ToOpenEHRString(napotnica)), "Signature", null, NapotniceTests.TestUser(), null, false, true).DocumentElement.OuterXml;
+            return napotnice;
+        }
 
+        /// <summary>The referral signed with the test certificate and submitted; the id the service gave it.</summary>
+        static string Submitted(Napotnice napotnice, Napotnica napotnica)
+        {
+            var podpis = XadesHelper.Sign(Encoding.UTF8.GetBytes(napotnice.ToOpenEHRString(napotnica)), "Signature", null, NapotniceTests.TestUser(), null, false, true).DocumentElement.OuterXml;
             var oddaja = napotnice.OddajNapotnico(napotnica, podpis, null, null, null, null, S45KronicnoStanje.NiDoloceno, null);
+            Assert.True(oddaja.Status == S11StatusOperacije.OK, NapotniceTests.Opis(oddaja));
+            return oddaja.DocumentId;
+        }
+
+        [Fact]
+        public void SubmitReadAndCancelVersion2()
+        {
+            var napotnice = SignedIn();
+
+            var id = Submitted(napotnice, NapotniceTests.Referral("099999999"));
             var seznam = napotnice.VrniSeznamNapotnic("099999999", null, DateTime.MinValue, false, DateTime.MinValue, false, null);
 
-            Assert.True(oddaja.Status == S11StatusOperacije.OK, NapotniceTests.Opis(oddaja));
-            Assert.Equal(oddaja.DocumentId, seznam.Napotnice.Last().Id);
+            Assert.Equal(id, seznam.Napotnice.Last().Id);
         }
 
         [Fact]
         public void BookVisitRescheduleAndCancelVersion2()
         {
-            NapotniceTests.AnnouncementsAtStandIn();
-            var napotnice = new Napotnice();
-            napotnice.Konfiguriraj(Config);
-            napotnice.Login(Convert.ToBase64String(NapotniceTests.TestUser().RawData), S35VirCertifikata.WindowsStore, new Institucija { IdBPI = "10000001" });
+            var napotnice = SignedIn();
             var napotnica = NapotniceTests.Referral("010101010");
-            var podpis = XadesHelper.Sign(Encoding.UTF8.GetBytes(napotnice.ToOpenEHRString(napotnica)), "Signature", null, NapotniceTests.TestUser(), null, false, true).DocumentElement.OuterXml;
-            var id = napotnice.OddajNapotnico(napotnica, podpis, null, null, null, null, S45KronicnoStanje.NiDoloceno, null).DocumentId;
+            var id = Submitted(napotnice, napotnica);
             var blok = napotnice.VrniProsteBlokTermine(S34Regija.Osrednjeslovenska, "1502P", S22StopnjaNujnosti.Redno).ProstiTermini.First();
             var prosti = napotnice.PriklicTermina(blok.Institucija.IdBPI, "1502P", id, S22StopnjaNujnosti.Redno, DateTime.Today, napotnica.Pacient, "I20.8", null, null).ProstiTermini.First();
             Func<RezervirajTerminOdgovor> rezerviraj = () => napotnice.RezervirajTerminV2(prosti, napotnica.Pacient, id, "I20.8", false, S38ZeljePacienta.NiDoloceno, S39MedicinskoPogojeno.NiDoloceno, DateTime.Today, false, true);
