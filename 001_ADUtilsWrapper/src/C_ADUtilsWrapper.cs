@@ -124,6 +124,10 @@ namespace ADUtilsWrapper
                         {
                             throw new ArgumentException("Geslo mora biti podano.", nameof(password));
                         }
+                        if (authType == ADUtilsAuthType.Anonymous && !useSSL)
+                        {
+                            throw new ArgumentException("Anonimna prijava ne preverja gesla.", nameof(authType));
+                        }
 
                         // Replaces the bind credentials set when the entry was created, so the
                         // search runs as the user being checked.
@@ -177,7 +181,7 @@ namespace ADUtilsWrapper
             {
                 using (var connection = new LdapConnection(_domain))
                 {
-                    var credential = new NetworkCredential(username, password, _domain);
+                    var credential = new NetworkCredential(username, password, String.IsNullOrWhiteSpace(domain) ? String.Empty : domain.Trim());
 
                     // Returning null means no client certificate is offered during the TLS
                     // handshake.
