@@ -62,37 +62,43 @@ namespace TALRITIX.eHealth.IK.DigSig.PinCaching
         {
             // The timer is stopped before disposing, since ClearPin or the finalizer may clear
             // before expiry.
-            _cachePinTimer.Enabled = false;
-            if (_cachedPin != null)
+            lock (_cachedPinLock)
             {
-                _cachedPin.Dispose();
-            }
+                _cachePinTimer.Enabled = false;
+                if (_cachedPin != null)
+                {
+                    _cachedPin.Dispose();
+                }
 
-            _cachedPin = null;
+                _cachedPin = null;
+            }
         }
 
         private SecureString ExecuteGetPin(X509Certificate2 certificate)
         {
-            // A null or empty cache opens the dialog. Otherwise the same SecureString instance is
-            // returned, and it is disposed when the cache is cleared.
-            if (_cachedPin == null || _cachedPin.Length < 1)
+            // A null or empty cache opens the dialog. Otherwise a copy of the cached SecureString
+            // is returned; the cached instance is disposed when the cache is cleared.
+            lock (_cachedPinLock)
             {
-                PinInput pinInput = new PinInput();
-                pinInput.Certificate = certificate;
-                if (pinInput.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                if (_cachedPin == null || _cachedPin.Length < 1)
                 {
-                    _cachedPin = pinInput.PIN;
-                    // The timer is started only after entry, so cache hits do not extend the 30 s.
-                    _cachePinTimer.Enabled = true;
+                    PinInput pinInput = new PinInput();
+                    pinInput.Certificate = certificate;
+                    if (pinInput.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        _cachedPin = pinInput.PIN;
+                        // The timer is started only after entry, so cache hits do not extend the 30 s.
+                        _cachePinTimer.Enabled = true;
+                    }
+                    else
+                    {
+                        // Cancelling throws instead of returning null.
+                        throw new Exception("Izbira PIN je preklicana.");
+                    }
                 }
-                else
-                {
-                    // Cancelling throws instead of returning null.
-                    throw new Exception("Izbira PIN je preklicana.");
-                }
-            }
 
-            return _cachedPin;
+                return _cachedPin.Copy();
+            }
         }
 
         public void UpdateConfigurationData(Konfiguracija.Konfiguracija konfiguracija)
