@@ -808,6 +808,7 @@ namespace TALRITIX.eHealth.IK.DigSig.PinCaching
         private PinManagerResponse ReadPipeClientResponse(int timeout)
         {
             this.pipeClientReadResponse = null;
+            var readAbandoned = false;
 
             using (var doneEvent = new ManualResetEvent(false))
             {
@@ -861,12 +862,21 @@ namespace TALRITIX.eHealth.IK.DigSig.PinCaching
                                 }
                                 lock (pipeClientReadResponseLock)
                                 {
-                                    this.pipeClientReadResponse = temp;
+                                    if (!readAbandoned)
+                                    {
+                                        this.pipeClientReadResponse = temp;
+                                    }
                                 }
                             }
                             finally
                             {
-                                bwCompletedEvent.Set();
+                                lock (pipeClientReadResponseLock)
+                                {
+                                    if (!readAbandoned)
+                                    {
+                                        bwCompletedEvent.Set();
+                                    }
+                                }
                             }
                         };
 
@@ -904,16 +914,30 @@ namespace TALRITIX.eHealth.IK.DigSig.PinCaching
 
                             lock (this.pipeClientReadResponseLock)
                             {
-                                this.pipeClientReadResponse = this.GenerateErrorMessage(999, "Timeout");
+                                if (!readAbandoned)
+                                {
+                                    this.pipeClientReadResponse = this.GenerateErrorMessage(999, "Timeout");
+                                }
                             }
                         }
-                        doneEvent.Set();
+                        lock (this.pipeClientReadResponseLock)
+                        {
+                            if (!readAbandoned)
+                            {
+                                doneEvent.Set();
+                            }
+                        }
                     });
                     // This is a backstop in case the pool work item itself stalls. With GetPin's
                     // 65000 ms, the caller waits at most 130 s before getting 998.
-                    if (!doneEvent.WaitOne(timeout * 2)) // Always allow additional time...
+                    var completed = doneEvent.WaitOne(timeout * 2); // Always allow additional time...
+                    lock (this.pipeClientReadResponseLock)
                     {
-                        this.pipeClientReadResponse = this.GenerateErrorMessage(998, "Thread timeout");
+                        readAbandoned = true;
+                        if (!completed)
+                        {
+                            this.pipeClientReadResponse = this.GenerateErrorMessage(998, "Thread timeout");
+                        }
                     }
                 }
             }
