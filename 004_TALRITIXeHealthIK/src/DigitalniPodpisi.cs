@@ -1091,6 +1091,17 @@ namespace TALRITIX.eHealth.IK
                     ury: appearance.Rect.Height - 1.5f
                     );
 
+            if (!String.IsNullOrWhiteSpace(pdfPodpisIzgled.Slika))
+            {
+                // Slika must be valid Base64 image data; otherwise Convert or GetInstance throws
+                // and signing fails.
+                appearance.Image = iTextSharp.text.Image.GetInstance(Convert.FromBase64String(pdfPodpisIzgled.Slika));
+                iTextSharp.text.Image img = appearance.Image;
+                img.ScaleToFit(appearance.Rect.Width, appearance.Rect.Height);
+                img.SetAbsolutePosition((appearance.Rect.Width - img.ScaledWidth) / 2, (appearance.Rect.Height - img.ScaledHeight) / 2);
+                appearance.GetLayer(2).AddImage(img);
+            }
+
             // https://developers.itextpdf.com/answer/add-multiline-text-while-using-signpdfdetached
             ColumnText ct = new ColumnText(appearance.GetLayer(2));
             ct.SetSimpleColumn(
@@ -1102,13 +1113,6 @@ namespace TALRITIX.eHealth.IK
                 font.Size,
                 iTextSharp.text.Element.ALIGN_LEFT);
             ct.Go();
-
-            if (!String.IsNullOrWhiteSpace(pdfPodpisIzgled.Slika))
-            {
-                // Slika must be valid Base64 image data; otherwise Convert or GetInstance throws
-                // and signing fails.
-                appearance.Image = iTextSharp.text.Image.GetInstance(Convert.FromBase64String(pdfPodpisIzgled.Slika));
-            }
         }
 
         /// <summary>
