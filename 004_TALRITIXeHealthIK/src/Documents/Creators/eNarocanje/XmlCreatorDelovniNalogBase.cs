@@ -274,7 +274,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eNarocanje
                                                                         .Replace("%NAME_VALUE%", "ReasonForCancellationCode")
                                                                         .Replace("%VALUE_VALUE%", System.Security.SecurityElement.Escape(delovniNalog.RazlogRazveljavitveSifra.GetDescription()))
                                                                         .Replace("%VALUE_DEFINING_CODE_TERMINOLOGY_ID%", "urn:talritix:servicerequest:referralvalidity")
-                                                                        .Replace("%VALUE_DEFINING_CODE_CODE_STRING%", System.Security.SecurityElement.Escape(delovniNalog.TipVeljavnosti.GetGenericEnumAttrValue<XmlValueNumeric>()))
+                                                                        .Replace("%VALUE_DEFINING_CODE_CODE_STRING%", System.Security.SecurityElement.Escape(delovniNalog.RazlogRazveljavitveSifra.GetGenericEnumAttrValue<XmlValueNumeric>()))
                                                                      : string.Empty);
             // The free-text cancellation description is independent of the code above. A
             // cancellation can carry either one, both or neither.
