@@ -758,7 +758,7 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eRecepti
                                                      .Replace(@"@dispensedMedicineLocalIdNode", GetDispensedMedicineLocalIdNode(izdanoZdravilo.LokalniId))
                                                      .Replace(@"@dispensedMedicinePaperIdNode", GetDispensedMedicinePaperIdNode(izdanoZdravilo.IdPapirnategaRecepta))
                                                      .Replace(@"@dispensedMedicineDispensePackageIdNode", GetDispensedMedicineDispensePackageIdNode(documentId))
-                                                     .Replace(@"@dispensedMedicineDispensePackageIdNode", GetDispensedMedicinePrescriptionItemNode(izdanoZdravilo.IdPredpisaZdravila))
+                                                     .Replace(@"@dispensedMedicinePrescriptionItemIdNode", GetDispensedMedicinePrescriptionItemNode(izdanoZdravilo.IdPredpisaZdravila))
                                                      .Replace(@"@dispensedPreparationNode", GetDispensedPreparationNode(izdanoZdravilo.GetPripravaZdravila()))
                                                      .Replace(@"@dispensedMedicinePrescriptionPackageIdNode", GetDispensedMedicinePrescribePackageIdNode(izdanoZdravilo.IdPaketaReceptov))
                                                      .Replace(@"@dispensedEffectiveTimeNode", GetEffectiveTimeNode(datumDokumenta.ToString("yyyyMMdd")))
