@@ -640,25 +640,25 @@ namespace TALRITIX.eHealth.IK.Documents.Readers.eRecepti
                           switch (noderepresentedOrganizationDetails.Name.ToLower())
                           {
                             case "id":
-                              institucija.IdBPI = noderepresentedOrganizationDetails.Attributes["extension"].Value;
+                              institucija.IdBPI = GetNodeAttributeValue(noderepresentedOrganizationDetails, "extension");
                               break;
                             case "naziv":
-                              institucija.Naziv = noderepresentedOrganizationDetails.Value;
+                              institucija.Naziv = GetValue(noderepresentedOrganizationDetails);
                               break;
                             case "spletnastranurl":
-                              institucija.SpletnaStranURL = noderepresentedOrganizationDetails.Value;
+                              institucija.SpletnaStranURL = GetValue(noderepresentedOrganizationDetails);
                               break;
                             case "kodalokacije":
-                              institucija.KodaLokacije = noderepresentedOrganizationDetails.Value;
+                              institucija.KodaLokacije = GetValue(noderepresentedOrganizationDetails);
                               break;
                             case "telefon":
-                              institucija.Telefon = noderepresentedOrganizationDetails.Value;
+                              institucija.Telefon = GetValue(noderepresentedOrganizationDetails);
                               break;
                             case "sifradejavnosti1":
-                              institucija.SifraDejavnosti1 = noderepresentedOrganizationDetails.Value;
+                              institucija.SifraDejavnosti1 = GetValue(noderepresentedOrganizationDetails);
                               break;
                             case "sifradejavnosti2":
-                              institucija.SifraDejavnosti2 = noderepresentedOrganizationDetails.Value;
+                              institucija.SifraDejavnosti2 = GetValue(noderepresentedOrganizationDetails);
                               break;
                           }
                         }
