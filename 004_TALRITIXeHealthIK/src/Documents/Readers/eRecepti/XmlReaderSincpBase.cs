@@ -735,25 +735,25 @@ namespace TALRITIX.eHealth.IK.Documents.Readers.eRecepti
                                                     switch (node5.Name.ToLower())
                                                     {
                                                         case "id":
-                                                            institucija.IdBPI = node5.Attributes["extension"].Value;
+                                                            institucija.IdBPI = GetNodeAttributeValue(node5, "extension");
                                                             break;
                                                         case "naziv":
-                                                            institucija.Naziv = node5.Value;
+                                                            institucija.Naziv = GetValue(node5);
                                                             break;
                                                         case "spletnastranurl":
-                                                            institucija.SpletnaStranURL = node5.Value;
+                                                            institucija.SpletnaStranURL = GetValue(node5);
                                                             break;
                                                         case "kodalokacije":
-                                                            institucija.KodaLokacije = node5.Value;
+                                                            institucija.KodaLokacije = GetValue(node5);
                                                             break;
                                                         case "telefon":
-                                                            institucija.Telefon = node5.Value;
+                                                            institucija.Telefon = GetValue(node5);
                                                             break;
                                                         case "sifradejavnosti1":
-                                                            institucija.SifraDejavnosti1 = node5.Value;
+                                                            institucija.SifraDejavnosti1 = GetValue(node5);
                                                             break;
                                                         case "sifradejavnosti2":
-                                                            institucija.SifraDejavnosti2 = node5.Value;
+                                                            institucija.SifraDejavnosti2 = GetValue(node5);
                                                             break;
                                                     }
                                                 }
@@ -1090,7 +1090,7 @@ namespace TALRITIX.eHealth.IK.Documents.Readers.eRecepti
             XmlNode child = null;
             if (root != null)
             {
-                child = GetNode(root, "//hl7:translation/hl7:originalText");
+                child = GetNode(root, ".//hl7:translation/hl7:originalText");
             }
             string value = GetValue(child);
             if (string.IsNullOrWhiteSpace(value))
