@@ -133,7 +133,7 @@ namespace TALRITIX.eHealth.IK.Documents.eRecepti
         /// This path is absolute, so it returns the section id whichever entry is being read.
         /// </summary>
         public string PrescribedMedicinePackageId { get { return PrescribedPackage + @"/hl7:id"; } }
-        public string PrescribedMedicineDate { get { return @"/hl7:substanceAdministration/hl7:effectiveTime[@xsi:type='IVL_TS']/hl7:low[1]/@value"; } }
+        public string PrescribedMedicineDate { get { return @"hl7:substanceAdministration/hl7:effectiveTime[@xsi:type='IVL_TS']/hl7:low[1]/@value"; } }
         /// <summary>
         /// Fields stored as templateId are told apart only by the root suffix, and the matching
         /// element is returned for the caller to read. A wrong suffix yields no node rather than an
