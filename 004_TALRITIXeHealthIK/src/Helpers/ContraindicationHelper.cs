@@ -1426,10 +1426,10 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.Border = (0);
             table.AddCell(cell);
 
-            // A null category array prints "-". A non-null array shows the icon of its highest
+            // A null or empty category array prints "-". A non-empty array shows the icon of its highest
             // stage, taken from GetStopnjaTveganja, which needs at least one element. Status
             // columns follow the header order: age, sex, pregnancy, breastfeeding.
-            if (kontraindikacija.Starost != null)
+            if (kontraindikacija.Starost != null && kontraindikacija.Starost.Length > 0)
             {
                 MemoryStream riskStream = new MemoryStream();
                 SetRiskImage(riskStream, GetStopnjaTveganja(kontraindikacija.Starost));
@@ -1445,7 +1445,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             table.AddCell(cell);
 
-            if (kontraindikacija.Spol != null)
+            if (kontraindikacija.Spol != null && kontraindikacija.Spol.Length > 0)
             {
                 MemoryStream riskStream = new MemoryStream();
                 SetRiskImage(riskStream, GetStopnjaTveganja(kontraindikacija.Spol));
@@ -1461,7 +1461,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             table.AddCell(cell);
 
-            if (kontraindikacija.Nosecnost != null)
+            if (kontraindikacija.Nosecnost != null && kontraindikacija.Nosecnost.Length > 0)
             {
                 MemoryStream riskStream = new MemoryStream();
                 SetRiskImage(riskStream, GetStopnjaTveganja(kontraindikacija.Nosecnost));
@@ -1477,7 +1477,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             cell.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
             table.AddCell(cell);
 
-            if (kontraindikacija.Dojenje != null)
+            if (kontraindikacija.Dojenje != null && kontraindikacija.Dojenje.Length > 0)
             {
                 MemoryStream riskStream = new MemoryStream();
                 SetRiskImage(riskStream, GetStopnjaTveganja(kontraindikacija.Dojenje));
