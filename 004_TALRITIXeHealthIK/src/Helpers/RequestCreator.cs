@@ -411,7 +411,7 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new BookReservationRequest
             {
-                MedicalProcedureCode = prostiTermin.NazivStoritve,
+                MedicalProcedureCode = prostiTermin.SifraStoritve,
                 BookerIdentifier = bookerId,
                 MedicalFacilityCode = prostiTermin.Institucija.IdBPI,
                 PatientBirthDate = pacient.DatumRojstva,
@@ -484,7 +484,7 @@ namespace TALRITIX.eHealth.IK.Helpers
 
             var request = new BookReservationV2Request
             {
-                MedicalProcedureCode = prostiTermin.NazivStoritve,
+                MedicalProcedureCode = prostiTermin.SifraStoritve,
                 BookerIdentifier = bookerId,
                 MedicalFacilityCode = prostiTermin.Institucija.IdBPI,
                 PatientBirthDate = pacient.DatumRojstva,
