@@ -29,7 +29,7 @@ namespace TALRITIX.eHealth.IK.Helpers {
     internal static readonly string slSiRepositoryId = "2.16.840.1.113883.3.711.2.1.4.6.921233";
     internal static readonly string slSiDispensationDocumentOid = "2.16.840.1.113883.3.711.3.3";
     internal static readonly string DispensationDocumentTemplateIdRoot = "1.3.6.1.4.1.12559.11.10.1.3.1.1.2";
-    internal static readonly string DispensationDocumentCodeCodeLoinc = "DISCARD-60593-1";
+    internal static readonly string DispensationDocumentCodeCodeLoinc = "60593-1";
     internal static readonly string DispensationDocumentCodeDisplayName = "eDispensation";
     internal static readonly string DispensationDiscardDocumentTemplateIdRoot = "1.3.6.1.4.1.12559.11.10.1.3.1.1.2-DISCARD";
     internal static readonly string DispensationDiscardDocumentCodeCodeLoinc = "DISCARD-60593-1";
