@@ -135,7 +135,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 cell.Border = 0;
                 table.AddCell(cell);
                 font = new Font(bf, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija.Opozorila.ToString(), font));
+                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija != null ? wadaZdravilo.Monografija.Opozorila.ToString() : string.Empty, font));
                 cell.BackgroundColor = new iTextSharp.text.BaseColor(231, 243, 251);
                 cell.Border = 0;
                 table.AddCell(cell);
@@ -146,7 +146,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 cell.Border = 0;
                 table.AddCell(cell);
                 font = new Font(bf, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija.Komentar.ToString(), font));
+                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija != null ? wadaZdravilo.Monografija.Komentar.ToString() : string.Empty, font));
                 cell.BackgroundColor = new iTextSharp.text.BaseColor(231, 243, 251);
                 cell.Border = 0;
                 table.AddCell(cell);
@@ -157,7 +157,7 @@ namespace TALRITIX.eHealth.IK.Helpers
                 cell.Border = 0;
                 table.AddCell(cell);
                 font = new Font(bf, 12, Font.NORMAL, iTextSharp.text.BaseColor.BLACK);
-                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija.Opombe.ToString(), font));
+                cell = new PdfPCell(new Phrase(wadaZdravilo.Monografija != null ? wadaZdravilo.Monografija.Opombe.ToString() : string.Empty, font));
                 cell.BackgroundColor = new iTextSharp.text.BaseColor(231, 243, 251);
                 cell.Border = 0;
                 table.AddCell(cell);
