@@ -779,7 +779,7 @@ namespace TALRITIX.eHealth.IK.IKServer
       {
          var request = SerializationHelper.Serialize(new RazveljaviTermineOperation
          {
-            razveljavljeniTermini = SerializationHelper.Serialize<RezerviranTerminV3[]>(razveljavljeniTermini),
+            razveljavljeniTermini = SerializationHelper.Serialize<RazveljavljenTerminV3[]>(razveljavljeniTermini),
             applicationVersion = 3
          });
 
