@@ -82,7 +82,7 @@ namespace TALRITIX.eHealth.IK.IKServer
         [OperationContract]
         PodpisOdgovor PodpisPaketaReceptov(string paketReceptov);
 
-        [OperationContract]
+        [OperationContract(Name = "PodpisPaketaReceptovZDigitalnimPotrdilom")]
         PodpisOdgovor PodpisPaketaReceptov(string paketReceptov, X509Certificate2 digitalnoPotrdilo, S35VirCertifikata? virCertifikata);
 
         
