@@ -489,6 +489,7 @@ namespace TALRITIX.eHealth.IK
                 {
                     odg.Status = S11StatusOperacije.Napaka;
                     odg.SeznamSporocil = sporocila?.ToArray();
+                    return;
                 }
 
                 // if found and has warnings, produce results but show warnings
