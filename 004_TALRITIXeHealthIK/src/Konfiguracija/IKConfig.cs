@@ -861,6 +861,21 @@ namespace TALRITIX.eHealth.IK.Konfiguracija
                 konfiguracija.KonfiguracijaInterakcije.SloadoApiAuthPassword = prejsnjaKonfiguracija.KonfiguracijaInterakcije.SloadoApiAuthPassword;
             }
 
+            if (string.IsNullOrEmpty(konfiguracija.KonfiguracijaInterakcije.InterakcijeClientId))
+            {
+                konfiguracija.KonfiguracijaInterakcije.InterakcijeClientId = prejsnjaKonfiguracija.KonfiguracijaInterakcije.InterakcijeClientId;
+            }
+
+            if (string.IsNullOrEmpty(konfiguracija.KonfiguracijaInterakcije.KontraindikacijeClientId))
+            {
+                konfiguracija.KonfiguracijaInterakcije.KontraindikacijeClientId = prejsnjaKonfiguracija.KonfiguracijaInterakcije.KontraindikacijeClientId;
+            }
+
+            if (string.IsNullOrEmpty(konfiguracija.KonfiguracijaInterakcije.WADAClientId))
+            {
+                konfiguracija.KonfiguracijaInterakcije.WADAClientId = prejsnjaKonfiguracija.KonfiguracijaInterakcije.WADAClientId;
+            }
+
             if (!konfiguracija.KonfiguracijaInterakcije.Http10ProtokolSpecified)
             {
                 konfiguracija.KonfiguracijaInterakcije.Http10Protokol = prejsnjaKonfiguracija.KonfiguracijaInterakcije.Http10Protokol;
