@@ -885,12 +885,12 @@ namespace TALRITIX.eHealth.IK
 
 			if (IKConfig.Konfiguracija.KonfiguracijaNapotnice.WebServicesVersion == 2)
 			{
-				return PopraviDokumentV2(S01TipDokumenta.Napotnica, napotnica, podpis, adminSestraBPI, smerniceId, razlog, papirniIdNapotnice, razlog, trajnaNapotnicaKronicnoStanje, starostPacientaPotrjena);
+				return PopraviDokumentV2(S01TipDokumenta.Napotnica, napotnica, podpis, adminSestraBPI, smerniceId, razlogZaDuplikat, papirniIdNapotnice, razlog, trajnaNapotnicaKronicnoStanje, starostPacientaPotrjena);
 			}
 
 			if (IKConfig.Konfiguracija.KonfiguracijaNapotnice.WebServicesVersion < 2)
 			{
-				return PopraviDokument(S01TipDokumenta.Napotnica, napotnica, podpis, adminSestraBPI, smerniceId, razlog, papirniIdNapotnice, razlog, trajnaNapotnicaKronicnoStanje);
+				return PopraviDokument(S01TipDokumenta.Napotnica, napotnica, podpis, adminSestraBPI, smerniceId, razlogZaDuplikat, papirniIdNapotnice, razlog, trajnaNapotnicaKronicnoStanje);
 			}
 
 			return new OddajaDokumentaOdgovor
