@@ -237,6 +237,7 @@ namespace TALRITIX.eHealth.IK
                         };
                     }
 
+                    this.FillEmptyDataFromVS(dokument);
                     dokumentXML = this.ToHL7String(dokument);
                     // A signature is needed when the caller demands one, or when at least one item
                     // is dispensed on an electronic prescription.
@@ -262,10 +263,26 @@ namespace TALRITIX.eHealth.IK
                         else
                         {
                             Log.Debug("Received digital signature document: " + podpis);
-                            if (!DigSigHelper.VerifyUserSignature(dokumentXML, podpis,
-                                    varnostnaShema.GetClientCertificate()))
+                            var podpisResp = Execution.ExecuteAndHandleErrors(delegate
                             {
-                                throw new SplosnaIzjema("Posredovani podpis ni veljaven.");
+                                if (!DigSigHelper.VerifyUserSignature(dokumentXML, podpis,
+                                        varnostnaShema.GetClientCertificate()))
+                                {
+                                    throw new SplosnaIzjema("Posredovani podpis ni veljaven.");
+                                }
+                                return null;
+                            }, delegate(object obj, Odgovor odg)
+                            {
+                                return;
+                            }, null);
+
+                            if (podpisResp.Status != S11StatusOperacije.OK)
+                            {
+                                return new OddajaDokumentaOdgovor
+                                {
+                                    Status = podpisResp.Status,
+                                    SeznamSporocil = podpisResp.SeznamSporocil
+                                };
                             }
                         }
                     }
