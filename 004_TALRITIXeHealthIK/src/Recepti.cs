@@ -546,7 +546,7 @@ namespace TALRITIX.eHealth.IK
                     if (PaketiReceptovCache != null)
                     {
                         PaketReceptovCacheItem paketReceptovCacheItem = PaketiReceptovCache.Get(paketReceptovId);
-                        if (paketReceptovCacheItem != null)
+                        if (paketReceptovCacheItem != null && (!vrniPodpis || !string.IsNullOrEmpty(paketReceptovCacheItem.CDASignature)))
                         {
                             fromCache = true;
                             return paketReceptovCacheItem;
