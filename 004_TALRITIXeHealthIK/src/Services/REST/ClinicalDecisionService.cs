@@ -27,6 +27,8 @@ namespace TALRITIX.eHealth.IK.Services.REST
         /// </summary>
         private static readonly ILog Log = Logger.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
+        private static readonly object SecurityProtocolLock = new object();
+
         /// <summary>
         /// Set to true in the constructor and never changed afterwards.
         /// </summary>
@@ -196,8 +198,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // previous value is restored in finally. Requests on other threads started in
                 // between also use TLS 1.2.
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    currentSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     // Decoded with the UTF-8 Encoding set above.
                     string response = client.DownloadString(uri);
@@ -264,8 +268,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug($"[CLINICALDECISION API REQUEST] GET {MaskApiKey(uriLog)}");
 
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    currentSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     string response = client.DownloadString(uri);
                     Log.Info($"[CLINICALDECISION API RESPONSE]\n{response}");
@@ -332,8 +338,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug($"[CLINICALDECISION API REQUEST] GET {MaskApiKey(uriLog)}");
 
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    currentSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     string response = client.DownloadString(uri);
                     Log.Info($"[CLINICALDECISION API RESPONSE]\n{response}");
