@@ -234,9 +234,9 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 return false;
             }
 
-            // True while the expiry is later than the current UTC time minus 30 minutes. Example:
-            // expiry 12:00 gives true at 12:20 and false at 12:31.
-            return DateTime.UtcNow.Subtract(TimeSpan.FromMinutes(30)) < tokenExpiryTime;
+            // True while the expiry is later than the current UTC time plus 30 minutes. Example:
+            // expiry 12:00 gives true at 11:20 and false at 11:31.
+            return DateTime.UtcNow.Add(TimeSpan.FromMinutes(30)) < tokenExpiryTime;
         }
 
         #endregion
