@@ -34,9 +34,6 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            output.WriteStartAttributeUnchecked("style");
-            output.WriteStringUnchecked("border:1px solid #000000;");
-            output.WriteEndAttributeUnchecked();
             if (HasEntryTemplate(runtime, current, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37", "D", true)) {
                 whitePrescription = HasChildTemplate(runtime, current, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", "BeliRecept", true);
             }
