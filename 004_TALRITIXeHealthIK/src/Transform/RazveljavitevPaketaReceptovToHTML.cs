@@ -429,9 +429,6 @@ namespace TALRITIX.eHealth.IK.Transform
             t_out.WriteStartElementLocalName("tr");
             t_out.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             t_out.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            t_out.WriteStartAttributeUnchecked("style");
-            t_out.WriteStringUnchecked("border:1px solid #000000;");
-            t_out.WriteEndAttributeUnchecked();
             // This is the third copy of the white-form scan. It stops at the first element that
             // has the ".0001.1" template value and the code "BeliRecept".
             bool isWhiteRecipe = false;
