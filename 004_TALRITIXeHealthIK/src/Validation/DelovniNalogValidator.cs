@@ -32,8 +32,8 @@ namespace TALRITIX.eHealth.IK.Validation
                 if (delovniNalog.Napotovalec == null)
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjkajo podatki o napotovalcu.", delovniNalog.Id);
                 
-                // Napotovalec.Zdravnik must be set, because it is dereferenced without a check.
-                if(string.IsNullOrEmpty(delovniNalog.Napotovalec.Zdravnik.IdBPI))
+                // Napotovalec.Zdravnik must be set, because it is dereferenced later without a check.
+                if(string.IsNullOrEmpty(delovniNalog.Napotovalec.Zdravnik?.IdBPI))
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjka podatek o šifri zdravnika.", delovniNalog.Id);
 
                 if (delovniNalog.Napotovalec.Institucija == null)
