@@ -44,7 +44,7 @@ namespace TALRITIX.eHealth.IK.Validation
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjkajo podatki o napotovalcu.", napotnica.Id);
                 }
 
-                if (string.IsNullOrEmpty(napotnica.Napotovalec.Zdravnik.IdBPI))
+                if (string.IsNullOrEmpty(napotnica.Napotovalec.Zdravnik?.IdBPI))
                 {
                     throw new SplosnaIzjema("Dokument je nepopoln. Manjka podatek o šifri zdravnika.", napotnica.Id);
                 }
