@@ -1127,8 +1127,9 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 
 			// Example: expiry 12:00:00 with the default 60 s buffer is valid while Now <=
 			// 11:59:00. A negative buffer extends validity past expiry. While the expiry is still
-			// DateTime.MinValue and the buffer is positive, AddSeconds throws
-			// ArgumentOutOfRangeException.
+			// DateTime.MinValue, the token counts as not valid.
+			if (tokenExpirationDate == DateTime.MinValue)
+				return false;
 			DateTime cutoff = tokenExpirationDate.AddSeconds(-bufferSeconds);
 
 			return DateTime.Now <= cutoff;
@@ -1806,11 +1807,12 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
 
 			var bpiRoleFormatVersion = GetSamlRoleFormatVersion(saml, namespaceManager);
 
-			// Role format "3.0" and unknown formats match no case here, so the list stays empty
+			// Unknown role formats match no case here, so the list stays empty
 			// without throwing, unlike in ParseUserRolesFromSamlAssertion.
 			switch (bpiRoleFormatVersion)
 			{
 				case "1.0":
+				case "3.0":
 					foreach (XmlNode roleWithBpi in rolesWithBpi)
 					{
 						// each value should have this format: <BPI1>|<VLOGA1>
