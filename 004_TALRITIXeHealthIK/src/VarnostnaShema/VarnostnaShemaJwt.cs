@@ -685,6 +685,9 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
             DigSigHelper.DisposeCertificate(this.clientCertificate);
             this.clientCertificate = null;
             this.institucija = null;
+            this.zdravstveniDelavec = null;
+            this.tokenExpirationDate = DateTime.MinValue;
+            this.refreshTokenExpirationDate = DateTime.MinValue;
             this.virCertifikata = S35VirCertifikata.WindowsStore;
             if (this.userRoles != null)
             {
@@ -767,6 +770,10 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
                 IOperationsZVemConnect operations = OperationsFactory.GetOperationsProxy(this);
                 this.tokenExpirationDate = operations.GetTokenExpirationDate();
             }
+            if (this.tokenExpirationDate == DateTime.MinValue)
+            {
+                return false;
+            }
             DateTime adjustedExpirationDate = this.tokenExpirationDate.AddSeconds(-bufferSeconds);
             return (DateTime.Now <= adjustedExpirationDate);
         }
@@ -787,6 +794,10 @@ namespace TALRITIX.eHealth.IK.VarnostnaShema
             {
                 IOperationsZVemConnect operations = OperationsFactory.GetOperationsProxy(this);
                 this.refreshTokenExpirationDate = operations.GetRefreshTokenExpirationDate();
+            }
+            if (this.refreshTokenExpirationDate == DateTime.MinValue)
+            {
+                return false;
             }
             DateTime adjustedExpirationDate = this.refreshTokenExpirationDate.AddSeconds(-bufferSeconds);
             return (DateTime.Now <= adjustedExpirationDate);
