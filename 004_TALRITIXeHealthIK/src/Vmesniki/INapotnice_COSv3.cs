@@ -528,7 +528,7 @@ namespace TALRITIX.eHealth.IK.Vmesniki
         /// <param name="tipDokumenta">Tip dokumenta.</param>
         /// <param name="prikaz">Prikaz soglasja PZZ</param>
         /// <returns></returns>
-        [OperationContract]
+        [OperationContract(Name = "PreveriPodpisDokumentaId")]
         Odgovor PreveriPodpisDokumenta(string dokumentId, string pacientZzzsId, S01TipDokumenta tipDokumenta, bool prikaz);
 
         #endregion
@@ -829,7 +829,7 @@ namespace TALRITIX.eHealth.IK.Vmesniki
         /// <param name="b64EncodedCertPublicKey">b64 zakodiran public key certifikata</param>
         /// <param name="virCertifikata">Vir certifikata</param>
         /// <param name="institucijaXml">Institucija v XML obliki.</param>
-        [OperationContract]
+        [OperationContract(Name = "LoginXml")]
         string Login(string b64EncodedCertPublicKey, S35VirCertifikata virCertifikata, string institucijaXml);
 
         /// <summary>
@@ -1052,7 +1052,7 @@ namespace TALRITIX.eHealth.IK.Vmesniki
         /// <param name="tipDokumenta">Tip dokumenta.</param>
         /// <param name="prikaz">Prikaz soglasja PZZ</param>
         /// <returns></returns>
-        [OperationContract]
+        [OperationContract(Name = "PreveriPodpisDokumentaIdXml")]
         string PreveriPodpisDokumentaXml(string dokumentId, string pacientZzzsId, S01TipDokumenta tipDokumenta, bool prikaz);
 
         #endregion
