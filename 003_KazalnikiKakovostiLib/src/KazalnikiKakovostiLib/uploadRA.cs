@@ -13,6 +13,7 @@ namespace KazalnikiKakovostiLib
     internal class uploadRA
     {
         const int maxInt = int.MaxValue;
+        static readonly object SecurityProtocolLock = new object();
 
         public string upload(string signedXML)
         {
@@ -27,11 +28,12 @@ namespace KazalnikiKakovostiLib
             // even when the call throws.
             var previousProtocol = ServicePointManager.SecurityProtocol;
 
-            // Neposredno pred klicem WCF servisa:
-            ServicePointManager.SecurityProtocol = SecurityProtocolTypeExtensions.Tls12;
-
+            lock (SecurityProtocolLock)
             try
             {
+                previousProtocol = ServicePointManager.SecurityProtocol;
+                // Neposredno pred klicem WCF servisa:
+                ServicePointManager.SecurityProtocol = SecurityProtocolTypeExtensions.Tls12;
                 ServicePointManager.Expect100Continue = true;
 
                 EndpointAddress address = null;

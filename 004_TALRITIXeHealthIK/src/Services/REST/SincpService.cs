@@ -30,6 +30,8 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private SecurityToken securityTokenHeader;
         private static readonly ILog Log = Logger.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
 
+        private static readonly object SecurityProtocolLock = new object();
+
         public SincpService(IVarnostnaShema varnostnaShema)
         {
             // Read once from configuration; later configuration changes do not reach an existing
@@ -97,8 +99,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // method below.
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     return w.DownloadString(URI);
@@ -160,8 +164,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     return w.DownloadString(URI);
@@ -221,8 +227,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     // UploadString without a method sends a POST; the patient identification
@@ -294,8 +302,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     // The patient identification is the POST body, while prescription ID and PIN
@@ -371,8 +381,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     // GET on the path that the dispensation submit uses with POST; the method
@@ -488,8 +500,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
+                lock (SecurityProtocolLock)
                 try
                 {
+                    OldProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     return w.UploadString(URI, documentComposed);

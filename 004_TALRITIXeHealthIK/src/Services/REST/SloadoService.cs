@@ -24,6 +24,8 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private const string AuthHeaderPrefix = "Bearer";
         private const string ApplicationJsonContentType = "application/json";
 
+        private static readonly object SecurityProtocolLock = new object();
+
         private readonly bool useDefaultAuth;
 
         private SecureString token;
@@ -152,8 +154,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 client.Headers.Add(HttpRequestHeader.UserAgent, UserAgent);
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     byte[] response = client.UploadValues(uri, "POST", requestParams);
                     SloadoResponseAuth sloadoResponseAuth = SloadoHelper.ParseSloadoServiceResponseAuth(Encoding.UTF8.GetString(response));
@@ -201,8 +205,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                     string.Format($"{AuthHeaderPrefix} {token.ConvertFromSecureString()}"));
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     return client.UploadString(uri, "POST", body);
                 }

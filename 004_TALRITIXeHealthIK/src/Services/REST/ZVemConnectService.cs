@@ -29,6 +29,8 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private static readonly ILog Log = Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod()
             .DeclaringType);
 
+        private static readonly object SecurityProtocolLock = new object();
+
         private SecurityTokenJwt securityTokenHeader;
 
         /// <summary>
@@ -93,8 +95,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // restored in finally. Other connections in the process get their original setting
                 // back after this call.
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     string response = client.DownloadString(uri);
@@ -172,8 +176,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                           "Accept: " + ApplicationJsonContentType);
 
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     string response = client.DownloadString(uri);
@@ -274,8 +280,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug("Body: " + jsonBody);
 
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
                     string response = client.UploadString(uri, method, jsonBody);
