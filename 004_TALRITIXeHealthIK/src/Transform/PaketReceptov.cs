@@ -63,9 +63,6 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            output.WriteStartAttributeUnchecked("style");
-            output.WriteStringUnchecked("border:1px solid #000000;");
-            output.WriteEndAttributeUnchecked();
             bool whitePrescription = false;
             iterator.Create(node, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
             while ((!whitePrescription && iterator.MoveNext())) {
@@ -477,9 +474,6 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            output.WriteStartAttributeUnchecked("style");
-            output.WriteStringUnchecked("border:1px solid #000000;");
-            output.WriteEndAttributeUnchecked();
             if ((FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", value => System.String.Equals(value, "BeliRecept")) != null)) {
                 output.WriteStartAttributeUnchecked("style");
                 output.WriteStringUnchecked("border:1px solid #000000;");
