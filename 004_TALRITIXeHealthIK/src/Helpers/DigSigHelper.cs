@@ -31,8 +31,11 @@ namespace TALRITIX.eHealth.IK.Helpers
         /// <summary>Scheme of a detached signature's document reference; UuidRequestCreator serves it.</summary>
         public const string uuidSignatureReferencePrefix = "uuid:";
 
-        /// <summary>Root of the ClinicalDocument id whose extension names the signed document.</summary>
-        private const string DocumentIdRoot = "1.3.6.1.4.1.19376.1.5.3.4.705.0001.19";
+        /// <summary>
+        /// Roots of the ClinicalDocument id whose extension names the signed document: a package's and
+        /// a dispensation's, as the signing operations reference them.
+        /// </summary>
+        private const string DocumentIdRoots = "@root='1.3.6.1.4.1.19376.1.5.3.4.705.0001.19' or @root='1.3.6.1.4.1.19376.1.5.3.4.705.0001.22'";
 
         /// <summary>The signature last taken out of a document (the signing dialog reads its signer after DisplayTransform).</summary>
         [ThreadStatic]
@@ -281,7 +284,7 @@ namespace TALRITIX.eHealth.IK.Helpers
             var namespaceManager = new XmlNamespaceManager(documentXml.NameTable);
             namespaceManager.AddNamespace("hl7", "urn:hl7-org:v3");
             namespaceManager.AddNamespace("dsig", SignedXml.XmlDsigNamespaceUrl);
-            var idNode = documentXml.SelectSingleNode("hl7:ClinicalDocument/hl7:id[@root='" + DocumentIdRoot + "']/@extension", namespaceManager);
+            var idNode = documentXml.SelectSingleNode("hl7:ClinicalDocument/hl7:id[" + DocumentIdRoots + "]/@extension", namespaceManager);
             if (idNode == null)
             {
                 throw new CryptographicException("Dokument nima identifikatorja, na katerega se sklicuje podpis.");
