@@ -123,11 +123,46 @@ namespace Tests
         {
             var paket = seja.Oddan();
 
+            Ok(seja.Zdravnik.VrniPaketReceptov(paket.Id, false));
             var vrnjen = seja.Zdravnik.VrniPaketReceptov(paket.Id, true);
             Ok(vrnjen);
             Assert.All(vrnjen.PaketReceptov.PredpisanaZdravila, z => Assert.Equal(S07StatusRecepta.Predpisan, z.DelovniPodatki.Status));
             Assert.True(vrnjen.Podpis.Contains("SignatureValue"), vrnjen.Podpis);
             Ok(seja.Zdravnik.PreveriPodpisDokumenta(paket.Id, S01TipDokumenta.PaketReceptov, false));
+        }
+
+        [Fact]
+        public void OddajIzdajoZdravila_PharmacistNamedFromSession_SignatureOfOtherContentRefused()
+        {
+            var paket = seja.Oddan();
+            var predpis = paket.PredpisanaZdravila[0];
+            var pripravljena = seja.Farmacevt.PripraviIzdajoZdravila(new IzdajaZdravila
+            {
+                DatumDokumenta = DateTime.Now,
+                Institucija = new Institucija { IdBPI = "10000002", Naziv = "Testna lekarna" },
+                Farmacevt = new Farmacevt { IdBPI = "10000123" },
+                Pacient = paket.Pacient,
+                IzdanaZdravila = new[] { new IzdanoZdravilo
+                {
+                    LokalniId = "I-1", Datum = DateTime.Now, Zdravilo = predpis.Zdravilo, TipPredpisa = predpis.TipPredpisa,
+                    TipKolicineZdravila = predpis.TipKolicineZdravila, SteviloOsnovnihEnot = "20", PredpisanaKolicinaZdravila = 1, PredpisanaEnotaMere = "škatla",
+                    InterakcijePreverjene = true, IdPaketaReceptov = paket.Id, IdPredpisaZdravila = predpis.Id, IzdanaKolicinaZdravila = 1
+                } }
+            });
+            Ok(pripravljena);
+            var izdaja = pripravljena.IzdajaZdravila;
+            var podpis = seja.Farmacevt.VizualizacijaInPodpisIzdajeZdravila(izdaja);
+            Ok(podpis);
+
+            izdaja.IzdanaZdravila[0].IzdanaKolicinaZdravila = 2;
+            var tuja = seja.Farmacevt.OddajIzdajoZdravila(izdaja, podpis.Podpis, true);
+            izdaja.IzdanaZdravila[0].IzdanaKolicinaZdravila = 1;
+            var oddaja = seja.Farmacevt.OddajIzdajoZdravila(izdaja, null, true);
+
+            Assert.Equal(S11StatusOperacije.Napaka, tuja.Status);
+            Assert.Equal("Posredovani podpis ni veljaven.", tuja.GetSporocilo());
+            Ok(oddaja);
+            Assert.False(string.IsNullOrEmpty(seja.Farmacevt.VrniIzdajoZdravila(izdaja.Id, false).IzdajaZdravila.Farmacevt.Priimek));
         }
 
         [Fact]
