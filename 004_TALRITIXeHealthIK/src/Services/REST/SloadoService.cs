@@ -24,6 +24,8 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private const string AuthHeaderPrefix = "Bearer";
         private const string ApplicationJsonContentType = "application/json";
 
+        private static readonly object SecurityProtocolLock = new object();
+
         private readonly bool useDefaultAuth;
 
         private SecureString token;
@@ -152,8 +154,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 client.Headers.Add(HttpRequestHeader.UserAgent, UserAgent);
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     byte[] response = client.UploadValues(uri, "POST", requestParams);
                     SloadoResponseAuth sloadoResponseAuth = SloadoHelper.ParseSloadoServiceResponseAuth(Encoding.UTF8.GetString(response));
@@ -201,8 +205,10 @@ namespace TALRITIX.eHealth.IK.Services.REST
                     string.Format($"{AuthHeaderPrefix} {token.ConvertFromSecureString()}"));
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
+                lock (SecurityProtocolLock)
                 try
                 {
+                    tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                     return client.UploadString(uri, "POST", body);
                 }
@@ -234,9 +240,9 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 return false;
             }
 
-            // True while the expiry is later than the current UTC time minus 30 minutes. Example:
-            // expiry 12:00 gives true at 12:20 and false at 12:31.
-            return DateTime.UtcNow.Subtract(TimeSpan.FromMinutes(30)) < tokenExpiryTime;
+            // True while the expiry is later than the current UTC time plus 30 minutes. Example:
+            // expiry 12:00 gives true at 11:20 and false at 11:31.
+            return DateTime.UtcNow.Add(TimeSpan.FromMinutes(30)) < tokenExpiryTime;
         }
 
         #endregion
