@@ -10,7 +10,7 @@ using TALRITIX.eHealth.IK.Model.Recepti.Zdravila;
 using Xunit;
 using Ws = TALRITIX.eHealth.IK.InteractionService;
 
-/// <summary>Interakcije (JOBS 35-37) against the stand-in on 127.0.0.1:8090, and the rules the
+/// <summary>Interakcije against the stand-in on 127.0.0.1:8090, and the rules the
 /// answers pass through.</summary>
 public class InterakcijeTests
 {

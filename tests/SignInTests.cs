@@ -15,10 +15,10 @@ using Xunit;
 
 namespace Tests
 {
-    // 004 sign-in, certificates and signing (JOBS 6-8, 32, 34) as the calling program joins them:
+    // 004 sign-in, certificates and signing as the calling program joins them:
     // DigitalniPodpisi / Recepti created once, configured with example/config.xml (the stand-in on
     // 8090/8443, started by stubs/setup-30-server.sh), the test user's certificate of
-    // stubs/setup-10-certs.sh in the certificate store. (The eRecepti signature of JOB 19 is detached, its
+    // stubs/setup-10-certs.sh in the certificate store. (The eRecepti signature is detached, its
     // references point outside the signature: Mono's SignedXml resolves no such reference, so it is not
     // tested here.)
     public class SignInTests

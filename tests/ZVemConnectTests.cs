@@ -10,7 +10,7 @@ using TALRITIX.eHealth.IK.Model.Izjeme;
 using TALRITIX.eHealth.IK.Model.ZVemConnect;
 using Xunit;
 
-/// <summary>zVEM Connect (JOBS 38-39) against the stand-in (127.0.0.1:8090/8443, test certificates of
+/// <summary>zVEM Connect against the stand-in (127.0.0.1:8090/8443, test certificates of
 /// stubs/setup-10-certs.sh), and the rules its answers and requests pass through.</summary>
 public class ZVemConnectTests
 {
