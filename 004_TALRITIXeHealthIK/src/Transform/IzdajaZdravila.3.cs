@@ -13,10 +13,10 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes the label for who pays the co-payment as bare text, with no element of its own,
         /// so the text lands in whatever element the caller has open. Nothing is written unless the
         /// current node has a code under root ...0001.37 that is anything other than "D". That is
-        /// the opposite of the condition in cbu, so for the same node at most one of the two writes
+        /// the opposite of the condition in WriteTreatmentReasonCell, so for the same node at most one of the two writes
         /// its label text.
         /// </summary>
-        private static void cbs(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteReferencedCoPayment(XmlQueryRuntime runtime, XPathNavigator current) {
             ElementContentIterator first = default(ElementContentIterator);
             ElementContentIterator second = default(ElementContentIterator);
             ElementContentIterator third = default(ElementContentIterator);
@@ -225,7 +225,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// document root, not from current, so every record in the same document gets the same
         /// answer.
         /// </summary>
-        private static void cbt(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteInteractionsCheckedCell(XmlQueryRuntime runtime, XPathNavigator current) {
             ElementContentIterator first = default(ElementContentIterator);
             ElementContentIterator second = default(ElementContentIterator);
             XPathNavigator rootNavigator = default(XPathNavigator);
@@ -294,10 +294,10 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes the treatment-cause cell. The cause text appears only when the current node has a
-        /// code "D" under root ...0001.37, the complement of the guard in cbs. cbv is then called
+        /// code "D" under root ...0001.37, the complement of the guard in WriteReferencedCoPayment. WriteReferencedTreatmentReason is then called
         /// inside the same td in every case.
         /// </summary>
-        private static void cbu(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteTreatmentReasonCell(XmlQueryRuntime runtime, XPathNavigator current) {
             ElementContentIterator first = default(ElementContentIterator);
             ElementContentIterator second = default(ElementContentIterator);
             ElementContentIterator third = default(ElementContentIterator);
@@ -309,7 +309,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             // These are the checked forms of the namespace declarations, unlike the unchecked ones
-            // in cbt.
+            // in WriteInteractionsCheckedCell.
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
             
@@ -331,7 +331,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
             
             // Content is started explicitly because the cause text is written with the unchecked
-            // method. When the guard fails, this step is skipped and the td is left for cbv alone.
+            // method. When the guard fails, this step is skipped and the td is left for WriteReferencedTreatmentReason alone.
             if (found) {
                 output.StartElementContentUnchecked();
                 string text = null;
@@ -339,7 +339,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 found = false;
                 // Path for the cause code: atom-19 children of current, then an atom-17 child
                 // whose atom-18 attribute is "RSON", then atom-26 children, then atom-6 elements
-                // with root ...0001.41. This differs from the payer path in cbs, so the two cannot
+                // with root ...0001.41. This differs from the payer path in WriteReferencedCoPayment, so the two cannot
                 // share a lookup.
                 first.Create(current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (!found && first.MoveNext()) {
@@ -534,7 +534,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                             }
                         }
                     }
-                    // As in cbs, codeAttribute is trusted only when found is true. With no
+                    // As in WriteReferencedCoPayment, codeAttribute is trusted only when found is true. With no
                     // ...0001.41 code, the text is empty and the cell gets no cause text.
                     text = found ? codeAttribute.Value : "";
                 }
@@ -544,9 +544,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteStringUnchecked(text);
             }
             
-            // cbv runs whether or not the guard matched, and its output follows any cause text
+            // WriteReferencedTreatmentReason runs whether or not the guard matched, and its output follows any cause text
             // inside the same td before the cell is closed.
-            cbv(runtime, current);
+            WriteReferencedTreatmentReason(runtime, current);
             output.WriteEndElement();
         }
     }

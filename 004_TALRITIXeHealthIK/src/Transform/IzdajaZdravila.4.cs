@@ -13,7 +13,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes the sick-leave reason only when some section carries an id with this root whose
         /// second attribute is present and not "D". Otherwise nothing is written.
         /// </summary>
-        private static void cbv(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteReferencedTreatmentReason(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
             ElementContentIterator sections = default(ElementContentIterator);
             XPathNavigator navigator = null;

@@ -15,7 +15,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// chain of exclusive tests. Each test repeats the same four-level walk from the root,
         /// keeping only branches whose attribute 18 is "COMP".
         /// </summary>
-        private static void cbw(XmlQueryRuntime runtime, XPathNavigator root) {
+        private static void WriteDosingFrequency(XmlQueryRuntime runtime, XPathNavigator root) {
             ElementContentIterator Iterator_6 = default(ElementContentIterator);
             ElementContentIterator Iterator_8 = default(ElementContentIterator);
             XPathNavigator i = null;
@@ -327,18 +327,18 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                 }
             }
-            // cbx runs whether or not the frequency gate opened. Meal or sleep timing can
+            // WriteMealTiming runs whether or not the frequency gate opened. Meal or sleep timing can
             // therefore appear with no frequency text before it.
-            cbx(runtime, root);
+            WriteMealTiming(runtime, root);
         }
         
         /// <summary>
         /// Writes when the medicine is taken relative to meals or sleep. Only elements whose
-        /// attribute 7 equals the fixed identifier string are considered. Like cbw, it uses a gate
+        /// attribute 7 equals the fixed identifier string are considered. Like WriteDosingFrequency, it uses a gate
         /// followed by a first-match cascade in the order NaTesce, PredJedjo, MedJedjo, PoJedi,
         /// PredSpanjem.
         /// </summary>
-        private static void cbx(XmlQueryRuntime runtime, XPathNavigator root) {
+        private static void WriteMealTiming(XmlQueryRuntime runtime, XPathNavigator root) {
             ElementContentIterator Iterator_1 = default(ElementContentIterator), Iterator_0 = default(ElementContentIterator);
             XPathNavigator n = null, n_0 = null;
             ElementContentIterator Iterator_3 = default(ElementContentIterator), Iterator_2 = default(ElementContentIterator);

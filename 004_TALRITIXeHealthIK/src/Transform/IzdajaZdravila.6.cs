@@ -6,7 +6,7 @@ namespace TALRITIX.eHealth.IK.Transform {
 
     internal static partial class IzdajaZdravila {
 
-        private static void cby(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+        private static void WriteUrgentTreatmentCell(XmlQueryRuntime runtime, XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -54,7 +54,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
         }
 
-        private static void cbz(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+        private static void WriteRenewableCell(XmlQueryRuntime runtime, XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -94,7 +94,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
         }
 
-        private static void cca(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+        private static void WriteUnitAndQuantityCell(XmlQueryRuntime runtime, XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -135,17 +135,17 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
             // This runs after the td is closed, so whatever it writes follows the cell and is not
             // nested inside it.
-            ccb(runtime, contextNode);
+            WriteFirstRowFillerCell(runtime, contextNode);
         }
         
         /// <summary>
         /// Writes the rest of an entry's first row after the unit cell. The entry table has six
-        /// columns (the detail row of cbl spans 6), and rows two and three fill the three after
-        /// the unit cell with 1 + 2 cells (cbk, cbz) and one cell of 3 (cby). One cell spanning
+        /// columns (the detail row of WriteEntryLastRows spans 6), and rows two and three fill the three after
+        /// the unit cell with 1 + 2 cells (WriteEntrySecondRow, WriteRenewableCell) and one cell of 3 (WriteUrgentTreatmentCell). One cell spanning
         /// those three columns completes this row. Nothing in these files says what the first row
         /// shows there, so the cell stays empty and carries no style of its own.
         /// </summary>
-        private static void ccb(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+        private static void WriteFirstRowFillerCell(XmlQueryRuntime runtime, XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");

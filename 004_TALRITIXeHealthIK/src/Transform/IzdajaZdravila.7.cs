@@ -10,7 +10,7 @@ namespace TALRITIX.eHealth.IK.Transform
         /// first decides which of four kinds the entry is and then renders the layout for that
         /// kind. If no kind code matches, nothing at all is written.
         /// </summary>
-        private static void ccd(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNav)
+        private static void WriteMedicationDescription(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNav)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // These six iterators are shared by every lookup below. Each Create restarts from a

@@ -10,11 +10,11 @@ namespace TALRITIX.eHealth.IK.Transform {
 	internal static partial class IzdajaZdravila {
 		
 		/// <summary>
-		/// Writes the header block: the collected attribute nodes go to cbj, then a line break,
+		/// Writes the header block: the collected attribute nodes go to WriteFormattedDate, then a line break,
 		/// then a heading chosen by whether any entry has the code ending in .38 with the value
-		/// "D", then ccf writes the rest.
+		/// "D", then WriteItemAndInsuranceTables writes the rest.
 		/// </summary>
-		private static void cce(XmlQueryRuntime runtime, XPathNavigator current) {
+		private static void WriteHeader(XmlQueryRuntime runtime, XPathNavigator current) {
 			XmlQueryOutput output = runtime.Output;
 			XmlQueryNodeSequence nodes = default(XmlQueryNodeSequence);
 			nodes = XmlQueryNodeSequence.CreateOrReuse(nodes);
@@ -33,9 +33,9 @@ namespace TALRITIX.eHealth.IK.Transform {
 					}
 				}
 			}
-			// cbj gets every match at once, in document order. It is called even when nothing
+			// WriteFormattedDate gets every match at once, in document order. It is called even when nothing
 			// matched and the sequence is empty.
-			cbj(runtime, nodes);
+			WriteFormattedDate(runtime, nodes);
 			output.WriteStartElementLocalName("br");
 			output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
 			output.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
@@ -106,21 +106,21 @@ namespace TALRITIX.eHealth.IK.Transform {
 				output.WriteStringUnchecked("SEZNAM IZDANIH ZDRAVIL");
 				output.WriteEndElement();
 			}
-			ccf(runtime, current);
+			WriteItemAndInsuranceTables(runtime, current);
 		}
 		
 		/// <summary>
-		/// Writes what follows the heading: the item table from ccg, then the insurance row from
-		/// cci. cci writes a bare tr, so it gets a table of its own here; ccg has already closed
+		/// Writes what follows the heading: the item table from WriteItemTable, then the insurance row from
+		/// WriteInsuranceRow. WriteInsuranceRow writes a bare tr, so it gets a table of its own here; WriteItemTable has already closed
 		/// the item table by then.
 		/// </summary>
-		private static void ccf(XmlQueryRuntime runtime, XPathNavigator current) {
+		private static void WriteItemAndInsuranceTables(XmlQueryRuntime runtime, XPathNavigator current) {
 			XmlQueryOutput output = runtime.Output;
-			ccg(runtime, current);
+			WriteItemTable(runtime, current);
 			output.WriteStartElementLocalName("table");
 			output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
 			output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-			cci(runtime, current);
+			WriteInsuranceRow(runtime, current);
 			output.WriteEndElement();
 		}
 		
@@ -128,7 +128,7 @@ namespace TALRITIX.eHealth.IK.Transform {
 		/// Writes the item table, with one row per element reached through names 0/43/44/43/45/46,
 		/// in document order. With no such elements the table is still written, but empty.
 		/// </summary>
-		private static void ccg(XmlQueryRuntime runtime, XPathNavigator current) {
+		private static void WriteItemTable(XmlQueryRuntime runtime, XPathNavigator current) {
 			XmlQueryOutput output = runtime.Output;
 			output.WriteStartElementLocalName("table");
 			output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -166,7 +166,7 @@ namespace TALRITIX.eHealth.IK.Transform {
 								while (level6.MoveNext()) {
 									// Incremented before the call, so the first row is 1.
 									position = position + 1;
-									ccp(runtime, level6.Current, position);
+									ApplyTemplates(runtime, level6.Current, position);
 								}
 							}
 						}
@@ -178,9 +178,9 @@ namespace TALRITIX.eHealth.IK.Transform {
 		
 		/// <summary>
 		/// Writes one table row with both insurance entries in a single cell: the basic value, an
-		/// optional separator, the second value, a line break, then the voluntary part from ccj.
+		/// optional separator, the second value, a line break, then the voluntary part from WriteVoluntaryInsurance.
 		/// </summary>
-		private static void cci(XmlQueryRuntime runtime, XPathNavigator current) {
+		private static void WriteInsuranceRow(XmlQueryRuntime runtime, XPathNavigator current) {
 			XmlQueryOutput output = runtime.Output;
 			// Every search below reuses these iterators and navigators. Each Create restarts an
 			// iterator, so no search depends on where the previous one stopped.
@@ -418,37 +418,37 @@ namespace TALRITIX.eHealth.IK.Transform {
 			output.StartElementContentUnchecked();
 			output.WriteEndElementUnchecked("br");
 			output.WriteStringUnchecked("\n              Prostovoljno zav.:\u00A0");
-			ccj(runtime, current);
+			WriteVoluntaryInsurance(runtime, current);
 			// Closes the td, then the tr.
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
 		
 		/// <summary>
-		/// Stands for the voluntary insurance value in the cell that cci leaves open after the
+		/// Stands for the voluntary insurance value in the cell that WriteInsuranceRow leaves open after the
 		/// "Prostovoljno zav.:" label. Nothing in these files says which element holds that value,
-		/// so it writes nothing and the label stands alone. cci closes the td and the tr after it.
+		/// so it writes nothing and the label stands alone. WriteInsuranceRow closes the td and the tr after it.
 		/// </summary>
-		private static void ccj(XmlQueryRuntime runtime, XPathNavigator current) {
+		private static void WriteVoluntaryInsurance(XmlQueryRuntime runtime, XPathNavigator current) {
 		}
 		
 		/// <summary>
-		/// Applies the templates to one node. Root passes the document node and ccg passes each
+		/// Applies the templates to one node. Root passes the document node and WriteItemTable passes each
 		/// entry with its running number. The document node gets the document template: the
-		/// header of cce, which goes on through ccf to the item table and the insurance row. An
-		/// entry element (name 46 in namespace 1) gets its rows from cbi, numbered by position.
+		/// header of WriteHeader, which goes on through WriteItemAndInsuranceTables to the item table and the insurance row. An
+		/// entry element (name 46 in namespace 1) gets its rows from WriteEntryFirstRow, numbered by position.
 		/// Any other node falls to the built-in rules: an element passes on its children, each
 		/// with its own position, and text is copied. Neither caller passes such a node.
 		/// </summary>
-		private static void ccp(XmlQueryRuntime runtime, XPathNavigator current, double position) {
+		private static void ApplyTemplates(XmlQueryRuntime runtime, XPathNavigator current, double position) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNodeType nodeType = current.NodeType;
 			if (nodeType == XPathNodeType.Root) {
-				cce(runtime, current);
+				WriteHeader(runtime, current);
 				return;
 			}
 			if (nodeType == XPathNodeType.Element && runtime.IsQNameEqual(current, 46, 1)) {
-				cbi(runtime, current, position);
+				WriteEntryFirstRow(runtime, current, position);
 				return;
 			}
 			if (nodeType == XPathNodeType.Element) {
@@ -457,7 +457,7 @@ namespace TALRITIX.eHealth.IK.Transform {
 				children.Create(current);
 				while (children.MoveNext()) {
 					childPosition = childPosition + 1;
-					ccp(runtime, children.Current, childPosition);
+					ApplyTemplates(runtime, children.Current, childPosition);
 				}
 			}
 			else if (nodeType == XPathNodeType.Text

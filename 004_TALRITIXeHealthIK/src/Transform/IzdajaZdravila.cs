@@ -26,15 +26,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
             output.WriteStartRoot();
             // Starts at the default data source with position 1, so that entry is numbered 1.
-            ccp(xmlQueryRuntime, xmlQueryRuntime.ExternalContext.DefaultDataSource, 1d);
+            ApplyTemplates(xmlQueryRuntime, xmlQueryRuntime.ExternalContext.DefaultDataSource, 1d);
             output.WriteEndRoot();
         }
         
         /// <summary>
-        /// Writes the first row of an entry. Its number cell and wide cell span three rows, and cbk
+        /// Writes the first row of an entry. Its number cell and wide cell span three rows, and WriteEntrySecondRow
         /// writes the following row.
         /// </summary>
-        private static void cbi(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context, double position) {
+        private static void WriteEntryFirstRow(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context, double position) {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
             output.WriteStartElementLocalName("tr");
             // Each tr declares both prefixes again, so every row stands on its own when copied
@@ -78,20 +78,20 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("width");
             output.WriteStringUnchecked("575");
             output.WriteEndAttributeUnchecked();
-            ccd(xmlQueryRuntime, context);
-            // Closes the wide td. The next close ends this tr before cbk starts its own row, so
+            WriteMedicationDescription(xmlQueryRuntime, context);
+            // Closes the wide td. The next close ends this tr before WriteEntrySecondRow starts its own row, so
             // the rows stay siblings.
             output.WriteEndElement();
-            cca(xmlQueryRuntime, context);
+            WriteUnitAndQuantityCell(xmlQueryRuntime, context);
             output.WriteEndElement();
-            cbk(xmlQueryRuntime, context);
+            WriteEntrySecondRow(xmlQueryRuntime, context);
         }
         
         /// <summary>
         /// Writes the first node of dateTime as dd.mm.yyyy. Substring positions are 1-based, so
         /// "20140315" gives "15.03.2014". An empty list gives "..", and only index 0 is ever read.
         /// </summary>
-        private static void cbj(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> dateTime) {
+        private static void WriteFormattedDate(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> dateTime) {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output0 = output;
             global::System.Xml.Xsl.Runtime.StringConcat result = default(global::System.Xml.Xsl.Runtime.StringConcat);
@@ -110,7 +110,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output0.WriteString(result.GetResult());
         }
         
-        private static void cbk(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context) {
+        private static void WriteEntrySecondRow(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context) {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -169,21 +169,21 @@ namespace TALRITIX.eHealth.IK.Transform {
                 }
             }
             output.WriteEndElement();
-            cbz(xmlQueryRuntime, context);
+            WriteRenewableCell(xmlQueryRuntime, context);
             output.WriteEndElement();
-            cbl(xmlQueryRuntime, context);
+            WriteEntryLastRows(xmlQueryRuntime, context);
         }
         
         /// <summary>
         /// Writes the last two rows of an entry, in the way ccu does for a cancelled dispensation.
-        /// The third row holds only cby's urgent-treatment cell, which spans the three columns that
-        /// cbi's rowspan of 3 leaves free, and takes the same shading as the first two rows. The
+        /// The third row holds only WriteUrgentTreatmentCell's urgent-treatment cell, which spans the three columns that
+        /// WriteEntryFirstRow's rowspan of 3 leaves free, and takes the same shading as the first two rows. The
         /// detail row is one cell spanning all six columns with a nested table of label and value
-        /// rows: frequency (cbw), treatment reason (cbu), interactions checked (cbt) and the
-        /// co-payment (the "D" case here, cbs for the others), then the dispensing rows of
+        /// rows: frequency (WriteDosingFrequency), treatment reason (WriteTreatmentReasonCell), interactions checked (WriteInteractionsCheckedCell) and the
+        /// co-payment (the "D" case here, WriteReferencedCoPayment for the others), then the dispensing rows of
         /// WriteDispensingDetailsRows.
         /// </summary>
-        private static void cbl(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context) {
+        private static void WriteEntryLastRows(global::System.Xml.Xsl.Runtime.XmlQueryRuntime xmlQueryRuntime, global::System.Xml.XPath.XPathNavigator context) {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = xmlQueryRuntime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -197,8 +197,8 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteStringUnchecked("background-color:#96cbaa");
             }
             output.WriteEndAttributeUnchecked();
-            // cby starts its td with the checked writer, which closes this start tag first.
-            cby(xmlQueryRuntime, context);
+            // WriteUrgentTreatmentCell starts its td with the checked writer, which closes this start tag first.
+            WriteUrgentTreatmentCell(xmlQueryRuntime, context);
             output.WriteEndElement();
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -231,9 +231,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("style");
             output.WriteStringUnchecked("padding-right:60px");
             output.WriteEndAttributeUnchecked();
-            // cbw starts the content itself only when it has frequency text, and cbx writes with
+            // WriteDosingFrequency starts the content itself only when it has frequency text, and WriteMealTiming writes with
             // the checked writer, so the start tag may still be open when the cell is closed.
-            cbw(xmlQueryRuntime, context);
+            WriteDosingFrequency(xmlQueryRuntime, context);
             output.WriteEndElement();
             output.WriteEndElementUnchecked("tr");
             output.WriteStartElementUnchecked("tr");
@@ -242,8 +242,8 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Razlog obravnave:");
             output.WriteEndElementUnchecked("td");
-            // cbu writes the whole value cell, with cbv inside it.
-            cbu(xmlQueryRuntime, context);
+            // WriteTreatmentReasonCell writes the whole value cell, with WriteReferencedTreatmentReason inside it.
+            WriteTreatmentReasonCell(xmlQueryRuntime, context);
             output.WriteEndElementUnchecked("tr");
             output.WriteStartElementUnchecked("tr");
             output.StartElementContentUnchecked();
@@ -251,7 +251,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Interakcije preverjene:");
             output.WriteEndElementUnchecked("td");
-            cbt(xmlQueryRuntime, context);
+            WriteInteractionsCheckedCell(xmlQueryRuntime, context);
             output.WriteEndElementUnchecked("tr");
             output.WriteStartElementUnchecked("tr");
             output.StartElementContentUnchecked();
@@ -261,12 +261,12 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElementUnchecked("td");
             output.WriteStartElementLocalName("td");
             // A dispensation coded "D" in the .37 system carries the payment code on its own
-            // name-19 children. Every other one has it through REFR relationships, which cbs
+            // name-19 children. Every other one has it through REFR relationships, which WriteReferencedCoPayment
             // reads into the same cell. The two tests are not exclusive, so both can write.
             if (HasChildCode(xmlQueryRuntime, context, 15, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37", "D", true)) {
                 output.StartElementContentUnchecked();
                 string payment;
-                // First match in this order wins, as in cbs.
+                // First match in this order wins, as in WriteReferencedCoPayment.
                 if (HasChildCode(xmlQueryRuntime, context, 19, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28", "BrezDoplacila", true)) {
                     payment = "\n                    Brez doplačila\n                  ";
                 }
@@ -306,8 +306,8 @@ namespace TALRITIX.eHealth.IK.Transform {
                 }
                 output.WriteStringUnchecked(payment);
             }
-            // cbs writes bare text into this still-open cell, so it runs before the cell is closed.
-            cbs(xmlQueryRuntime, context);
+            // WriteReferencedCoPayment writes bare text into this still-open cell, so it runs before the cell is closed.
+            WriteReferencedCoPayment(xmlQueryRuntime, context);
             output.WriteEndElement();
             output.WriteEndElementUnchecked("tr");
             // The dispensing rows (without e-prescription, kind of dispensing, unused repeats,
