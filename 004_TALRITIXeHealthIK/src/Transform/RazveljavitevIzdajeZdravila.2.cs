@@ -8,9 +8,9 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Emits two rows for one record: a header row whose background marks white prescriptions,
-        /// and a detail row whose content comes from ccv.
+        /// and a detail row whose content comes from WriteDetailCell.
         /// </summary>
-        private static void ccu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteUrgencyAndDetailRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -29,7 +29,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             // White prescriptions get the grey background and all others the green one.
             output.WriteStringUnchecked(whitePrescription ? "background-color:#f1f1f2" : "background-color:#96cbaa");
             output.WriteEndAttributeUnchecked();
-            cdi(runtime, current);
+            WriteUrgentTreatmentCell(runtime, current);
             output.WriteEndElement();
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -43,7 +43,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("style");
             output.WriteStringUnchecked(whitePrescription ? "border:1px solid #000000;" : "border:1px solid #000000; background-color:#addabf");
             output.WriteEndAttributeUnchecked();
-            ccv(runtime, current);
+            WriteDetailCell(runtime, current);
             output.WriteEndElement();
         }
         
@@ -51,7 +51,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes one cell spanning 6 columns that holds a nested table of label/value pairs, four
         /// cells per row, so the details line up beneath the header row.
         /// </summary>
-        private static void ccv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteDetailCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -74,7 +74,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("style");
             output.WriteStringUnchecked("padding-right:60px");
             output.WriteEndAttributeUnchecked();
-            cdg(runtime, current);
+            WriteFrequency(runtime, current);
             output.WriteEndElement();
             output.WriteStartElementUnchecked("td");
             output.StartElementContentUnchecked();
@@ -127,18 +127,18 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(instruction);
             output.WriteEndElementUnchecked("td");
             output.WriteEndElementUnchecked("tr");
-            // ccw adds the last rows before the nested table and the spanning cell are closed
+            // WriteSubstitutionRow adds the last rows before the nested table and the spanning cell are closed
             // below.
-            ccw(runtime, current);
+            WriteSubstitutionRow(runtime, current);
             output.WriteEndElement();
             output.WriteEndElement();
         }
         
         /// <summary>
-        /// Writes the substitution / reason row. The row is closed before ccx runs, so ccx output
+        /// Writes the substitution / reason row. The row is closed before WriteIssueTypeRow runs, so WriteIssueTypeRow output
         /// follows the row instead of going inside it.
         /// </summary>
-        private static void ccw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteSubstitutionRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -166,9 +166,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Razlog obravnave:");
             output.WriteEndElementUnchecked("td");
-            cde(runtime, current);
+            WriteTreatmentReasonCell(runtime, current);
             output.WriteEndElement();
-            ccx(runtime, current);
+            WriteIssueTypeRow(runtime, current);
         }
         
         /// <summary>

@@ -5,7 +5,7 @@ namespace TALRITIX.eHealth.IK.Transform {
     
     internal static partial class RazveljavitevIzdajeZdravila {
         
-        private static void ccx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteIssueTypeRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             // The namespace declarations are repeated on each row element so that prefixes
@@ -68,15 +68,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Interakcije preverjene:");
             output.WriteEndElementUnchecked("td");
-            // cdd fills the fourth cell of this row, so it must run before the row is closed.
-            cdd(runtime, current);
+            // WriteInteractionsCheckedCell fills the fourth cell of this row, so it must run before the row is closed.
+            WriteInteractionsCheckedCell(runtime, current);
             output.WriteEndElement();
-            // ccy starts a new row only after this one is closed, so each call chains to the next
+            // WritePaymentRow starts a new row only after this one is closed, so each call chains to the next
             // row in a fixed order.
-            ccy(runtime, current);
+            WritePaymentRow(runtime, current);
         }
         
-        private static void ccy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WritePaymentRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -99,7 +99,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElementUnchecked("td");
             output.WriteStartElementLocalName("td");
             // The payer breakdown is written only when the entry is coded D in system .37.
-            // Otherwise the cell stays open with no text of its own, and only whatever cdc writes
+            // Otherwise the cell stays open with no text of its own, and only whatever WriteReferredCopaymentMethod writes
             // appears in it.
             if (HasCode(runtime, current, 15, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37", "D")) {
                 output.StartElementContentUnchecked();
@@ -121,21 +121,21 @@ namespace TALRITIX.eHealth.IK.Transform {
                 }
                 output.WriteStringUnchecked(copaymentMethod);
             }
-            // cdc writes into the still-open payment cell, so it must run before the cell's
+            // WriteReferredCopaymentMethod writes into the still-open payment cell, so it must run before the cell's
             // end-element call below.
-            cdc(runtime, current);
-            // This closes the payment cell. The next call closes the row opened at the top of ccy.
+            WriteReferredCopaymentMethod(runtime, current);
+            // This closes the payment cell. The next call closes the row opened at the top of WritePaymentRow.
             output.WriteEndElement();
             output.WriteEndElement();
-            ccz(runtime, current);
+            WriteRowsAfterPayment(runtime, current);
         }
         
         /// <summary>
-        /// Follows the payment row inside the nested table that ccv opens, which ccv closes after
-        /// the ccw chain returns. Nothing in these files names a further row for a cancelled
+        /// Follows the payment row inside the nested table that WriteDetailCell opens, which WriteDetailCell closes after
+        /// the WriteSubstitutionRow chain returns. Nothing in these files names a further row for a cancelled
         /// dispensation, so it writes nothing.
         /// </summary>
-        private static void ccz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteRowsAfterPayment(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         }
         
         /// <summary>

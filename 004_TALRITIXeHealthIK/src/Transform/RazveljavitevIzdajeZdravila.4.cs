@@ -13,7 +13,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// It writes bare text and opens no element, so the text lands in whatever element the
         /// caller has open.
         /// </summary>
-        private static void cdc(XmlQueryRuntime runtime, XPathNavigator input) {
+        private static void WriteReferredCopaymentMethod(XmlQueryRuntime runtime, XPathNavigator input) {
             ElementContentIterator _iter_0 = default(ElementContentIterator);
             ElementContentIterator _iter_1 = default(ElementContentIterator);
             XPathNavigator _value_0 = default(XPathNavigator);
@@ -239,7 +239,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// input, so its result does not depend on the current node. It tests the attribute-16
         /// elements under root-level atom-0 elements with the ".16" identifier.
         /// </summary>
-        private static void cdd(XmlQueryRuntime runtime, XPathNavigator input) {
+        private static void WriteInteractionsCheckedCell(XmlQueryRuntime runtime, XPathNavigator input) {
             ElementContentIterator _iter_0 = default(ElementContentIterator);
             ElementContentIterator _iter_1 = default(ElementContentIterator);
             XPathNavigator _value_0 = default(XPathNavigator);
@@ -309,11 +309,11 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
-        /// Writes the treatment-reason cell and then appends cdf's output inside it. The reason is
+        /// Writes the treatment-reason cell and then appends WriteReferredTreatmentReason's output inside it. The reason is
         /// shown only when the ".37" element under input carries "D". That is the exact inverse of
-        /// the per-element gate in cdc.
+        /// the per-element gate in WriteReferredCopaymentMethod.
         /// </summary>
-        private static void cde(XmlQueryRuntime runtime, XPathNavigator input) {
+        private static void WriteTreatmentReasonCell(XmlQueryRuntime runtime, XPathNavigator input) {
             ElementContentIterator _iter_0 = default(ElementContentIterator);
             ElementContentIterator _iter_1 = default(ElementContentIterator);
             XPathNavigator _value_0 = default(XPathNavigator);
@@ -381,13 +381,13 @@ namespace TALRITIX.eHealth.IK.Transform {
                     _value_0 = SyncToNavigator(_value_0, _iter_1.Current);
                     if (_value_0.MoveToAttribute(runtime.GetAtomizedName(7), runtime.GetAtomizedName(8)) && string.Equals(_value_0.Value, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.37")) {
                         _value_1 = SyncToNavigator(_value_1, _iter_1.Current);
-                        // Same path and identifier as cdc's gate, but here "D" is required. A
+                        // Same path and identifier as WriteReferredCopaymentMethod's gate, but here "D" is required. A
                         // missing attribute 9 shows no reason.
                         found = _value_1.MoveToAttribute(runtime.GetAtomizedName(9), runtime.GetAtomizedName(8)) && string.Equals(_value_1.Value, "D");
                     }
                 }
             }
-            // When the gate fails, no reason text is written, but cdf still runs and the cell is
+            // When the gate fails, no reason text is written, but WriteReferredTreatmentReason still runs and the cell is
             // still closed.
             if (found) {
                 output.StartElementContentUnchecked();
@@ -397,7 +397,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 string text_0 = null;
                 found = false;
                 // The reason search starts from input's children named by atom 19, not from atom
-                // 15 as in cdc.
+                // 15 as in WriteReferredCopaymentMethod.
                 _iter_2.Create(input, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                 while (!found && _iter_2.MoveNext()) {
                     _iter_3.Create(_iter_2.Current, runtime.GetAtomizedName(17), runtime.GetAtomizedName(1));
@@ -427,7 +427,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                 }
                 if (found) {
-                    // Labels keep their newline and indentation, as in cdc.
+                    // Labels keep their newline and indentation, as in WriteReferredCopaymentMethod.
                     text_0 = "\n                    Bolezen - preventiva\n                  ";
                 }
                 // The priority order is: preventive illness, injury outside work, occupational
@@ -589,10 +589,10 @@ namespace TALRITIX.eHealth.IK.Transform {
                 // stays valid only while no other output comes between the gate and this line.
                 output_24.WriteStringUnchecked(text_0);
             }
-            // cdf runs in every case, inside this cell and after the reason text. Moving the call
+            // WriteReferredTreatmentReason runs in every case, inside this cell and after the reason text. Moving the call
             // after WriteEndElement would put its output outside the cell.
-            RazveljavitevIzdajeZdravila.cdf(runtime, input);
-            // The cell is closed only after cdf returns, so cdf must leave the writer in the same
+            RazveljavitevIzdajeZdravila.WriteReferredTreatmentReason(runtime, input);
+            // The cell is closed only after WriteReferredTreatmentReason returns, so WriteReferredTreatmentReason must leave the writer in the same
             // open element it was given.
             output.WriteEndElement();
         }

@@ -6,7 +6,7 @@ namespace TALRITIX.eHealth.IK.Transform {
     
     internal static partial class RazveljavitevIzdajeZdravila {
         
-        private static void cdg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+        private static void WriteFrequency(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // Frequency text is written only when some COMP reference has a value other than
             // "Ostalo". If that value matches none of the branches below, nothing is written, but
@@ -42,7 +42,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                     output.WriteStringUnchecked("\u00a0ur\n                  ");
                 }
             }
-            cdh(runtime, input);
+            WriteMealTiming(runtime, input);
         }
         
         private static string CompReferenceAmount(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
@@ -90,7 +90,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             return null;
         }
         
-        private static void cdh(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+        private static void WriteMealTiming(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // Nothing is written, not even the separator, unless some timing entry has a value
             // other than "NeodvisnoOdHrane".
@@ -140,27 +140,27 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
-        /// Writes the only cell of an entry's third row into the tr that ccu has just started:
+        /// Writes the only cell of an entry's third row into the tr that WriteUrgencyAndDetailRows has just started:
         /// the urgent-treatment cell spanning three columns, which RootTemplate writes (nothing
         /// else calls it, whatever its name suggests).
         /// </summary>
-        private static void cdi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+        private static void WriteUrgentTreatmentCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
             RootTemplate(runtime, input);
         }
         
         /// <summary>
-        /// Writes the renewal cell spanning two columns, after the substitution cell of cct's
+        /// Writes the renewal cell spanning two columns, after the substitution cell of WriteEntrySecondRow's
         /// second row. Red3Z writes that cell.
         /// </summary>
-        private static void cdj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+        private static void WriteRenewalCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
             Red3Z(runtime, input);
         }
         
         /// <summary>
-        /// Writes the unit and quantity cell (rowspan 3) after the wide cell of ccr's first row.
+        /// Writes the unit and quantity cell (rowspan 3) after the wide cell of WriteEntryFirstRow's first row.
         /// RedZ14 writes that cell and then WriteNextCell.
         /// </summary>
-        private static void cdk(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+        private static void WriteUnitAndQuantityCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
             RedZ14(runtime, input);
         }
     }

@@ -230,8 +230,8 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes the rest of an entry's first row after the unit cell. The entry table has six
-        /// columns (ccv's detail cell spans 6), and rows two and three fill the three after the
-        /// unit cell with 1 + 2 cells (cct, Red3Z) and one cell of 3 (RootTemplate). One cell
+        /// columns (WriteDetailCell's detail cell spans 6), and rows two and three fill the three after the
+        /// unit cell with 1 + 2 cells (WriteEntrySecondRow, Red3Z) and one cell of 3 (RootTemplate). One cell
         /// spanning those three columns completes this row. Nothing in these files says what the
         /// first row shows there, so the cell stays empty and carries no style of its own.
         /// </summary>

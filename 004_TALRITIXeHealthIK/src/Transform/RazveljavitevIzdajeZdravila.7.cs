@@ -4,20 +4,20 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class RazveljavitevIzdajeZdravila
     {
         /// <summary>
-        /// Stands for the content of the wide cell (rowspan 3) that ccr opens for an entry; ccr
+        /// Stands for the content of the wide cell (rowspan 3) that WriteEntryFirstRow opens for an entry; WriteEntryFirstRow
         /// closes the cell after it. In the dispensation stylesheet that cell holds the medicine
         /// name, read through names this class never uses (its table has no index for the product
         /// path), so it writes nothing and the cell stays empty.
         /// </summary>
-        private static void cdn(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteMedicineName(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
         }
 
         /// <summary>
-        /// Collects attributes from the context into a sequence and hands it to ccs. Then it writes
-        /// a line break and the list heading, and continues with cdp on the same context.
+        /// Collects attributes from the context into a sequence and hands it to WriteFormattedDate. Then it writes
+        /// a line break and the list heading, and continues with WriteItemsAndInsurance on the same context.
         /// </summary>
-        private static void cdo(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteDateAndHeading(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
             XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
             ElementContentIterator rootIterator = default(ElementContentIterator);
@@ -46,9 +46,9 @@ namespace TALRITIX.eHealth.IK.Transform
                     }
                 }
             }
-            // ccs runs before the heading is written, so anything it outputs comes before the br
+            // WriteFormattedDate runs before the heading is written, so anything it outputs comes before the br
             // and h2.
-            ccs(runtime, sequence);
+            WriteFormattedDate(runtime, sequence);
             output.WriteStartElementLocalName("br");
             // Each literal element carries the hl7 and helper namespace declarations into the
             // output. Removing them changes the emitted markup.
@@ -61,31 +61,31 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("SEZNAM IZDANIH ZDRAVIL ZA STORNACIJO");
             output.WriteEndElement();
-            // cdp receives the original context, not the collected attributes.
-            cdp(runtime, context);
+            // WriteItemsAndInsurance receives the original context, not the collected attributes.
+            WriteItemsAndInsurance(runtime, context);
         }
 
         /// <summary>
-        /// Writes what follows the heading: the section text and the item table from cdq, then
-        /// the insurance row from cdr. cdr writes a bare tr, so it gets a table of its own here;
-        /// cdq has already closed the item table by then.
+        /// Writes what follows the heading: the section text and the item table from WriteSectionTextAndItemTable, then
+        /// the insurance row from WriteInsuranceRow. WriteInsuranceRow writes a bare tr, so it gets a table of its own here;
+        /// WriteSectionTextAndItemTable has already closed the item table by then.
         /// </summary>
-        private static void cdp(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteItemsAndInsurance(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
             XmlQueryOutput output = runtime.Output;
-            cdq(runtime, context);
+            WriteSectionTextAndItemTable(runtime, context);
             output.WriteStartElementLocalName("table");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            cdr(runtime, context);
+            WriteInsuranceRow(runtime, context);
             output.WriteEndElement();
         }
 
         /// <summary>
         /// Writes the first matching text found under the context, then a table holding one call to
-        /// cdy per name-50 element, numbered from 1 in document order.
+        /// ApplyTemplates per name-50 element, numbered from 1 in document order.
         /// </summary>
-        private static void cdq(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteSectionTextAndItemTable(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
             ElementContentIterator text0 = default(ElementContentIterator);
             ElementContentIterator text1 = default(ElementContentIterator);
@@ -177,7 +177,7 @@ namespace TALRITIX.eHealth.IK.Transform
                                     rowNumber++;
                                     // The number is passed as a double because XSLT numbers are
                                     // doubles. Here it is always a whole number.
-                                    cdy(runtime, row5.Current, XsltConvert.ToDouble(rowNumber));
+                                    ApplyTemplates(runtime, row5.Current, XsltConvert.ToDouble(rowNumber));
                                 }
                             }
                         }
@@ -192,9 +192,9 @@ namespace TALRITIX.eHealth.IK.Transform
         /// <summary>
         /// Writes one table row whose single cell shows the basic insurance code, an optional
         /// separator, the voluntary insurance code, a line break, and then the voluntary insurance
-        /// label followed by the output of cds. Every lookup starts again from the context.
+        /// label followed by the output of WriteVoluntaryInsuranceValue. Every lookup starts again from the context.
         /// </summary>
-        private static void cdr(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteInsuranceRow(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
             ElementContentIterator primary0 = default(ElementContentIterator);
             ElementContentIterator primary1 = default(ElementContentIterator);
@@ -526,7 +526,7 @@ namespace TALRITIX.eHealth.IK.Transform
             // The voluntary insurance label goes into the same cell as the basic one, after the
             // line break.
             output.WriteStringUnchecked("\n              Prostovoljno zav.:\u00A0");
-            cds(runtime, context);
+            WriteVoluntaryInsuranceValue(runtime, context);
             // The first call closes the td opened before the basic label and the second closes the
             // tr. This matches the order in which they were opened.
             output.WriteEndElement();
@@ -534,34 +534,34 @@ namespace TALRITIX.eHealth.IK.Transform
         }
 
         /// <summary>
-        /// Stands for the voluntary insurance value in the cell that cdr leaves open after the
+        /// Stands for the voluntary insurance value in the cell that WriteInsuranceRow leaves open after the
         /// "Prostovoljno zav.:" label. Nothing in these files says which element holds that value,
-        /// so it writes nothing and the label stands alone. cdr closes the td and the tr after it.
+        /// so it writes nothing and the label stands alone. WriteInsuranceRow closes the td and the tr after it.
         /// </summary>
-        private static void cds(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
+        private static void WriteVoluntaryInsuranceValue(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context)
         {
         }
 
         /// <summary>
-        /// Applies the templates to one node. Root passes the document node and cdq passes each
+        /// Applies the templates to one node. Root passes the document node and WriteSectionTextAndItemTable passes each
         /// entry with its running number. The document node gets the document template: the
-        /// header of cdo, which goes on through cdp to the item table and the insurance row. An
-        /// entry element (name 50 in namespace 1) gets its rows from ccr, numbered by position.
+        /// header of WriteDateAndHeading, which goes on through WriteItemsAndInsurance to the item table and the insurance row. An
+        /// entry element (name 50 in namespace 1) gets its rows from WriteEntryFirstRow, numbered by position.
         /// Any other node falls to the built-in rules: an element passes on its children, each
         /// with its own position, and text is copied. Neither caller passes such a node.
         /// </summary>
-        private static void cdy(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, double position)
+        private static void ApplyTemplates(XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, double position)
         {
             XmlQueryOutput output = runtime.Output;
             global::System.Xml.XPath.XPathNodeType nodeType = context.NodeType;
             if (nodeType == global::System.Xml.XPath.XPathNodeType.Root)
             {
-                cdo(runtime, context);
+                WriteDateAndHeading(runtime, context);
                 return;
             }
             if (nodeType == global::System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(context, 50, 1))
             {
-                ccr(runtime, context, position);
+                WriteEntryFirstRow(runtime, context, position);
                 return;
             }
             if (nodeType == global::System.Xml.XPath.XPathNodeType.Element)
@@ -572,7 +572,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 while (children.MoveNext())
                 {
                     childPosition = childPosition + 1;
-                    cdy(runtime, children.Current, childPosition);
+                    ApplyTemplates(runtime, children.Current, childPosition);
                 }
             }
             else if (nodeType == global::System.Xml.XPath.XPathNodeType.Text

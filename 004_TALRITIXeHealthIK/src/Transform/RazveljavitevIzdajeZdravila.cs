@@ -19,14 +19,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             return A_1.Clone();
         }
         
-        private static void Execute(System.Xml.Xsl.Runtime.XmlQueryRuntime a) {
-            Root(a);
+        private static void Execute(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+            Root(runtime);
         }
         
         private static void Root(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
-            cdy(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
+            ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
             output.WriteEndRoot();
         }
         
@@ -87,7 +87,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             return !HasReferencedCode(runtime, current, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", "BeliRecept", true);
         }
         
-        private static void ccr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
+        private static void WriteEntryFirstRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -125,18 +125,18 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("width");
             output.WriteStringUnchecked("575");
             output.WriteEndAttributeUnchecked();
-            cdn(runtime, current);
+            WriteMedicineName(runtime, current);
             output.WriteEndElement();
-            cdk(runtime, current);
+            WriteUnitAndQuantityCell(runtime, current);
             output.WriteEndElement();
-            cct(runtime, current);
+            WriteEntrySecondRow(runtime, current);
         }
         
         private static string FirstValue(System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> nodes) {
             return nodes.Count > 0 ? nodes[0].Value : "";
         }
         
-        private static void ccs(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateTime) {
+        private static void WriteFormattedDate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateTime) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             System.Xml.Xsl.Runtime.StringConcat text = default(System.Xml.Xsl.Runtime.StringConcat);
             text.Clear();
@@ -148,7 +148,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteString(text.GetResult());
         }
         
-        private static void cct(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteEntrySecondRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -191,9 +191,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                 }
             }
             output.WriteEndElement();
-            cdj(runtime, current);
+            WriteRenewalCell(runtime, current);
             output.WriteEndElement();
-            ccu(runtime, current);
+            WriteUrgencyAndDetailRows(runtime, current);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace TALRITIX.eHealth.IK.Transform {
     
     static internal partial class RazveljavitevIzdajeZdravila {
         
-        private static void cdf(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteReferredTreatmentReason(XmlQueryRuntime runtime, XPathNavigator context) {
             XmlQueryOutput output = runtime.Output;
             ElementContentIterator sections = new ElementContentIterator();
             ElementContentIterator codes = new ElementContentIterator();
