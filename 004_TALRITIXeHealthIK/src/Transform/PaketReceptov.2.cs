@@ -11,10 +11,10 @@ namespace TALRITIX.eHealth.IK.Transform
         private const string CopaymentCodeSystem = "1.3.6.1.4.1.19376.1.5.3.4.705.0001.28";
 
         /// <summary>
-        /// Writes the payer and co-payment row, then hands on to cai for the remaining rows, so the
+        /// Writes the payer and co-payment row, then hands on to WriteRepeatAndFormRows for the remaining rows, so the
         /// row order in the table is fixed by this call chain.
         /// </summary>
-        private static void cah(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WritePayerAndCopaymentRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
@@ -41,7 +41,7 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteStringUnchecked(GetCopaymentText(runtime, contextNode));
             output.WriteEndElementUnchecked("td");
             output.WriteEndElement();
-            cai(runtime, contextNode);
+            WriteRepeatAndFormRows(runtime, contextNode);
         }
 
         private static string GetPayerText(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
@@ -118,7 +118,7 @@ namespace TALRITIX.eHealth.IK.Transform
             return null;
         }
 
-        private static void cai(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteRepeatAndFormRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence repeatNodes = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
@@ -130,7 +130,7 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("\n              Ponovitve:\n            ");
             output.WriteEndElementUnchecked("td");
-            // This cell is opened with the checked writer and its content is written by caa, so
+            // This cell is opened with the checked writer and its content is written by WriteRepeatCount, so
             // content start is left to the output rather than called here.
             output.WriteStartElementLocalName("td");
             output.WriteStartAttributeUnchecked("style");
@@ -142,7 +142,7 @@ namespace TALRITIX.eHealth.IK.Transform
             CollectRepeatNodes(runtime, contextNode, repeatNodes);
             // Every repeat-number attribute found is passed on, so several matching supply
             // elements give several values in one cell; none gives an empty cell.
-            caa(runtime, repeatNodes);
+            WriteRepeatCount(runtime, repeatNodes);
             output.WriteEndElement();
             output.WriteStartElementUnchecked("td");
             output.StartElementContentUnchecked();
@@ -180,8 +180,8 @@ namespace TALRITIX.eHealth.IK.Transform
                 output.WriteEndElementUnchecked("td");
                 output.WriteEndElement();
             }
-            // caj is called whether or not the instruction row was written.
-            caj(runtime, contextNode);
+            // WriteTherapyAndPharmacyRows is called whether or not the instruction row was written.
+            WriteTherapyAndPharmacyRows(runtime, contextNode);
         }
 
         /// <summary>
@@ -329,10 +329,10 @@ namespace TALRITIX.eHealth.IK.Transform
 
         /// <summary>
         /// Writes the therapy-type and dose-overrun row and, when a pickup pharmacy is given, the
-        /// pharmacy row (WriteTherapyRows); cai calls it after its instruction row, so these rows
+        /// pharmacy row (WriteTherapyRows); WriteRepeatAndFormRows calls it after its instruction row, so these rows
         /// follow in the same nested table.
         /// </summary>
-        private static void caj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteTherapyAndPharmacyRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             WriteTherapyRows(runtime, contextNode);
         }

@@ -257,18 +257,18 @@ internal static partial class PaketReceptov {
 
     /// <summary>
     /// Writes the urgency cell and the prescription-type cell (colspan 2) of an entry's first row
-    /// (WriteUrgencyAndTypeCells); bzx calls it while that row is open and closes the row after.
+    /// (WriteUrgencyAndTypeCells); WriteEntryRows calls it while that row is open and closes the row after.
     /// </summary>
-    private static void cam(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteFirstRowUrgencyAndType(XmlQueryRuntime runtime, XPathNavigator current) {
         WriteUrgencyAndTypeCells(runtime, current);
     }
 
     /// <summary>
-    /// Content of the wide medicine cell (rowspan 3, width 575) that bzx opens before calling this
+    /// Content of the wide medicine cell (rowspan 3, width 575) that WriteEntryRows opens before calling this
     /// and closes after it. What the cell shows is not known from these files, so this writes
     /// nothing and the cell stays empty.
     /// </summary>
-    private static void can(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteMedicineCellContent(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
     }
 }

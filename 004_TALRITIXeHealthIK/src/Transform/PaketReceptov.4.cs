@@ -6,11 +6,11 @@ namespace TALRITIX.eHealth.IK.Transform {
     internal static partial class PaketReceptov {
         
         /// <summary>
-        /// Writes what comes before the medicine table: passes every collected attribute to bzy,
-        /// then writes an empty br and the h2 heading, then hands over to caq. The heading is
+        /// Writes what comes before the medicine table: passes every collected attribute to WriteFormattedDate,
+        /// then writes an empty br and the h2 heading, then hands over to WriteMedicineAndInsuranceTables. The heading is
         /// written even when the collected sequence is empty.
         /// </summary>
-        private static void cao(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteDateAndHeading(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
             System.Xml.Xsl.Runtime.ElementContentIterator documentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator childIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -35,9 +35,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                 }
             }
-            // bzy runs before the br and the heading are written, so anything it writes appears
+            // WriteFormattedDate runs before the br and the heading are written, so anything it writes appears
             // above them. The sequence is in document order and may be empty.
-            bzy(sequenceRuntime, sequence);
+            WriteFormattedDate(sequenceRuntime, sequence);
             // Each literal element repeats the hl7 and XsltHelperExtensionObj declarations, so br
             // and h2 carry those xmlns attributes in the output.
             output.WriteStartElementLocalName("br");
@@ -50,27 +50,27 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("SEZNAM PREDPISANIH ZDRAVIL NA ELEKTRONSKEM RECEPTU");
             output.WriteEndElement();
-            // caq receives the five navigators in the reverse of this method's parameter order.
+            // WriteMedicineAndInsuranceTables receives the five navigators in the reverse of this method's parameter order.
             // All five share one type, so a mismatch would still compile; keep the arguments
             // paired by name when either list changes.
-            caq(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+            WriteMedicineAndInsuranceTables(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
         }
         
         /// <summary>
-        /// Follows the heading that cao writes: the medicine table (car), then a table holding the
-        /// rows that cat (the insurance row written by caw), cau and cav write. caw writes a tr and
-        /// car has closed its own table by then, so the rows get a table of their own here. The
-        /// parameters are declared in the order cao passes them, so they pair by name.
+        /// Follows the heading that WriteDateAndHeading writes: the medicine table (WriteMedicineTable), then a table holding the
+        /// rows that WriteInsurance (the insurance row written by WriteInsuranceRow), WriteFirstPartAfterInsurance and WriteSecondPartAfterInsurance write. WriteInsuranceRow writes a tr and
+        /// WriteMedicineTable has closed its own table by then, so the rows get a table of their own here. The
+        /// parameters are declared in the order WriteDateAndHeading passes them, so they pair by name.
         /// </summary>
-        private static void caq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+        private static void WriteMedicineAndInsuranceTables(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            car(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            WriteMedicineTable(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
             output.WriteStartElementLocalName("table");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
             output.WriteNamespaceDeclaration("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
-            cat(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
-            cau(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
-            cav(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            WriteInsurance(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            WriteFirstPartAfterInsurance(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            WriteSecondPartAfterInsurance(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
             output.WriteEndElement();
         }
         
@@ -79,7 +79,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// component, body, component and section children of current. Rows are numbered from 1 in
         /// document order. With no entries the table is still written and stays empty.
         /// </summary>
-        private static void car(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteMedicineTable(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.ElementContentIterator documentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator componentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator bodyIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -117,9 +117,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                                 entryIterator.Create(sectionIterator.Current, runtime.GetAtomizedName(52), runtime.GetAtomizedName(1));
                                 while (entryIterator.MoveNext()) {
                                     rowNumber = (rowNumber + 1);
-                                    // XSLT numbers are doubles, so cbg receives the row number as
+                                    // XSLT numbers are doubles, so ApplyTemplates receives the row number as
                                     // 1.0, 2.0 and so on.
-                                    cbg(runtime, entryIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(rowNumber));
+                                    ApplyTemplates(runtime, entryIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(rowNumber));
                                 }
                             }
                         }
@@ -130,39 +130,39 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
-        /// Forwards to caw, which writes the insurance row. The navigators are passed in caw's
+        /// Forwards to WriteInsuranceRow, which writes the insurance row. The navigators are passed in WriteInsuranceRow's
         /// reversed parameter order.
         /// </summary>
-        private static void cat(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteInsurance(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            caw(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+            WriteInsuranceRow(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
         }
         
         /// <summary>
-        /// Forwards to cba with the five navigators in the reverse of this method's parameter
+        /// Forwards to WriteFirstPartAfterInsuranceContent with the five navigators in the reverse of this method's parameter
         /// order.
         /// </summary>
-        private static void cau(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteFirstPartAfterInsurance(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            cba(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+            WriteFirstPartAfterInsuranceContent(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
         }
         
         /// <summary>
-        /// Forwards to cbb with the five navigators in the reverse of this method's parameter
+        /// Forwards to WriteSecondPartAfterInsuranceContent with the five navigators in the reverse of this method's parameter
         /// order.
         /// </summary>
-        private static void cav(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteSecondPartAfterInsurance(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            cbb(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+            WriteSecondPartAfterInsuranceContent(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
         }
         
         /// <summary>
         /// Writes one table row with a single cell. The cell holds the basic insurance line, then a
-        /// br and the voluntary insurance label, whose value comes from cax. Unlike most methods
+        /// br and the voluntary insurance label, whose value comes from WriteVoluntaryInsurance. Unlike most methods
         /// here, this one takes the navigators in reversed order, and callers pass them to match by
         /// name.
         /// </summary>
-        private static void caw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+        private static void WriteInsuranceRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
             System.Xml.Xsl.Runtime.ElementContentIterator kindDocument = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator kindComponent = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator kindBody = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -427,57 +427,57 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteEndElementUnchecked("br");
             output.WriteStringUnchecked("\n              Prostovoljno zav.:\u00A0");
-            // cax writes inside the same td. The two closing calls that follow end the td and then
+            // WriteVoluntaryInsurance writes inside the same td. The two closing calls that follow end the td and then
             // the tr, so they must stay after it.
-            cax(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+            WriteVoluntaryInsurance(runtime, current, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
             output.WriteEndElement();
             output.WriteEndElement();
         }
         
         /// <summary>
-        /// Forwards to cay with the navigators reversed. Its output goes into the td that caw
+        /// Forwards to WriteVoluntaryInsuranceValue with the navigators reversed. Its output goes into the td that WriteInsuranceRow
         /// leaves open after the voluntary insurance label.
         /// </summary>
-        private static void cax(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
+        private static void WriteVoluntaryInsurance(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator RizicneSkupine, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Nosecnica) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            cay(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
+            WriteVoluntaryInsuranceValue(runtime, current, Nosecnica, Sportnik, Dojencek, Otrok16, RizicneSkupine);
         }
         
         /// <summary>
-        /// The voluntary insurance value, written into the td that caw leaves open after the
-        /// "Prostovoljno zav.:" label (caw closes the td and the tr after it). Which of the
+        /// The voluntary insurance value, written into the td that WriteInsuranceRow leaves open after the
+        /// "Prostovoljno zav.:" label (WriteInsuranceRow closes the td and the tr after it). Which of the
         /// document's values belongs here is not known from these files, so this writes nothing.
-        /// The parameters are declared in the order cax passes them, so they pair by name.
+        /// The parameters are declared in the order WriteVoluntaryInsurance passes them, so they pair by name.
         /// </summary>
-        private static void cay(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+        private static void WriteVoluntaryInsuranceValue(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         }
         
         /// <summary>
-        /// Reached through cau, after the insurance row, inside the table that caq opens. What it
+        /// Reached through WriteFirstPartAfterInsurance, after the insurance row, inside the table that WriteMedicineAndInsuranceTables opens. What it
         /// showed is not known from these files, so it writes nothing. The parameters are
-        /// declared in the order cau passes them, so they pair by name.
+        /// declared in the order WriteFirstPartAfterInsurance passes them, so they pair by name.
         /// </summary>
-        private static void cba(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+        private static void WriteFirstPartAfterInsuranceContent(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         }
         
         /// <summary>
-        /// Reached through cav, after cba, inside the table that caq opens. What it showed is not
+        /// Reached through WriteSecondPartAfterInsurance, after WriteFirstPartAfterInsuranceContent, inside the table that WriteMedicineAndInsuranceTables opens. What it showed is not
         /// known from these files, so it writes nothing. The parameters are declared in the order
-        /// cav passes them, so they pair by name.
+        /// WriteSecondPartAfterInsurance passes them, so they pair by name.
         /// </summary>
-        private static void cbb(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
+        private static void WriteSecondPartAfterInsuranceContent(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator Nosecnica, System.Xml.XPath.XPathNavigator Sportnik, System.Xml.XPath.XPathNavigator Dojencek, System.Xml.XPath.XPathNavigator Otrok16, System.Xml.XPath.XPathNavigator RizicneSkupine) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         }
         
         /// <summary>
-        /// Applies templates to node with v as its position: Root calls it on the document root
-        /// (position 1) and car on each entry with its running row number. The root node gets the
-        /// document template, an entry element the row template bzx, and any other node the
+        /// Applies templates to node with contextPosition as its position: Root calls it on the document root
+        /// (position 1) and WriteMedicineTable on each entry with its running row number. The root node gets the
+        /// document template, an entry element the row template WriteEntryRows, and any other node the
         /// built-in rules (an element's child nodes in turn, a text or attribute its value).
         /// </summary>
-        private static void cbg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, double v) {
+        private static void ApplyTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, double contextPosition) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             switch (node.NodeType) {
                 case System.Xml.XPath.XPathNodeType.Root: {
@@ -522,29 +522,29 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                     System.Xml.XPath.XPathNavigator RizicneSkupine = runtime.TextRtfConstruction((riskGroupsFound ? extensionAttribute.Value : ""), node.BaseURI);
                     // Each further variable is the one before with one risk-group code replaced
-                    // by its label (bzz replaces the first occurrence), so Nosecnica ends up with
+                    // by its label (WriteReplacedText replaces the first occurrence), so Nosecnica ends up with
                     // every replacement made. Codes and labels are the names and descriptions of
                     // S10RizicnaSkupina.
                     runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
-                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(RizicneSkupine), "Otrok1_6", "Otrok od 1. do 6. leta");
+                    WriteReplacedText(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(RizicneSkupine), "Otrok1_6", "Otrok od 1. do 6. leta");
                     System.Xml.XPath.XPathNavigator Otrok16 = runtime.EndRtfConstruction(out rtfOutput);
                     runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
-                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Otrok16), "Dojencek", "Dojenček");
+                    WriteReplacedText(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Otrok16), "Dojencek", "Dojenček");
                     System.Xml.XPath.XPathNavigator Dojencek = runtime.EndRtfConstruction(out rtfOutput);
                     runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
-                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Dojencek), "Sportnik", "Športnik");
+                    WriteReplacedText(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Dojencek), "Sportnik", "Športnik");
                     System.Xml.XPath.XPathNavigator Sportnik = runtime.EndRtfConstruction(out rtfOutput);
                     runtime.StartRtfConstruction(node.BaseURI, out rtfOutput);
-                    bzz(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Sportnik), "Nosecnica", "Nosečnica");
+                    WriteReplacedText(runtime, new System.Xml.Xsl.Runtime.XmlQueryNodeSequence(Sportnik), "Nosecnica", "Nosečnica");
                     System.Xml.XPath.XPathNavigator Nosecnica = runtime.EndRtfConstruction(out rtfOutput);
-                    // The document chain: date and heading (cao), medicine table (car through
-                    // caq), then the insurance table (cat, cau, cav through caq).
-                    cao(runtime, node, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
+                    // The document chain: date and heading (WriteDateAndHeading), medicine table (WriteMedicineTable through
+                    // WriteMedicineAndInsuranceTables), then the insurance table (WriteInsurance, WriteFirstPartAfterInsurance, WriteSecondPartAfterInsurance through WriteMedicineAndInsuranceTables).
+                    WriteDateAndHeading(runtime, node, RizicneSkupine, Otrok16, Dojencek, Sportnik, Nosecnica);
                     break;
                 }
                 case System.Xml.XPath.XPathNodeType.Element: {
                     if (runtime.IsQNameEqual(node, 52, 1)) {
-                        bzx(runtime, node, v);
+                        WriteEntryRows(runtime, node, contextPosition);
                         break;
                     }
                     System.Xml.Xsl.Runtime.ContentIterator contentIterator = default(System.Xml.Xsl.Runtime.ContentIterator);
@@ -552,7 +552,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                     contentIterator.Create(node);
                     while (contentIterator.MoveNext()) {
                         position = (position + 1);
-                        cbg(runtime, contentIterator.Current, position);
+                        ApplyTemplates(runtime, contentIterator.Current, position);
                     }
                     break;
                 }

@@ -27,11 +27,11 @@ namespace TALRITIX.eHealth.IK.Transform {
         private static void Root(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
-            cbg(runtime, runtime.ExternalContext.DefaultDataSource, 1.0);
+            ApplyTemplates(runtime, runtime.ExternalContext.DefaultDataSource, 1.0);
             output.WriteEndRoot();
         }
         
-        private static void bzx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, double v) {
+        private static void WriteEntryRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, double rowNumber) {
             System.Xml.Xsl.Runtime.ElementContentIterator iterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator iterator0 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.XPath.XPathNavigator nav = default(System.Xml.XPath.XPathNavigator);
@@ -106,7 +106,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("center");
             output.WriteEndAttributeUnchecked();
             output.StartElementContentUnchecked();
-            output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(v));
+            output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(rowNumber));
             output.WriteEndElementUnchecked("td");
             output.WriteStartElementLocalName("td");
             output.WriteStartAttributeUnchecked("rowspan");
@@ -118,7 +118,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStartAttributeUnchecked("width");
             output.WriteStringUnchecked("575");
             output.WriteEndAttributeUnchecked();
-            can(runtime, node);
+            WriteMedicineCellContent(runtime, node);
             output.WriteEndElement();
             output.WriteStartElementUnchecked("td");
             output.WriteStartAttributeUnchecked("rowspan");
@@ -268,12 +268,12 @@ namespace TALRITIX.eHealth.IK.Transform {
             tmp0 = (supplierFound ? nav12.Value : "");
             output.WriteStringUnchecked(tmp0);
             output.WriteEndElementUnchecked("td");
-            cam(runtime, node);
+            WriteFirstRowUrgencyAndType(runtime, node);
             output.WriteEndElement();
-            cab(runtime, node);
+            WriteMarkerRows(runtime, node);
         }
         
-        private static void bzy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateTime) {
+        private static void WriteFormattedDate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> dateTime) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             System.Xml.Xsl.Runtime.XmlQueryOutput output0 = output;
             System.Xml.Xsl.Runtime.StringConcat stringConcat = default(System.Xml.Xsl.Runtime.StringConcat);
@@ -292,7 +292,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output0.WriteString(stringConcat.GetResult());
         }
         
-        private static void bzz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> text, string replace, string by) {
+        private static void WriteReplacedText(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> text, string replace, string by) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> list2 = ((text.Count > 1) ? runtime.DocOrderDistinct(text) : text);
             System.String tmp0 = ((list2.Count > 0) ? list2[0].Value : "");
@@ -312,7 +312,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
         }
         
-        private static void caa(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> number) {
+        private static void WriteRepeatCount(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> number) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.StartElementContentUnchecked();
             System.Xml.Xsl.Runtime.XmlQueryOutput output0 = output;
@@ -346,14 +346,14 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes rows two and three of an entry, the rows beside the three rowspan="3" cells that
-        /// bzx opens: row two holds the substitution cell and the renewal cell (colspan 2), row
+        /// WriteEntryRows opens: row two holds the substitution cell and the renewal cell (colspan 2), row
         /// three the urgent-treatment cell (colspan 3), so each row fills the three columns that
-        /// cam's two cells fill in row one. Both rows get the background of row one. cac then adds
+        /// WriteFirstRowUrgencyAndType's two cells fill in row one. Both rows get the background of row one. WriteDosingRow then adds
         /// the dosing row.
         /// </summary>
-        private static void cab(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+        private static void WriteMarkerRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            // Same white-form test as bzx: a templateId with the ".0001.1" root and the extension
+            // Same white-form test as WriteEntryRows: a templateId with the ".0001.1" root and the extension
             // "BeliRecept".
             bool whitePrescription = (FindCode(runtime, node, "1.3.6.1.4.1.19376.1.5.3.4.705.0001.1", value => System.String.Equals(value, "BeliRecept")) != null);
             output.WriteStartElementLocalName("tr");
@@ -462,14 +462,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             // Closes the urgent cell, then row three; the dosing row follows as a sibling.
             output.WriteEndElement();
             output.WriteEndElement();
-            cac(runtime, node);
+            WriteDosingRow(runtime, node);
         }
         
         /// <summary>
         /// Writes the dosing row of an entry: a bordered tr, shaded #addabf unless the prescription
-        /// is white, holding the single cell that cad writes.
+        /// is white, holding the single cell that WriteDosingCell writes.
         /// </summary>
-        private static void cac(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+        private static void WriteDosingRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclaration("hl7", "urn:hl7-org:v3");
@@ -484,18 +484,18 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteStringUnchecked("border:1px solid #000000; background-color:#addabf");
                 output.WriteEndAttributeUnchecked();
             }
-            // The cell is written while the tr is open; the tr is closed after cad returns.
-            cad(runtime, node);
+            // The cell is written while the tr is open; the tr is closed after WriteDosingCell returns.
+            WriteDosingCell(runtime, node);
             output.WriteEndElement();
         }
         
         /// <summary>
         /// Writes the six-column cell of the dosing row with a nested table. Its first row holds
         /// the frequency (with the intake timing of WriteIntakeTiming inside the same cell) and the
-        /// dose (WriteCombinedValueCell); cae and the templates after it add the further rows. The
+        /// dose (WriteCombinedValueCell); WriteRouteAndInstructionRow and the templates after it add the further rows. The
         /// nested table and the cell are closed before this method returns.
         /// </summary>
-        private static void cad(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+        private static void WriteDosingCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // substanceAdministration/rateQuantity: index 26 holds the frequency kind, index 24
             // the count.
@@ -567,19 +567,19 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("\n              Odmerek:\n            ");
             output.WriteEndElementUnchecked("td");
             WriteCombinedValueCell(runtime, node);
-            // Closes the first row of the nested table; cae's row follows it.
+            // Closes the first row of the nested table; WriteRouteAndInstructionRow's row follows it.
             output.WriteEndElement();
-            cae(runtime, node);
-            // Closes the nested table, then the six-column cell; cac closes the row.
+            WriteRouteAndInstructionRow(runtime, node);
+            // Closes the nested table, then the six-column cell; WriteDosingRow closes the row.
             output.WriteEndElement();
             output.WriteEndElement();
         }
         
         /// <summary>
         /// Writes the route and patient-instruction row of the nested table, closes it, and hands
-        /// on to caf, whose output follows the row in the same table.
+        /// on to WriteRowsAfterRoute, whose output follows the row in the same table.
         /// </summary>
-        private static void cae(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+        private static void WriteRouteAndInstructionRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
             System.Xml.Xsl.Runtime.ElementContentIterator iterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.Xsl.Runtime.ElementContentIterator iterator0 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.XPath.XPathNavigator nav = default(System.Xml.XPath.XPathNavigator);
@@ -636,7 +636,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             // The patient instruction: the first text of an act, under an entryRelationship typed
             // SUBJ, whose act also has a code element with the code "PINSTRUCT" (the pharmacist's
-            // FINSTRUCT text is written by cai).
+            // FINSTRUCT text is written by WriteRepeatAndFormRows).
             System.String tmp0 = null;
             iterator1.Create(node, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
             while (((tmp0 == null) && iterator1.MoveNext())) {
@@ -671,16 +671,16 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(((tmp0 != null) ? tmp0 : ""));
             output.WriteEndElementUnchecked("td");
             output.WriteEndElement();
-            caf(runtime, node);
+            WriteRowsAfterRoute(runtime, node);
         }
         
         /// <summary>
-        /// Follows the route row in the nested table of the dosing cell (cae has closed that row)
-        /// and hands on to cah, which writes the payer row there; it writes nothing of its own.
+        /// Follows the route row in the nested table of the dosing cell (WriteRouteAndInstructionRow has closed that row)
+        /// and hands on to WritePayerAndCopaymentRow, which writes the payer row there; it writes nothing of its own.
         /// </summary>
-        private static void caf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
+        private static void WriteRowsAfterRoute(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            cah(runtime, node);
+            WritePayerAndCopaymentRow(runtime, node);
         }
     }
 }
