@@ -21,7 +21,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes the row with therapy type and dose overrun. A second row with the chosen pharmacy
         /// follows only when such a code exists.
         /// </summary>
-        private static void cem(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteTherapyRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -103,7 +103,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes one cell holding two name parts, each taken from the first element that has that
         /// attribute. A missing part becomes "", which can leave only the non-breaking space.
         /// </summary>
-        private static void cen(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteCombinedValueCell(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -115,7 +115,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
         }
         
-        private static void ceo(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteIntakeTiming(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // Nothing is written unless some code in this system differs from NeodvisnoOdHrane.
             // Intake independent of food therefore adds no text.
@@ -142,7 +142,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// <summary>
         /// Writes the urgency cell and the prescription-colour cell, which spans two columns.
         /// </summary>
-        private static void cep(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteUrgencyAndTypeCells(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("td");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");

@@ -18,7 +18,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             return other.Clone();
         }
 
-        private static void cek(XmlQueryRuntime runtime, XPathNavigator input) {
+        private static void WritePayerAndCopaymentRow(XmlQueryRuntime runtime, XPathNavigator input) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -78,7 +78,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             VariableOutput.WriteStringUnchecked(coPayment);
             output.WriteEndElementUnchecked("td");
             output.WriteEndElement();
-            cel(runtime, input);
+            WriteRepeatAndFormRows(runtime, input);
         }
 
         // Returns the value of the first relationship whose code matches and whose value
@@ -104,7 +104,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             return null;
         }
 
-        private static void cel(XmlQueryRuntime runtime, XPathNavigator input) {
+        private static void WriteRepeatAndFormRows(XmlQueryRuntime runtime, XPathNavigator input) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("tr");
             output.WriteNamespaceDeclarationUnchecked("hl7", "urn:hl7-org:v3");
@@ -149,7 +149,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                 }
             }
-            ced(VariableRuntime, VariableValue);
+            WriteRepeatCount(VariableRuntime, VariableValue);
             output.WriteEndElement();
             output.WriteStartElementUnchecked("td");
             output.StartElementContentUnchecked();
@@ -181,7 +181,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteEndElementUnchecked("td");
                 output.WriteEndElement();
             }
-            cem(runtime, input);
+            WriteTherapyRows(runtime, input);
         }
 
         private static string FindFormCode(XmlQueryRuntime runtime, XPathNavigator input) {

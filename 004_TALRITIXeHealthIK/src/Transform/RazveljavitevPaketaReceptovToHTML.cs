@@ -4,12 +4,12 @@ namespace TALRITIX.eHealth.IK.Transform
     {
         
         /// <summary>
-        /// Writes the repeat count into the cell that cel opens with the checked writer (its
+        /// Writes the repeat count into the cell that WriteRepeatAndFormRows opens with the checked writer (its
         /// style attribute already written): the first of the values 1 to 11 found among the
         /// collected repeatNumber values, in words, e.g. "2" gives "2x (dvakrat)". With none of
         /// those, the first value as it stands; with no value, nothing.
         /// </summary>
-        private static void ced(
+        private static void WriteRepeatCount(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> number)
         {
@@ -51,11 +51,11 @@ namespace TALRITIX.eHealth.IK.Transform
         
         /// <summary>
         /// Writes the two marker rows of a prescription: row one holds the substitution and renewal
-        /// cells, row two the urgent-treatment cell. Then cef adds the dosing row. Every marker is
+        /// cells, row two the urgent-treatment cell. Then WriteDosingRow adds the dosing row. Every marker is
         /// found by its own full rescan of the context, so the markers are independent. None of
         /// them depends on another's result.
         /// </summary>
-        private static void cee(
+        private static void WriteMarkerRows(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Xml.XPath.XPathNavigator context)
         {
@@ -301,7 +301,7 @@ namespace TALRITIX.eHealth.IK.Transform
             t_out.WriteNamespaceDeclarationUnchecked("XsltHelperExtensionObj", "urn:XsltHelperExtensionObj");
             // This is the same test as the first one, repeated so that row two gets the same
             // background as row one. A change to the template value, code or colours has to be
-            // made here, in the first scan and in cef alike.
+            // made here, in the first scan and in WriteDosingRow alike.
             bool isWhiteRecipeRow = false;
             componentIter6.Create(context, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
             while (!isWhiteRecipeRow && componentIter6.MoveNext())
@@ -405,18 +405,18 @@ namespace TALRITIX.eHealth.IK.Transform
                 t_out.WriteStartElementLocalName("br");
                 t_out.WriteEndElement();
             }
-            // Closes the urgent cell, then row two. cef is called only after this, so its row
+            // Closes the urgent cell, then row two. WriteDosingRow is called only after this, so its row
             // follows as a sibling and does not end up nested.
             t_out.WriteEndElement();
             t_out.WriteEndElement();
-            cef(runtime, context);
+            WriteDosingRow(runtime, context);
         }
         
         /// <summary>
         /// Writes the dosing row. Its border style is fixed, and its background depends on the same
-        /// white-form test as cee. ceg writes the single cell inside it.
+        /// white-form test as WriteMarkerRows. WriteDosingCell writes the single cell inside it.
         /// </summary>
-        private static void cef(
+        private static void WriteDosingRow(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Xml.XPath.XPathNavigator context)
         {
@@ -463,17 +463,17 @@ namespace TALRITIX.eHealth.IK.Transform
                 t_out.WriteEndAttributeUnchecked();
             }
             // The cell has to be written while the tr is still open. The WriteEndElement below
-            // closes the row only after ceg returns.
-            ceg(runtime, context);
+            // closes the row only after WriteDosingCell returns.
+            WriteDosingCell(runtime, context);
             t_out.WriteEndElement();
         }
         
         /// <summary>
         /// Writes a six-column cell that holds a nested table. The table's first row has the
-        /// frequency and dose cells, and ceh then adds the route and instruction row. The cell, the
+        /// frequency and dose cells, and WriteRouteAndInstructionRow then adds the route and instruction row. The cell, the
         /// table and their rows are all closed before this method returns.
         /// </summary>
-        private static void ceg(
+        private static void WriteDosingCell(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Xml.XPath.XPathNavigator context)
         {
@@ -532,7 +532,7 @@ namespace TALRITIX.eHealth.IK.Transform
             t_out.WriteStringUnchecked("6");
             t_out.WriteEndAttributeUnchecked();
             // The nested table and its first row are left open here. They are closed further down,
-            // after ceo, cen and ceh have written into them.
+            // after WriteIntakeTiming, WriteCombinedValueCell and WriteRouteAndInstructionRow have written into them.
             t_out.WriteStartElementLocalName("table");
             t_out.WriteStartElementLocalName("tr");
             t_out.StartElementContentUnchecked();
@@ -796,32 +796,32 @@ namespace TALRITIX.eHealth.IK.Transform
                     }
                 }
             }
-            // The frequency cell is still open, so anything ceo writes lands inside it, after the
+            // The frequency cell is still open, so anything WriteIntakeTiming writes lands inside it, after the
             // frequency text.
-            ceo(runtime, context);
-            // Closes the frequency cell. The dose label cell and whatever cen writes follow on the
+            WriteIntakeTiming(runtime, context);
+            // Closes the frequency cell. The dose label cell and whatever WriteCombinedValueCell writes follow on the
             // same row.
             t_out.WriteEndElement();
             t_out.WriteStartElementUnchecked("td");
             t_out.StartElementContentUnchecked();
             t_out.WriteStringUnchecked("\n              Odmerek:\n            ");
             t_out.WriteEndElementUnchecked("td");
-            cen(runtime, context);
-            // Closes the first row of the nested table. ceh is called only after this, so its row
+            WriteCombinedValueCell(runtime, context);
+            // Closes the first row of the nested table. WriteRouteAndInstructionRow is called only after this, so its row
             // becomes the next row and is not nested inside this one.
             t_out.WriteEndElement();
-            ceh(runtime, context);
-            // Closes the nested table, then the six-column cell. cef closes the enclosing row
+            WriteRouteAndInstructionRow(runtime, context);
+            // Closes the nested table, then the six-column cell. WriteDosingRow closes the enclosing row
             // after this method returns.
             t_out.WriteEndElement();
             t_out.WriteEndElement();
         }
         
         /// <summary>
-        /// Writes the route and instruction row of the nested table. The row is closed before cei
-        /// is called, so whatever cei writes follows the row inside the same table.
+        /// Writes the route and instruction row of the nested table. The row is closed before WriteRowsAfterRoute
+        /// is called, so whatever WriteRowsAfterRoute writes follows the row inside the same table.
         /// </summary>
-        private static void ceh(
+        private static void WriteRouteAndInstructionRow(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Xml.XPath.XPathNavigator context)
         {
@@ -936,19 +936,19 @@ namespace TALRITIX.eHealth.IK.Transform
             t_out.WriteStringUnchecked(instruction ?? "");
             t_out.WriteEndElementUnchecked("td");
             t_out.WriteEndElement();
-            cei(runtime, context);
+            WriteRowsAfterRoute(runtime, context);
         }
         
         /// <summary>
-        /// Follows the route row in the nested table of the dosing cell (ceh has closed that row)
-        /// and hands on to cek, which writes the payer row there; it writes nothing of its own.
+        /// Follows the route row in the nested table of the dosing cell (WriteRouteAndInstructionRow has closed that row)
+        /// and hands on to WritePayerAndCopaymentRow, which writes the payer row there; it writes nothing of its own.
         /// </summary>
-        private static void cei(
+        private static void WriteRowsAfterRoute(
                     global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime,
                     global::System.Xml.XPath.XPathNavigator context)
         {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput t_out = runtime.Output;
-            cek(runtime, context);
+            WritePayerAndCopaymentRow(runtime, context);
         }
     }
 }
