@@ -575,10 +575,10 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Razlog obrav.:");
             output.WriteEndElementUnchecked("b");
-            // Whatever cga writes lands inside box-content after the bold label. The two
+            // Whatever WriteReferralReason writes lands inside box-content after the bold label. The two
             // WriteEndElement calls that follow close box-content and then "box right", so any
-            // element cga opens must also be closed by cga.
-            cga(runtime, input);
+            // element WriteReferralReason opens must also be closed by WriteReferralReason.
+            WriteReferralReason(runtime, input);
             // Closes box-content.
             output.WriteEndElement();
             // Closes "box right".

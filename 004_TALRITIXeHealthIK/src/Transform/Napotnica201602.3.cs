@@ -11,39 +11,39 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// Writes the reason category line for the referral, or nothing when the document gives
         /// none of the six codes.
         /// </summary>
-        private static void cga(XmlQueryRuntime a, XPathNavigator b) {
-            XmlQueryOutput c = a.Output;
+        private static void WriteReferralReason(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+            XmlQueryOutput c = runtime.Output;
             int[] codePath = { 0, 8, 18, 41, 5, 15, 16 };
             // This check runs before any code is tested. A matching element with empty text ends
             // the method, so no category is written even if another element carries a code.
-            if (FindValue(a, b, codePath, "") != null) {
+            if (FindValue(runtime, contextNode, codePath, "") != null) {
                 return;
             }
             // Each test searches every element on the path, so the order of this chain decides
             // which code wins. If a document holds both at0.0.4 and at0.0.9, only the prevention
             // line is written, whatever their order in the document.
-            if (FindValue(a, b, codePath, "at0.0.4") != null) {
+            if (FindValue(runtime, contextNode, codePath, "at0.0.4") != null) {
                 c.WriteStringUnchecked("\nBOLEZEN PREVENTIVA\n     ");
             }
-            else if (FindValue(a, b, codePath, "at0.0.5") != null) {
+            else if (FindValue(runtime, contextNode, codePath, "at0.0.5") != null) {
                 c.WriteStringUnchecked("\nPOŠKODBA IZVEN DELA\n     ");
             }
-            else if (FindValue(a, b, codePath, "at0.0.6") != null) {
+            else if (FindValue(runtime, contextNode, codePath, "at0.0.6") != null) {
                 c.WriteStringUnchecked("\nPOKLICNA BOLEZEN\n     ");
             }
-            else if (FindValue(a, b, codePath, "at0.0.7") != null) {
+            else if (FindValue(runtime, contextNode, codePath, "at0.0.7") != null) {
                 c.WriteStringUnchecked("\nPOŠKODBA PRI DELU\n     ");
             }
-            else if (FindValue(a, b, codePath, "at0.0.8") != null) {
+            else if (FindValue(runtime, contextNode, codePath, "at0.0.8") != null) {
                 c.WriteStringUnchecked("\nPOŠKODBA PO TRETJI OSEBI IZVEN DELA\n     ");
             }
-            else if (FindValue(a, b, codePath, "at0.0.9") != null) {
+            else if (FindValue(runtime, contextNode, codePath, "at0.0.9") != null) {
                 c.WriteStringUnchecked("\nTRANSPLANTACIJA\n     ");
             }
         }
         
-        private static void cgb(XmlQueryRuntime a, XPathNavigator b) {
-            XmlQueryOutput c = a.Output;
+        private static void WriteInsuredPersonBox(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+            XmlQueryOutput c = runtime.Output;
             c.WriteStartElementLocalName("div");
             c.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
             c.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
@@ -74,7 +74,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             c.WriteEndElementUnchecked("b");
             // A missing value becomes empty text, so the label is still written with nothing after
             // it.
-            string insuranceNumber = FindValue(a, b, new int[] { 0, 2, 42, 43, 5 }, null) ?? "";
+            string insuranceNumber = FindValue(runtime, contextNode, new int[] { 0, 2, 42, 43, 5 }, null) ?? "";
             c.WriteStringUnchecked(insuranceNumber);
             c.WriteStartElementUnchecked("br");
             c.StartElementContentUnchecked();
@@ -84,7 +84,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             c.WriteStringUnchecked("Datum rojstva: ");
             c.WriteEndElementUnchecked("b");
             // Only the last step uses namespace index 6. All other steps use 1.
-            string birthDate = FindValue(a, b, new int[] { 0, 2, 44, 45, 5, 5 }, new int[] { 1, 1, 1, 1, 1, 6 }, 0, null) ?? "";
+            string birthDate = FindValue(runtime, contextNode, new int[] { 0, 2, 44, 45, 5, 5 }, new int[] { 1, 1, 1, 1, 1, 6 }, 0, null) ?? "";
             // Takes the first 19 characters, which drops any zone suffix. For example,
             // "1980-05-17T00:00:00+01:00" becomes "1980-05-17T00:00:00" and is shown as
             // "17.05.1980".
@@ -96,7 +96,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             c.StartElementContentUnchecked();
             c.WriteStringUnchecked("Priimek:");
             c.WriteEndElementUnchecked("b");
-            string surname = FindValue(a, b, new int[] { 0, 2, 44, 46, 47, 48, 49, 5 }, null) ?? "";
+            string surname = FindValue(runtime, contextNode, new int[] { 0, 2, 44, 46, 47, 48, 49, 5 }, null) ?? "";
             c.WriteStringUnchecked(surname);
             c.WriteStartElementUnchecked("br");
             c.StartElementContentUnchecked();
@@ -105,7 +105,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             c.StartElementContentUnchecked();
             c.WriteStringUnchecked("Ime:");
             c.WriteEndElementUnchecked("b");
-            string firstName = FindValue(a, b, new int[] { 0, 2, 44, 46, 47, 48, 50, 5 }, null) ?? "";
+            string firstName = FindValue(runtime, contextNode, new int[] { 0, 2, 44, 46, 47, 48, 50, 5 }, null) ?? "";
             c.WriteStringUnchecked(firstName);
             c.WriteStartElementUnchecked("br");
             c.StartElementContentUnchecked();
@@ -114,32 +114,32 @@ namespace TALRITIX.eHealth.IK.Transform {
             c.StartElementContentUnchecked();
             c.WriteStringUnchecked("Naslov:");
             c.WriteEndElementUnchecked("b");
-            string address = FindValue(a, b, new int[] { 0, 8, 18, 51, 52, 53, 54, 55, 5 }, null) ?? "";
+            string address = FindValue(runtime, contextNode, new int[] { 0, 8, 18, 51, 52, 53, 54, 55, 5 }, null) ?? "";
             c.WriteStringUnchecked(address);
-            // cgf writes into the content box after the address, before both divs are closed.
-            cgf(a, b);
+            // WriteAfterAddress writes into the content box after the address, before both divs are closed.
+            WriteAfterAddress(runtime, contextNode);
             c.WriteEndElement();
             c.WriteEndElement();
-            // cgc output goes after the insured-person box, not inside it.
-            cgc(a, b);
+            // WriteNumberValidityAndScopeBoxes output goes after the insured-person box, not inside it.
+            WriteNumberValidityAndScopeBoxes(runtime, contextNode);
         }
         
         /// <summary>
         /// Writes the referral-number, validity and authorisation-scope boxes through Render, at
-        /// top level after the insured-person box that cgb has closed. Render closes every element
+        /// top level after the insured-person box that WriteInsuredPersonBox has closed. Render closes every element
         /// it opens.
         /// </summary>
-        private static void cgc(XmlQueryRuntime a, XPathNavigator b) {
-            Render(a, b);
+        private static void WriteNumberValidityAndScopeBoxes(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+            Render(runtime, contextNode);
         }
         
         /// <summary>
-        /// Runs inside cgb's box-content div, after the address value. As soon as it returns, cgb
+        /// Runs inside WriteInsuredPersonBox's box-content div, after the address value. As soon as it returns, WriteInsuredPersonBox
         /// closes box-content and then the insured-person box, so nothing may be left open here.
         /// Nothing in this class's files says what else belongs after the address, so nothing is
         /// written.
         /// </summary>
-        private static void cgf(XmlQueryRuntime a, XPathNavigator b) {
+        private static void WriteAfterAddress(XmlQueryRuntime runtime, XPathNavigator contextNode) {
         }
         
         /// <summary>

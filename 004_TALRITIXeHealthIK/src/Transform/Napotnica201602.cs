@@ -99,9 +99,9 @@ namespace TALRITIX.eHealth.IK.Transform
         }
         
         /// <summary>
-        /// Calls the document template, cfu: the first template in name order and the only one
+        /// Calls the document template, WriteDiagnosisAndServiceTypeBoxes: the first template in name order and the only one
         /// that no other template calls. The class has no template that writes an html element, so
-        /// the output is the sequence of top-level boxes that the chain from cfu writes.
+        /// the output is the sequence of top-level boxes that the chain from WriteDiagnosisAndServiceTypeBoxes writes.
         /// Root encloses that sequence (boxes and loose text) in one html element, because the
         /// caller's XmlWriter (ConformanceLevel.Document) takes only one top-level element.
         /// </summary>
@@ -110,18 +110,18 @@ namespace TALRITIX.eHealth.IK.Transform
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
             output.WriteStartElementLocalName("html");
-            cfu(runtime, runtime.ExternalContext.DefaultDataSource);
+            WriteDiagnosisAndServiceTypeBoxes(runtime, runtime.ExternalContext.DefaultDataSource);
             output.WriteEndElement();
             output.WriteEndRoot();
         }
         
         /// <summary>
         /// Writes the boxes for the diagnosis code and the type of health service, then the label
-        /// for the referring doctor's specialty kind, and hands off to cfv, which writes that
+        /// for the referring doctor's specialty kind, and hands off to WriteSpecialtyAndDateHeading, which writes that
         /// value. The call chain sets the order of sections in the HTML, so moving a call moves a
         /// section.
         /// </summary>
-        private static void cfu(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteDiagnosisAndServiceTypeBoxes(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             // ElementContentIterator is a struct. Each one is re-created with Create at every step
             // of its outer loop, so one variable per nesting level is enough for a whole search.
@@ -141,7 +141,7 @@ namespace TALRITIX.eHealth.IK.Transform
             global::System.Xml.Xsl.Runtime.ElementContentIterator elementContentIterator12 = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
             global::System.Xml.Xsl.Runtime.ElementContentIterator elementContentIterator13 = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
             // Every write below goes to this one shared output. Start and end calls must balance
-            // across cfu, cfv and cfw, or the element tree comes out mis-nested.
+            // across WriteDiagnosisAndServiceTypeBoxes, WriteSpecialtyAndDateHeading and WriteIssueDateAndTextBoxes, or the element tree comes out mis-nested.
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // Each top-level element opened with WriteStartElementLocalName repeats the four
             // namespace declarations. Nested elements opened with the Unchecked writers take them
@@ -306,7 +306,7 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteEndElementUnchecked("div");
             output.WriteEndElement();
             // The line break and the bold label are written at top level rather than inside a box.
-            // cfv then writes the matching plain-text value right after the label.
+            // WriteSpecialtyAndDateHeading then writes the matching plain-text value right after the label.
             output.WriteStartElementLocalName("br");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
             output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
@@ -321,14 +321,14 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Vrsta specialnosti napotnega zdravnika: ");
             output.WriteEndElement();
-            // This must come last: cfv writes the specialty kind straight after the label above.
-            cfv(runtime, contextNode);
+            // This must come last: WriteSpecialtyAndDateHeading writes the specialty kind straight after the label above.
+            WriteSpecialtyAndDateHeading(runtime, contextNode);
         }
         /// <summary>
         /// Writes one word for the referring doctor's specialty kind, chosen by which code appears
-        /// in the record. It then writes the label for the issue date and hands off to cfw.
+        /// in the record. It then writes the label for the issue date and hands off to WriteIssueDateAndTextBoxes.
         /// </summary>
-        private static void cfv(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteSpecialtyAndDateHeading(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             global::System.Xml.Xsl.Runtime.ElementContentIterator elementContentIterator = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
             global::System.Xml.Xsl.Runtime.ElementContentIterator elementContentIterator0 = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -398,7 +398,7 @@ namespace TALRITIX.eHealth.IK.Transform
                                         elementContentIterator6.Create(elementContentIterator5.Current, runtime.GetAtomizedName(15), runtime.GetAtomizedName(1));
                                         while (!found && elementContentIterator6.MoveNext())
                                         {
-                                            // Unlike the value lookups in cfu and cfw, this
+                                            // Unlike the value lookups in WriteDiagnosisAndServiceTypeBoxes and WriteIssueDateAndTextBoxes, this
                                             // innermost loop checks every matching child, not just
                                             // the first. A later sibling carrying the code still
                                             // counts.
@@ -591,15 +591,15 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Datum izdaje napotnice: ");
             output.WriteEndElement();
-            // This must come last: cfw first writes the formatted date right after the "Datum
+            // This must come last: WriteIssueDateAndTextBoxes first writes the formatted date right after the "Datum
             // izdaje napotnice: " label.
-            cfw(runtime, contextNode);
+            WriteIssueDateAndTextBoxes(runtime, contextNode);
         }
         /// <summary>
         /// Writes the issue date, then three boxes: the problem and question, the active health
-        /// problems, and the tests and findings done before the referral. It then hands off to cfx.
+        /// problems, and the tests and findings done before the referral. It then hands off to WriteRemainingSections.
         /// </summary>
-        private static void cfw(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteIssueDateAndTextBoxes(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
             global::System.Xml.Xsl.Runtime.ElementContentIterator elementContentIterator = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.XPath.XPathNavigator xpathNavigator = default(System.Xml.XPath.XPathNavigator);
@@ -653,7 +653,7 @@ namespace TALRITIX.eHealth.IK.Transform
                             elementContentIterator3.Create(elementContentIterator2.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                             while (!found && elementContentIterator3.MoveNext())
                             {
-                                // Only the first matching child is read, as in cfu. The first
+                                // Only the first matching child is read, as in WriteDiagnosisAndServiceTypeBoxes. The first
                                 // match in document order wins, and the rest are skipped.
                                 elementContentIterator4.Create(elementContentIterator3.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
                                 if (elementContentIterator4.MoveNext())
@@ -683,7 +683,7 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("class");
             // These three boxes use class "box-white" rather than "box left", so they are styled
-            // apart from the code boxes in cfu.
+            // apart from the code boxes in WriteDiagnosisAndServiceTypeBoxes.
             output.WriteStringUnchecked("box-white");
             output.WriteEndAttributeUnchecked();
             output.StartElementContentUnchecked();
@@ -889,21 +889,21 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteEndElement();
             // This must come after the closes above, so that the next section starts at top level
             // and not inside the findings box.
-            cfx(runtime, contextNode);
+            WriteRemainingSections(runtime, contextNode);
         }
         /// <summary>
         /// Writes nothing of its own. It hands on, in name order, to the templates that no other
         /// template calls: sections 6 to 10 (renderPotekZdravljenja, which writes 10 through
         /// renderAlergije), the priority and reason boxes (renderUtemeljitev201602, which writes the
-        /// reason through cga), and the insured-person box (cgb, which goes on to cgf and cgc).
+        /// reason through WriteReferralReason), and the insured-person box (WriteInsuredPersonBox, which goes on to WriteAfterAddress and WriteNumberValidityAndScopeBoxes).
         /// </summary>
-        private static void cfx(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+        private static void WriteRemainingSections(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
         {
-            // cfw has closed all its boxes. Each call below starts at top level and leaves nothing
+            // WriteIssueDateAndTextBoxes has closed all its boxes. Each call below starts at top level and leaves nothing
             // open, so the calls only set the order of the sections.
             renderPotekZdravljenja(runtime, contextNode);
             renderUtemeljitev201602(runtime, contextNode);
-            cgb(runtime, contextNode);
+            WriteInsuredPersonBox(runtime, contextNode);
         }
     }
 }
