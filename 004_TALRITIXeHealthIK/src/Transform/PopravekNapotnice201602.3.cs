@@ -5,16 +5,16 @@ namespace TALRITIX.eHealth.IK.Transform {
   internal static partial class PopravekNapotnice201602 {
 
     /// <summary>
-    /// Writes what follows box 8 in its row. chf has closed box 8 (box-content and "box left")
+    /// Writes what follows box 8 in its row. WriteUrgencySection has closed box 8 (box-content and "box left")
     /// before the call and closes the row div after it, so nothing is left open here. The only
-    /// content in this class for this place is chm's reason-of-referral text, which nothing else
+    /// content in this class for this place is WriteReferralReason's reason-of-referral text, which nothing else
     /// calls; it is written straight into the row, with no box of its own.
     /// </summary>
-    private static void chl(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
-      chm(runtime, input);
+    private static void WriteAfterUrgencyBox(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+      WriteReferralReason(runtime, input);
     }
 
-    private static void chm(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+    private static void WriteReferralReason(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
       XmlQueryOutput output = runtime.Output;
       int[] localNames = { 0, 8, 18, 41, 5, 15, 16 };
       int[] namespaceUris = { 1, 1, 1, 1, 1, 1, 1 };
@@ -45,7 +45,7 @@ namespace TALRITIX.eHealth.IK.Transform {
       }
     }
 
-    private static void chn(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
+    private static void WriteInsuredPersonBox(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator input) {
       XmlQueryOutput output = runtime.Output;
       output.WriteStartElementLocalName("div");
       output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -115,12 +115,12 @@ namespace TALRITIX.eHealth.IK.Transform {
       output.WriteEndElementUnchecked("b");
       output.WriteStringUnchecked(FirstValue(runtime, input, new int[] { 0, 8, 18, 51, 52, 53, 54, 55, 5 }, new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1 }));
       // Runs inside box-content, before either div is closed.
-      chs(runtime, input);
+      WriteHouseNumberAndContacts(runtime, input);
       output.WriteEndElement();
       output.WriteEndElement();
       // Runs after the outer div is closed, so its output is a sibling of this box, not part of
       // it.
-      cho(runtime, input);
+      WriteNumberValidityAndScopeBoxes(runtime, input);
     }
 
     /// <summary>

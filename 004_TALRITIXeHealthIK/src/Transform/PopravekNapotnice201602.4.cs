@@ -9,11 +9,11 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes boxes 4, 5 and 6 of the referral as three sibling "box right" divs: the referral
-        /// number, the validity (delegated to chp) and the scope of authorisation. Each box is
+        /// number, the validity (delegated to WriteValidityBoxContent) and the scope of authorisation. Each box is
         /// closed before the next starts, so the order of the writes is the order of the boxes on
         /// the page.
         /// </summary>
-        private static void cho(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteNumberValidityAndScopeBoxes(XmlQueryRuntime runtime, XPathNavigator context) {
             // ElementContentIterator is a struct that is re-initialised by Create for every node
             // of the step above it. Each path step needs its own variable so an inner step can
             // restart while the outer one keeps its position.
@@ -138,9 +138,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("5 - VELJAVNOST");
             output.WriteEndElementUnchecked("div");
-            // chp writes box 5's "box-content" div itself and closes it. It must run after the
+            // WriteValidityBoxContent writes box 5's "box-content" div itself and closes it. It must run after the
             // title div and before this box is closed.
-            chp(runtime, context);
+            WriteValidityBoxContent(runtime, context);
             output.WriteEndElement();
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -274,10 +274,10 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes the "box-content" part of box 5: the validity type, then the "Perioda:" label
-        /// followed by chq's output. The type is chosen by a priority chain in which the first
+        /// followed by WriteValidityPeriod's output. The type is chosen by a priority chain in which the first
         /// matching branch wins. When no branch matches, nothing follows "Veljavnost:".
         /// </summary>
-        private static void chp(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteValidityBoxContent(XmlQueryRuntime runtime, XPathNavigator context) {
             ElementContentIterator iter1 = default(ElementContentIterator);
             ElementContentIterator iter2 = default(ElementContentIterator);
             ElementContentIterator iter3 = default(ElementContentIterator);
@@ -503,48 +503,48 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Perioda: ");
             output.WriteEndElementUnchecked("b");
-            // chq writes into the still-open "box-content" div, so its output appears right after
+            // WriteValidityPeriod writes into the still-open "box-content" div, so its output appears right after
             // the "Perioda:" label.
-            chq(runtime, context);
+            WriteValidityPeriod(runtime, context);
             // Closes the "box-content" div opened at the top of this method. The enclosing box 5
-            // div is closed by cho.
+            // div is closed by WriteNumberValidityAndScopeBoxes.
             output.WriteEndElement();
         }
         
         /// <summary>
-        /// Writes the period after chp's "Perioda: " label, inside box 5's box-content div, which
-        /// chp closes after this returns. WriteCodeValue writes the duration (P and M removed) only
+        /// Writes the period after WriteValidityBoxContent's "Perioda: " label, inside box 5's box-content div, which
+        /// WriteValidityBoxContent closes after this returns. WriteCodeValue writes the duration (P and M removed) only
         /// for a validity coded at0.0.0.66 whose duration is not "99"; otherwise nothing follows
         /// the label.
         /// </summary>
-        private static void chq(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteValidityPeriod(XmlQueryRuntime runtime, XPathNavigator context) {
             WriteCodeValue(runtime, context);
         }
         
         /// <summary>
-        /// Writes the rest of box 3 after chn's street line: the house number, then the post code,
+        /// Writes the rest of box 3 after WriteInsuredPersonBox's street line: the house number, then the post code,
         /// place, telephone and e-mail lines (WriteAddressAndContacts). It runs inside box 3's
-        /// box-content div; chn closes that div and the box after this returns.
+        /// box-content div; WriteInsuredPersonBox closes that div and the box after this returns.
         /// </summary>
-        private static void chs(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteHouseNumberAndContacts(XmlQueryRuntime runtime, XPathNavigator context) {
             WriteAddressAndContacts(runtime, context);
         }
         
         /// <summary>
-        /// Writes what follows box 1 in the first row. che has closed box 1 before the call and
+        /// Writes what follows box 1 in the first row. WriteProviderSection has closed box 1 before the call and
         /// closes the row div after it, so nothing is left open here, and nothing in this class
         /// names what goes beside box 1; this writes nothing.
         /// </summary>
-        private static void chu(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteAfterProviderBox(XmlQueryRuntime runtime, XPathNavigator context) {
         }
         
         /// <summary>
         /// The document template that Root calls with the input's root node. It hands that node
-        /// unchanged to chd, which writes the whole html element; the lookups in the chain start
+        /// unchanged to WriteHtmlDocument, which writes the whole html element; the lookups in the chain start
         /// at the root with the document element (name 0) as their first step.
         /// </summary>
-        private static void chw(XmlQueryRuntime runtime, XPathNavigator context) {
-            chd(runtime, context);
+        private static void WriteDocument(XmlQueryRuntime runtime, XPathNavigator context) {
+            WriteHtmlDocument(runtime, context);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace TALRITIX.eHealth.IK.Transform
             "",                                                     // 38
             "",                                                     // 39
             "",                                                     // 40
-            "referral_reason_id",                                   // 41 reason of treatment (chm)
+            "referral_reason_id",                                   // 41 reason of treatment (WriteReferralReason)
             "Personal_insurance",                                   // 42
             "PATIENT_INSURANCE_IDENTIFIER",                         // 43 "Št. zavar. osebe:"
             "Personal_demographics",                                // 44
@@ -109,11 +109,11 @@ namespace TALRITIX.eHealth.IK.Transform
         private static void Root(XmlQueryRuntime runtime) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
-            chw(runtime, runtime.ExternalContext.DefaultDataSource);
+            WriteDocument(runtime, runtime.ExternalContext.DefaultDataSource);
             output.WriteEndRoot();
         }
         
-        private static void chd(XmlQueryRuntime runtime, XPathNavigator navigator0) {
+        private static void WriteHtmlDocument(XmlQueryRuntime runtime, XPathNavigator navigator0) {
             ElementContentIterator iterator0 = default(ElementContentIterator);
             ElementContentIterator iterator1 = default(ElementContentIterator);
             ElementContentIterator iterator2 = default(ElementContentIterator);
@@ -211,12 +211,12 @@ namespace TALRITIX.eHealth.IK.Transform
             }
             h1output1.WriteStringUnchecked(valueOf1);
             output.WriteEndElementUnchecked("div");
-            che(runtime, navigator0);
+            WriteProviderSection(runtime, navigator0);
             output.WriteEndElement();
             output.WriteEndElement();
         }
         
-        private static void che(XmlQueryRuntime runtime, XPathNavigator navigator0) {
+        private static void WriteProviderSection(XmlQueryRuntime runtime, XPathNavigator navigator0) {
             ElementContentIterator iterator0 = default(ElementContentIterator);
             ElementContentIterator iterator1 = default(ElementContentIterator);
             ElementContentIterator iterator2 = default(ElementContentIterator);
@@ -390,7 +390,7 @@ namespace TALRITIX.eHealth.IK.Transform
             t2output2.WriteStringUnchecked(valueOf2);
             output.WriteEndElementUnchecked("div");
             output.WriteEndElementUnchecked("div");
-            chu(runtime, navigator0);
+            WriteAfterProviderBox(runtime, navigator0);
             output.WriteEndElement();
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
@@ -400,12 +400,12 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteStartAttributeUnchecked("style");
             output.WriteStringUnchecked("width:840px; margin-top:10px;height:205px;");
             output.WriteEndAttributeUnchecked();
-            chn(runtime, navigator0);
+            WriteInsuredPersonBox(runtime, navigator0);
             output.WriteEndElement();
-            chf(runtime, navigator0);
+            WriteUrgencySection(runtime, navigator0);
         }
         
-        private static void chf(XmlQueryRuntime runtime, XPathNavigator navigator0) {
+        private static void WriteUrgencySection(XmlQueryRuntime runtime, XPathNavigator navigator0) {
             ElementContentIterator iterator0 = default(ElementContentIterator);
             ElementContentIterator iterator1 = default(ElementContentIterator);
             ElementContentIterator iterator2 = default(ElementContentIterator);
@@ -576,9 +576,9 @@ namespace TALRITIX.eHealth.IK.Transform
             }
             output.WriteEndElementUnchecked("div");
             output.WriteEndElementUnchecked("div");
-            chl(runtime, navigator0);
+            WriteAfterUrgencyBox(runtime, navigator0);
             output.WriteEndElement();
-            chg(runtime, navigator0);
+            WriteDiagnosisAndServiceTypeBoxes(runtime, navigator0);
         }
     }
 }
