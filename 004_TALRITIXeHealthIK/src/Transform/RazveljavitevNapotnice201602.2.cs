@@ -9,10 +9,10 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes the MKB and health-service-type boxes, then the heading for the referring
-        /// doctor's specialty, and hands off to cgo. Because the heading is written here and its
-        /// value is written in cgo, the two methods must keep running in this order.
+        /// doctor's specialty, and hands off to WriteSpecialtyAndDateHeading. Because the heading is written here and its
+        /// value is written in WriteSpecialtyAndDateHeading, the two methods must keep running in this order.
         /// </summary>
-        private static void cgn(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteDiagnosisAndServiceTypeBoxes(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             // Each top-level literal element declares the same four namespaces again, so every
@@ -102,14 +102,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Vrsta specialnosti napotnega zdravnika: ");
             output.WriteEndElement();
-            cgo(runtime, current);
+            WriteSpecialtyAndDateHeading(runtime, current);
         }
         
         /// <summary>
-        /// Writes the specialty label chosen by code, then the date heading, and hands off to cgp,
+        /// Writes the specialty label chosen by code, then the date heading, and hands off to WriteIssueDateAndTextBoxes,
         /// which writes the date value.
         /// </summary>
-        private static void cgo(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteSpecialtyAndDateHeading(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
             // Shared by all four lookups below; the last namespace index differs from the other
             // field lookups, which end in index 6.
@@ -147,14 +147,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("Datum izdaje napotnice: ");
             output.WriteEndElement();
-            cgp(runtime, current);
+            WriteIssueDateAndTextBoxes(runtime, current);
         }
         
         /// <summary>
         /// Writes the formatted issue date, then the three text boxes (problem description, active
-        /// problems, findings and tests), and passes control to cgq.
+        /// problems, findings and tests), and passes control to WriteAfterTextBoxes.
         /// </summary>
-        private static void cgp(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteIssueDateAndTextBoxes(XmlQueryRuntime runtime, XPathNavigator current) {
             XmlQueryOutput output = runtime.Output;
             XPathNavigator root = default(XPathNavigator);
             // The issue date is looked up from the document root, not from the current node like
@@ -274,15 +274,15 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElementUnchecked("div");
             output.WriteEndElementUnchecked("div");
             output.WriteEndElement();
-            cgq(runtime, current);
+            WriteAfterTextBoxes(runtime, current);
         }
         
         /// <summary>
-        /// Runs last in the chain, after the three text boxes that cgp writes. When it returns,
+        /// Runs last in the chain, after the three text boxes that WriteIssueDateAndTextBoxes writes. When it returns,
         /// WriteHtmlDocument closes the page div and the html element, so nothing is open for it
         /// to close. The class's files name no field or box for this point, so it writes nothing.
         /// </summary>
-        private static void cgq(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteAfterTextBoxes(XmlQueryRuntime runtime, XPathNavigator current) {
         }
         
         /// <summary>
@@ -290,7 +290,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// WriteUrgencySection closes the row after it. The class's files name no further box for
         /// this row, so it writes nothing and leaves the row as it found it.
         /// </summary>
-        private static void cgs(XmlQueryRuntime runtime, XPathNavigator current) {
+        private static void WriteAfterUrgencyBox(XmlQueryRuntime runtime, XPathNavigator current) {
         }
         
         /// <summary>

@@ -10,14 +10,14 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// <summary>
         /// Content of the 205px row that WriteProviderSection opens. The caller has written the
         /// row's style attribute but not started its content, and closes the row after this
-        /// returns. cgv writes the right-hand boxes 4, 5 and 6; it opens its first div with the
+        /// returns. WriteNumberValidityAndScopeBoxes writes the right-hand boxes 4, 5 and 6; it opens its first div with the
         /// checked WriteStartElementLocalName, which ends the row's attributes before the child.
         /// </summary>
-        private static void cgu(XmlQueryRuntime runtime, XPathNavigator navRoot) {
-            cgv(runtime, navRoot);
+        private static void WriteMiddleRowContent(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+            WriteNumberValidityAndScopeBoxes(runtime, navRoot);
         }
         
-        private static void cgv(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        private static void WriteNumberValidityAndScopeBoxes(XmlQueryRuntime runtime, XPathNavigator navRoot) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -80,9 +80,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("5 - VELJAVNOST");
             output.WriteEndElementUnchecked("div");
-            // The section 5 content box comes from cgw and sits inside the outer div, which is
+            // The section 5 content box comes from WriteValidityBoxContent and sits inside the outer div, which is
             // closed right after it.
-            cgw(runtime, navRoot);
+            WriteValidityBoxContent(runtime, navRoot);
             output.WriteEndElement();
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -128,7 +128,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
         }
         
-        private static void cgw(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        private static void WriteValidityBoxContent(XmlQueryRuntime runtime, XPathNavigator navRoot) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
@@ -171,17 +171,17 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElementUnchecked("b");
             // The period text follows the "Perioda: " label inside the same box-content div, which
             // is closed after it.
-            cgx(runtime, navRoot);
+            WriteValidityPeriod(runtime, navRoot);
             output.WriteEndElement();
         }
         
         /// <summary>
-        /// Writes the period after the "Perioda: " label, inside the box-content div that cgw
+        /// Writes the period after the "Perioda: " label, inside the box-content div that WriteValidityBoxContent
         /// opened and closes. The library writes a plain month count n as "PnM", so removing P and
-        /// M leaves the number of months. The kind codes are tested in the same order as in cgw,
+        /// M leaves the number of months. The kind codes are tested in the same order as in WriteValidityBoxContent,
         /// and only a periodic referral (at0.0.0.66 that is not the permanent "99") gets a number.
         /// </summary>
-        private static void cgx(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        private static void WriteValidityPeriod(XmlQueryRuntime runtime, XPathNavigator navRoot) {
             XmlQueryOutput output = runtime.Output;
             XPathNavigator trajanje = FindElementOnPath(runtime, navRoot, new int[] { 0, 8, 18, 61, 62, 5, 5 }, 1, null, 0);
             string text1 = trajanje != null ? trajanje.Value : string.Empty;
@@ -206,14 +206,14 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// WriteProviderSection closes the row after it. The class's files name no further box for
         /// this row, so it writes nothing.
         /// </summary>
-        private static void cha(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        private static void WriteAfterProviderBox(XmlQueryRuntime runtime, XPathNavigator navRoot) {
         }
         
         /// <summary>
         /// The document template that Root calls with the input's root. It starts the chain at
         /// WriteHtmlDocument, which writes the html element and calls every other template in turn.
         /// </summary>
-        private static void chc(XmlQueryRuntime runtime, XPathNavigator navRoot) {
+        private static void WriteDocument(XmlQueryRuntime runtime, XPathNavigator navRoot) {
             WriteHtmlDocument(runtime, navRoot);
         }
         

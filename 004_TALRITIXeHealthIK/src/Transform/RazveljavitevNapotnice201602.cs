@@ -85,30 +85,30 @@ namespace TALRITIX.eHealth.IK.Transform
             return A_1.Clone();
         }
 
-        private static void Execute(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a)
+        private static void Execute(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
         {
-            Root(a);
+            Root(runtime);
         }
 
-        private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a)
+        private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
         {
-            global::System.Xml.Xsl.Runtime.XmlQueryOutput b = a.Output;
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput b = runtime.Output;
             b.WriteStartRoot();
-            chc(a, a.ExternalContext.DefaultDataSource);
+            WriteDocument(runtime, runtime.ExternalContext.DefaultDataSource);
             b.WriteEndRoot();
         }
 
         // Walks the child element path given as pairs of (local name index, namespace index)
         // and returns the first element reached in document order, optionally with a required value.
-        private static global::System.Xml.XPath.XPathNavigator FindFirstElement(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a, global::System.Xml.XPath.XPathNavigator b, int[] path, int step, string value)
+        private static global::System.Xml.XPath.XPathNavigator FindFirstElement(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator current, int[] path, int step, string value)
         {
             global::System.Xml.Xsl.Runtime.ElementContentIterator iterator = default;
-            iterator.Create(b, a.GetAtomizedName(path[step]), a.GetAtomizedName(path[step + 1]));
+            iterator.Create(current, runtime.GetAtomizedName(path[step]), runtime.GetAtomizedName(path[step + 1]));
             while (iterator.MoveNext())
             {
                 if (step + 2 < path.Length)
                 {
-                    global::System.Xml.XPath.XPathNavigator found = FindFirstElement(a, iterator.Current, path, step + 2, value);
+                    global::System.Xml.XPath.XPathNavigator found = FindFirstElement(runtime, iterator.Current, path, step + 2, value);
                     if (found != null)
                     {
                         return found;
@@ -123,9 +123,9 @@ namespace TALRITIX.eHealth.IK.Transform
             return null;
         }
 
-        private static void WriteHtmlDocument(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a, global::System.Xml.XPath.XPathNavigator b)
+        private static void WriteHtmlDocument(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator current)
         {
-            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = a.Output;
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = runtime.Output;
             c.WriteStartElementLocalName("html");
             c.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
             c.WriteNamespaceDeclarationUnchecked("r", "http://schemas.oceanehr.com/templates");
@@ -158,20 +158,20 @@ namespace TALRITIX.eHealth.IK.Transform
             c.WriteStringUnchecked("float:right;margin:0px");
             c.WriteEndAttributeUnchecked();
             c.StartElementContentUnchecked();
-            global::System.Xml.XPath.XPathNavigator firstValue = FindFirstElement(a, b, new int[] { 0, 1, 2, 1, 3, 1, 4, 1, 5, 1, 5, 6 }, 0, null);
+            global::System.Xml.XPath.XPathNavigator firstValue = FindFirstElement(runtime, current, new int[] { 0, 1, 2, 1, 3, 1, 4, 1, 5, 1, 5, 6 }, 0, null);
             c.WriteStringUnchecked(firstValue != null ? firstValue.Value : "");
             c.WriteEndElementUnchecked("h1");
-            global::System.Xml.XPath.XPathNavigator secondValue = FindFirstElement(a, b, new int[] { 0, 1, 2, 1, 3, 1, 7, 1, 5, 1, 5, 6 }, 0, null);
+            global::System.Xml.XPath.XPathNavigator secondValue = FindFirstElement(runtime, current, new int[] { 0, 1, 2, 1, 3, 1, 7, 1, 5, 1, 5, 6 }, 0, null);
             c.WriteStringUnchecked(secondValue != null ? secondValue.Value : "");
             c.WriteEndElementUnchecked("div");
-            WriteProviderSection(a, b);
+            WriteProviderSection(runtime, current);
             c.WriteEndElement();
             c.WriteEndElement();
         }
 
-        private static void WriteProviderSection(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a, global::System.Xml.XPath.XPathNavigator b)
+        private static void WriteProviderSection(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator current)
         {
-            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = a.Output;
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = runtime.Output;
             c.WriteStartElementLocalName("div");
             c.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
             c.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
@@ -202,7 +202,7 @@ namespace TALRITIX.eHealth.IK.Transform
             c.StartElementContentUnchecked();
             c.WriteStringUnchecked("Enota: ");
             c.WriteEndElementUnchecked("b");
-            global::System.Xml.XPath.XPathNavigator unit = FindFirstElement(a, b, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 12, 1, 5, 1, 5, 6 }, 0, null);
+            global::System.Xml.XPath.XPathNavigator unit = FindFirstElement(runtime, current, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 12, 1, 5, 1, 5, 6 }, 0, null);
             c.WriteStringUnchecked(unit != null ? unit.Value : "");
             c.WriteStartElementUnchecked("br");
             c.StartElementContentUnchecked();
@@ -211,13 +211,13 @@ namespace TALRITIX.eHealth.IK.Transform
             c.StartElementContentUnchecked();
             c.WriteStringUnchecked("VZD: ");
             c.WriteEndElementUnchecked("b");
-            global::System.Xml.XPath.XPathNavigator firstCode = FindFirstElement(a, b, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 14, 1, 5, 1, 15, 6, 16, 6 }, 0, null);
+            global::System.Xml.XPath.XPathNavigator firstCode = FindFirstElement(runtime, current, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 14, 1, 5, 1, 15, 6, 16, 6 }, 0, null);
             c.WriteStringUnchecked(firstCode != null ? firstCode.Value : "");
-            global::System.Xml.XPath.XPathNavigator secondCode = FindFirstElement(a, b, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 17, 1, 5, 1, 15, 6, 16, 6 }, 0, null);
+            global::System.Xml.XPath.XPathNavigator secondCode = FindFirstElement(runtime, current, new int[] { 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 17, 1, 5, 1, 15, 6, 16, 6 }, 0, null);
             c.WriteStringUnchecked(secondCode != null ? secondCode.Value : "");
             c.WriteEndElementUnchecked("div");
             c.WriteEndElementUnchecked("div");
-            cha(a, b);
+            WriteAfterProviderBox(runtime, current);
             c.WriteEndElement();
             c.WriteStartElementLocalName("div");
             c.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
@@ -227,14 +227,14 @@ namespace TALRITIX.eHealth.IK.Transform
             c.WriteStartAttributeUnchecked("style");
             c.WriteStringUnchecked("width:840px; margin-top:10px;height:205px;");
             c.WriteEndAttributeUnchecked();
-            cgu(a, b);
+            WriteMiddleRowContent(runtime, current);
             c.WriteEndElement();
-            WriteUrgencySection(a, b);
+            WriteUrgencySection(runtime, current);
         }
 
-        private static void WriteUrgencySection(global::System.Xml.Xsl.Runtime.XmlQueryRuntime a, global::System.Xml.XPath.XPathNavigator b)
+        private static void WriteUrgencySection(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator current)
         {
-            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = a.Output;
+            global::System.Xml.Xsl.Runtime.XmlQueryOutput c = runtime.Output;
             c.WriteStartElementLocalName("div");
             c.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
             c.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
@@ -269,28 +269,28 @@ namespace TALRITIX.eHealth.IK.Transform
             c.WriteStringUnchecked("Stopnja nujnosti:");
             c.WriteEndElementUnchecked("b");
             int[] urgencyPath = new int[] { 0, 1, 8, 1, 18, 1, 19, 1, 5, 1, 15, 1, 16, 1 };
-            if (FindFirstElement(a, b, urgencyPath, 0, "at0.0.45") != null)
+            if (FindFirstElement(runtime, current, urgencyPath, 0, "at0.0.45") != null)
             {
                 c.WriteStringUnchecked("\nREDNO\n     ");
             }
-            else if (FindFirstElement(a, b, urgencyPath, 0, "at0137") != null)
+            else if (FindFirstElement(runtime, current, urgencyPath, 0, "at0137") != null)
             {
                 c.WriteStringUnchecked("\nNUJNO \n     ");
             }
-            else if (FindFirstElement(a, b, urgencyPath, 0, "at0.0.44") != null)
+            else if (FindFirstElement(runtime, current, urgencyPath, 0, "at0.0.44") != null)
             {
                 c.WriteStringUnchecked("\nHITRO\n     ");
             }
-            else if (FindFirstElement(a, b, urgencyPath, 0, "at0.0.62") != null)
+            else if (FindFirstElement(runtime, current, urgencyPath, 0, "at0.0.62") != null)
             {
                 c.WriteStringUnchecked("\nZELO HITRO\n     ");
             }
 
             c.WriteEndElementUnchecked("div");
             c.WriteEndElementUnchecked("div");
-            cgs(a, b);
+            WriteAfterUrgencyBox(runtime, current);
             c.WriteEndElement();
-            cgn(a, b);
+            WriteDiagnosisAndServiceTypeBoxes(runtime, current);
         }
     }
 }
