@@ -9,7 +9,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes a full-width row that labels the referring doctor's specialty type, then hands
-        /// off to cie inside the same row and to soapPreos after it. The specialty is chosen from
+        /// off to WriteNothingInSpecialtyRow inside the same row and to soapPreos after it. The specialty is chosen from
         /// the first of four codes found along one fixed nine-step child path below the context
         /// node.
         /// </summary>
@@ -234,9 +234,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     if (found)
                         output.WriteStringUnchecked(specialnost);
                 output.WriteEndElementUnchecked("span");
-            // cie runs after the span is closed but before the outer div ends. Whatever it writes
+            // WriteNothingInSpecialtyRow runs after the span is closed but before the outer div ends. Whatever it writes
             // lands inside this same row, to the right of the floated label.
-            cie(runtime, navigator);
+            WriteNothingInSpecialtyRow(runtime, navigator);
             // Closes the row opened at the top. soapPreos must be called after this line so that
             // its boxes become siblings of the row and are not nested inside it.
             output.WriteEndElement();
@@ -245,7 +245,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes four boxed sections in a fixed display order: 1, 2, the combined 5/3/4 box, and
-        /// 6. Each box shows the text of the first node found on its own path, and cic is called
+        /// 6. Each box shows the text of the first node found on its own path, and WriteNothingAfterNarrativeBoxes is called
         /// after the last box. Each box is written even when its path has no match, in which case
         /// its content div is left empty.
         /// </summary>
@@ -556,9 +556,9 @@ namespace TALRITIX.eHealth.IK.Transform {
                     div.WriteEndElementUnchecked("div");
                 div.WriteEndElementUnchecked("div");
             div.WriteEndElement();
-            // Called after the last box is closed, so cic's output follows the four boxes as a
+            // Called after the last box is closed, so WriteNothingAfterNarrativeBoxes's output follows the four boxes as a
             // sibling rather than sitting inside box 6.
-            cic(runtime, navigator);
+            WriteNothingAfterNarrativeBoxes(runtime, navigator);
         }
     }
 }

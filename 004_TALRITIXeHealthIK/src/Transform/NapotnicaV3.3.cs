@@ -8,12 +8,12 @@ namespace TALRITIX.eHealth.IK.Transform
     {
 
         /// <summary>
-        /// Writes boxes 3 (insured person), 4 (referral) and 5 (validity), then calls cih, which in
-        /// turn calls cii. The whole chain emits boxes 3, 4, 5, 6, 8 and 7 in that order. cim and
-        /// cik run while a box's outer div is still open, so the WriteEndElement after each of them
+        /// Writes boxes 3 (insured person), 4 (referral) and 5 (validity), then calls WriteAuthorisationScopeBox, which in
+        /// turn calls WriteUrgencyAndReasonBoxes. The whole chain emits boxes 3, 4, 5, 6, 8 and 7 in that order. WriteInsuredPersonContent and
+        /// WriteValidityContent run while a box's outer div is still open, so the WriteEndElement after each of them
         /// must still close that div.
         /// </summary>
-        private static void cig(XmlQueryRuntime runtime, XPathNavigator navigator)
+        private static void WritePatientReferralValidityBoxes(XmlQueryRuntime runtime, XPathNavigator navigator)
         {
             // These iterators are reused for every scan in this method. Each Create call restarts
             // one from a new context node, so no position carries over between scans.
@@ -102,9 +102,9 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteEndElementUnchecked("span");
             output.WriteStringUnchecked("\u00A0");
             output.WriteEndElementUnchecked("div");
-            // cim fills box 3 while its outer div is open. The WriteEndElement that follows closes
-            // that div, so cim must leave the nesting as it found it.
-            cim(runtime, navigator);
+            // WriteInsuredPersonContent fills box 3 while its outer div is open. The WriteEndElement that follows closes
+            // that div, so WriteInsuredPersonContent must leave the nesting as it found it.
+            WriteInsuredPersonContent(runtime, navigator);
             output.WriteEndElement();
 
             output.WriteStartElementLocalName("div");
@@ -204,22 +204,22 @@ namespace TALRITIX.eHealth.IK.Transform
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("5 - VELJAVNOST");
             output.WriteEndElementUnchecked("div");
-            // cik writes the content of box 5 inside the open outer div, and the next line closes
+            // WriteValidityContent writes the content of box 5 inside the open outer div, and the next line closes
             // that div.
-            cik(runtime, navigator);
+            WriteValidityContent(runtime, navigator);
             output.WriteEndElement();
             // This runs after box 5 is closed, so box 6 and the boxes after it become siblings,
             // not children.
-            cih(runtime, navigator);
+            WriteAuthorisationScopeBox(runtime, navigator);
         }
 
         /// <summary>
-        /// Writes box 6 (scope of authorisation), then calls cii. Three independent checks look at
+        /// Writes box 6 (scope of authorisation), then calls WriteUrgencyAndReasonBoxes. Three independent checks look at
         /// element names 39, 40 and 41 under the same path. Each check appends a digit when its
         /// flag is "true", with no separator and in fixed order. All three set gives "123", only
         /// the first and third gives "13", and none leaves the label alone.
         /// </summary>
-        private static void cih(XmlQueryRuntime runtime, XPathNavigator navigator)
+        private static void WriteAuthorisationScopeBox(XmlQueryRuntime runtime, XPathNavigator navigator)
         {
             ElementContentIterator contentIterator = default(ElementContentIterator);
             ElementContentIterator itemsIterator = default(ElementContentIterator);
@@ -380,14 +380,14 @@ namespace TALRITIX.eHealth.IK.Transform
             }
             output.WriteEndElementUnchecked("div");
             output.WriteEndElement();
-            cii(runtime, navigator);
+            WriteUrgencyAndReasonBoxes(runtime, navigator);
         }
 
         /// <summary>
         /// Writes box 8 (urgency level) and then box 7 (reason for treatment). Box 8 shows one
         /// word, chosen from the code string of the coded value.
         /// </summary>
-        private static void cii(XmlQueryRuntime runtime, XPathNavigator navigator)
+        private static void WriteUrgencyAndReasonBoxes(XmlQueryRuntime runtime, XPathNavigator navigator)
         {
             ElementContentIterator contentIterator = default(ElementContentIterator);
             ElementContentIterator itemsIterator = default(ElementContentIterator);
@@ -605,9 +605,9 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteStringUnchecked("Razlog obrav.:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            // cij writes the reason text and must leave the nesting balanced. The two
+            // WriteTreatmentReason writes the reason text and must leave the nesting balanced. The two
             // WriteEndElement calls after it close box-content and then the box 7 div.
-            cij(runtime, navigator);
+            WriteTreatmentReason(runtime, navigator);
             output.WriteEndElement();
             output.WriteEndElement();
         }

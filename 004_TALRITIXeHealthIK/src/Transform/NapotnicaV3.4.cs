@@ -19,10 +19,10 @@ namespace TALRITIX.eHealth.IK.Transform
         /// otherwise the text must equal value exactly (ordinal, case-sensitive). Returns the first
         /// match, or null when none.
         /// </summary>
-        private static XPathNavigator FindNode(XmlQueryRuntime a, XPathNavigator context, int[] path, int level, string value)
+        private static XPathNavigator FindNode(XmlQueryRuntime runtime, XPathNavigator context, int[] path, int level, string value)
         {
             ElementContentIterator iterator = default(ElementContentIterator);
-            iterator.Create(context, a.GetAtomizedName(path[level]), a.GetAtomizedName(1));
+            iterator.Create(context, runtime.GetAtomizedName(path[level]), runtime.GetAtomizedName(1));
             while (iterator.MoveNext())
             {
                 if (level == path.Length - 1)
@@ -34,7 +34,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 }
                 else
                 {
-                    XPathNavigator found = FindNode(a, iterator.Current, path, level + 1, value);
+                    XPathNavigator found = FindNode(runtime, iterator.Current, path, level + 1, value);
                     if (found != null)
                     {
                         return found;
@@ -44,47 +44,47 @@ namespace TALRITIX.eHealth.IK.Transform
             return null;
         }
         
-        private static void cij(XmlQueryRuntime a, XPathNavigator b)
+        private static void WriteTreatmentReason(XmlQueryRuntime runtime, XPathNavigator navigator)
         {
-            XmlQueryOutput d = a.Output;
+            XmlQueryOutput d = runtime.Output;
             int[] path = { 0, 8, 22, 43, 5, 15, 16 };
             // An empty value at any matching leaf suppresses the reason entirely, even if another
             // leaf carries a code.
-            if (FindNode(a, b, path, 0, "") != null)
+            if (FindNode(runtime, navigator, path, 0, "") != null)
             {
                 return;
             }
             // Codes are tested in this order and only the first found is printed; no match prints
             // nothing.
-            if (FindNode(a, b, path, 0, "at0.0.4") != null)
+            if (FindNode(runtime, navigator, path, 0, "at0.0.4") != null)
             {
                 d.WriteStringUnchecked("BOLEZEN PREVENTIVA");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.5") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.5") != null)
             {
                 d.WriteStringUnchecked("POŠKODBA IZVEN DELA");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.6") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.6") != null)
             {
                 d.WriteStringUnchecked("POKLICNA BOLEZEN");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.7") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.7") != null)
             {
                 d.WriteStringUnchecked("POŠKODBA PRI DELU");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.8") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.8") != null)
             {
                 d.WriteStringUnchecked("POŠKODBA PO TRETJI OSEBI IZVEN DELA");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.9") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.9") != null)
             {
                 d.WriteStringUnchecked("TRANSPLANTACIJA");
             }
         }
         
-        private static void cik(XmlQueryRuntime a, XPathNavigator b)
+        private static void WriteValidityContent(XmlQueryRuntime runtime, XPathNavigator navigator)
         {
-            XmlQueryOutput d = a.Output;
+            XmlQueryOutput d = runtime.Output;
             d.WriteStartElementLocalName("div");
             d.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
             d.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
@@ -99,24 +99,24 @@ namespace TALRITIX.eHealth.IK.Transform
             d.WriteStringUnchecked("Veljavnost:");
             d.WriteEndElementUnchecked("b");
             d.WriteStringUnchecked(" ");
-            XPathNavigator validityNode = FindNode(a, b, new[] { 0, 8, 22, 44, 45, 5, 5 }, 0, null);
+            XPathNavigator validityNode = FindNode(runtime, navigator, new[] { 0, 8, 22, 44, 45, 5, 5 }, 0, null);
             // A missing node gives "", which cannot equal "99", so the first branch below is
             // skipped.
             string validity = validityNode != null ? validityNode.Value : "";
             int[] path = { 0, 8, 22, 44, 46, 5, 15, 16 };
-            if (string.Equals(XsltFunctions.Translate(validity, "PM", ""), "99") && FindNode(a, b, path, 0, "at0.0.0.66") != null)
+            if (string.Equals(XsltFunctions.Translate(validity, "PM", ""), "99") && FindNode(runtime, navigator, path, 0, "at0.0.0.66") != null)
             {
                 d.WriteStringUnchecked("TRAJNA");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.0.65") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.0.65") != null)
             {
                 d.WriteStringUnchecked("ENKRATNA");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.0.66") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.0.66") != null)
             {
                 d.WriteStringUnchecked("S TRAJANJEM");
             }
-            else if (FindNode(a, b, path, 0, "at0.0.0.67") != null)
+            else if (FindNode(runtime, navigator, path, 0, "at0.0.0.67") != null)
             {
                 d.WriteStringUnchecked("TRAJNA");
             }
@@ -128,8 +128,8 @@ namespace TALRITIX.eHealth.IK.Transform
             d.WriteStringUnchecked("Perioda:");
             d.WriteEndElementUnchecked("b");
             d.WriteStringUnchecked(" ");
-            cil(a, b);
-            // Closes the div only after cil has written the period.
+            WriteValidityPeriod(runtime, navigator);
+            // Closes the div only after WriteValidityPeriod has written the period.
             d.WriteEndElement();
         }
     }

@@ -8,7 +8,7 @@ namespace TALRITIX.eHealth.IK.Transform
 	internal static partial class NapotnicaV3
 	{
 		
-		private static void cil(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		private static void WriteValidityPeriod(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
 			
 			XmlQueryOutput xmlQueryOutput = xmlQueryRuntime.Output;
@@ -36,7 +36,7 @@ namespace TALRITIX.eHealth.IK.Transform
 			}
 		}
 		
-		private static void cim(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		private static void WriteInsuredPersonContent(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
 			
 			XmlQueryOutput xmlQueryOutput = xmlQueryRuntime.Output;
@@ -97,13 +97,13 @@ namespace TALRITIX.eHealth.IK.Transform
 			xmlQueryOutput.WriteStringUnchecked("Spol:");
 			xmlQueryOutput.WriteEndElementUnchecked("b");
 			xmlQueryOutput.WriteStringUnchecked(" ");
-			// The div opened above is closed only after cin returns. Everything cin writes ends up
-			// inside it, so cin must leave no element of its own open.
-			cin(xmlQueryRuntime, navigatorRoot);
+			// The div opened above is closed only after WriteGenderAndAddress returns. Everything WriteGenderAndAddress writes ends up
+			// inside it, so WriteGenderAndAddress must leave no element of its own open.
+			WriteGenderAndAddress(xmlQueryRuntime, navigatorRoot);
 			xmlQueryOutput.WriteEndElement();
 		}
 		
-		private static void cin(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		private static void WriteGenderAndAddress(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
 			
 			XmlQueryOutput xmlQueryOutput = xmlQueryRuntime.Output;
@@ -159,14 +159,14 @@ namespace TALRITIX.eHealth.IK.Transform
 			xmlQueryOutput.WriteStringUnchecked("Pošta:");
 			xmlQueryOutput.WriteEndElement();
 			xmlQueryOutput.WriteStringUnchecked(" ");
-			cio(xmlQueryRuntime, navigatorRoot);
+			WritePostCodeTownAndContacts(xmlQueryRuntime, navigatorRoot);
 		}
 		
-		// Called by cin right after the "Pošta:" label, inside the box-content div that cim closes
-		// once cin returns: the post code, then town, phone and e-mail under their labels, as the
+		// Called by WriteGenderAndAddress right after the "Pošta:" label, inside the box-content div that WriteInsuredPersonContent closes
+		// once WriteGenderAndAddress returns: the post code, then town, phone and e-mail under their labels, as the
 		// correction's stylesheet writes them at the same place (PopravekNapotniceV3.cka). Leaves no
 		// element open.
-		private static void cio(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		private static void WritePostCodeTownAndContacts(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
 			XmlQueryOutput xmlQueryOutput = xmlQueryRuntime.Output;
 			xmlQueryOutput.WriteStringUnchecked(SelectValueAtPath(xmlQueryRuntime, navigatorRoot, new[] { 0, 8, 22, 56, 57, 58, 62, 63, 5 }, new[] { 1, 1, 1, 1, 1, 1, 1, 1, 1 }));
@@ -180,7 +180,7 @@ namespace TALRITIX.eHealth.IK.Transform
 			xmlQueryOutput.WriteEndElement();
 		}
 		
-		// A line break, then a bold label and a space, as cin writes "Naslov:" and "Pošta:".
+		// A line break, then a bold label and a space, as WriteGenderAndAddress writes "Naslov:" and "Pošta:".
 		private static void WriteLineAndLabel(XmlQueryOutput xmlQueryOutput, string label)
 		{
 			xmlQueryOutput.WriteStartElementLocalName("br");
@@ -193,12 +193,12 @@ namespace TALRITIX.eHealth.IK.Transform
 		}
 		
 		// The document template, called by Root with the input document's root node. It writes
-		// nothing itself and starts the chain at chx, which writes the html element and everything
-		// inside it. chx starts every one of its paths at this node (name 0 first), so the node is
+		// nothing itself and starts the chain at WriteHtmlPage, which writes the html element and everything
+		// inside it. WriteHtmlPage starts every one of its paths at this node (name 0 first), so the node is
 		// passed on unchanged.
-		private static void ciq(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
+		private static void ProcessDocumentRoot(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{
-			chx(xmlQueryRuntime, navigatorRoot);
+			WriteHtmlPage(xmlQueryRuntime, navigatorRoot);
 		}
 		
 		/// <summary>

@@ -102,12 +102,12 @@ namespace TALRITIX.eHealth.IK.Transform {
         private static void Root(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
             global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();{
-                ciq(runtime, runtime.ExternalContext.DefaultDataSource);
+                ProcessDocumentRoot(runtime, runtime.ExternalContext.DefaultDataSource);
             }
             output.WriteEndRoot();
         }
         
-        private static void chx(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteHtmlPage(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
                 global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
                 output.WriteStartElementLocalName("html");
@@ -247,7 +247,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                                 output.WriteStringUnchecked(value ?? "");
                             }
                             output.WriteEndElementUnchecked("div");
-                            chy(runtime, current);
+                            WriteProviderRow(runtime, current);
                         }
                         output.WriteEndElement();
                     }
@@ -256,7 +256,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
         }
         
-        private static void chy(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteProviderRow(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
                 global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
                 output.WriteStartElementLocalName("div");
@@ -430,16 +430,16 @@ namespace TALRITIX.eHealth.IK.Transform {
                             }
                             output.WriteEndElementUnchecked("div");
                             output.WriteEndElementUnchecked("div");
-                            cif(runtime, current);
+                            CallBoxesThreeToEight(runtime, current);
                         }
                     }
                 }
                 output.WriteEndElement();
-                chz(runtime, current);
+                WriteDiagnosisAndServiceTypeBoxes(runtime, current);
             }
         }
         
-        private static void chz(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteDiagnosisAndServiceTypeBoxes(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
                 global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
                 output.WriteStartElementLocalName("div");
@@ -582,14 +582,14 @@ namespace TALRITIX.eHealth.IK.Transform {
                     }
                 }
                 output.WriteEndElement();
-                cia(runtime, current);
+                CallSpecialtyTemplate(runtime, current);
             }
         }
         
-        // Called by chz after box 10 is closed. Writes nothing itself: it hands over to the named
+        // Called by WriteDiagnosisAndServiceTypeBoxes after box 10 is closed. Writes nothing itself: it hands over to the named
         // template vrstaSpecialnosti, whose row (and, after it, soapPreos's boxes) therefore
         // follows boxes 9 and 10 as siblings.
-        private static void cia(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void CallSpecialtyTemplate(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
                 vrstaSpecialnosti(runtime, current);
             }
@@ -598,7 +598,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         // Called by soapPreos after its last box is closed, so anything written here would follow
         // those boxes as a sibling. Nothing in this class's files says what goes there, so it
         // writes nothing and leaves the nesting as it found it.
-        private static void cic(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteNothingAfterNarrativeBoxes(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
             }
         }
@@ -606,18 +606,18 @@ namespace TALRITIX.eHealth.IK.Transform {
         // Called by vrstaSpecialnosti inside its row, after the label span is closed and before
         // the row is closed. Nothing in this class's files says what goes there, so it writes
         // nothing and opens no element that the row's WriteEndElement would then close instead.
-        private static void cie(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void WriteNothingInSpecialtyRow(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
             }
         }
         
-        // Called by chy inside the 62px row, after box 1 is closed; chy closes the row after it
-        // returns. Writes nothing itself: it calls cig, which writes boxes 3, 4 and 5 and, through
-        // cih and cii, boxes 6, 8 and 7. cig leaves the nesting balanced, so the row is still the
+        // Called by WriteProviderRow inside the 62px row, after box 1 is closed; WriteProviderRow closes the row after it
+        // returns. Writes nothing itself: it calls WritePatientReferralValidityBoxes, which writes boxes 3, 4 and 5 and, through
+        // WriteAuthorisationScopeBox and WriteUrgencyAndReasonBoxes, boxes 6, 8 and 7. WritePatientReferralValidityBoxes leaves the nesting balanced, so the row is still the
         // open element when this returns.
-        private static void cif(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+        private static void CallBoxesThreeToEight(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
             {
-                cig(runtime, current);
+                WritePatientReferralValidityBoxes(runtime, current);
             }
         }
     }
