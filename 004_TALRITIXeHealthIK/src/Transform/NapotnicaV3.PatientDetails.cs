@@ -164,7 +164,7 @@ namespace TALRITIX.eHealth.IK.Transform
 		
 		// Called by WriteGenderAndAddress right after the "Pošta:" label, inside the box-content div that WriteInsuredPersonContent closes
 		// once WriteGenderAndAddress returns: the post code, then town, phone and e-mail under their labels, as the
-		// correction's stylesheet writes them at the same place (PopravekNapotniceV3.cka). Leaves no
+		// correction's stylesheet writes them at the same place (PopravekNapotniceV3.WritePostCodeTownAndContacts). Leaves no
 		// element open.
 		private static void WritePostCodeTownAndContacts(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorRoot)
 		{

@@ -6,15 +6,15 @@ namespace TALRITIX.eHealth.IK.Transform
   internal static partial class PopravekNapotniceV3
   {
     /// <summary>
-    /// Writes the header row with the referral type label, hands the rest of the row to cjq, closes
-    /// the row, then calls cjo for the numbered sections. The row must be closed before cjo runs,
-    /// because cjo starts sibling divs.
+    /// Writes the header row with the referral type label, hands the rest of the row to CallIssueDate, closes
+    /// the row, then calls WriteNarrativeBoxes for the numbered sections. The row must be closed before WriteNarrativeBoxes runs,
+    /// because WriteNarrativeBoxes starts sibling divs.
     /// </summary>
-    private static void cjn(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteSpecialtyRow(XmlQueryRuntime runtime, XPathNavigator current)
     {
       XmlQueryOutput output = runtime.Output;
       output.WriteStartElementLocalName("div");
-      // These declarations use the checked writer, unlike the ones in cjo, because this is the
+      // These declarations use the checked writer, unlike the ones in WriteNarrativeBoxes, because this is the
       // first element this method emits.
       output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
       output.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
@@ -47,11 +47,11 @@ namespace TALRITIX.eHealth.IK.Transform
       else if (PopravekNapotniceV3.FindElement(runtime, current, referralTypePath, null, 0, "at0.7") != null)
         output.WriteStringUnchecked("NMP");
       output.WriteEndElementUnchecked("span");
-      PopravekNapotniceV3.cjq(runtime, current);
-      // Closes the outer div opened at the top of this method. It comes after cjq, so whatever cjq
+      PopravekNapotniceV3.CallIssueDate(runtime, current);
+      // Closes the outer div opened at the top of this method. It comes after CallIssueDate, so whatever CallIssueDate
       // writes lands inside this row.
       output.WriteEndElement();
-      PopravekNapotniceV3.cjo(runtime, current);
+      PopravekNapotniceV3.WriteNarrativeBoxes(runtime, current);
     }
 
     /// <summary>
@@ -60,7 +60,7 @@ namespace TALRITIX.eHealth.IK.Transform
     /// and each body holds the text from one path under the 0, 18, 19, 20 prefix. The step after
     /// that prefix is 26, 27, 28 or 29.
     /// </summary>
-    private static void cjo(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteNarrativeBoxes(XmlQueryRuntime runtime, XPathNavigator current)
     {
       XmlQueryOutput output = runtime.Output;
       output.WriteStartElementLocalName("div");
@@ -209,48 +209,48 @@ namespace TALRITIX.eHealth.IK.Transform
       output.WriteEndElementUnchecked("div");
       output.WriteEndElementUnchecked("div");
       output.WriteEndElement();
-      // cjp runs after all four sections are closed, so its output follows them as siblings.
-      PopravekNapotniceV3.cjp(runtime, current);
+      // CallHistorySections runs after all four sections are closed, so its output follows them as siblings.
+      PopravekNapotniceV3.CallHistorySections(runtime, current);
     }
 
     /// <summary>
-    /// Follows the four sections of cjo as siblings: sections 7 to 10 (vaccinations, family
+    /// Follows the four sections of WriteNarrativeBoxes as siblings: sections 7 to 10 (vaccinations, family
     /// history, medicines, allergies), each a closed box from WriteHistorySections.
     /// </summary>
-    private static void cjp(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void CallHistorySections(XmlQueryRuntime runtime, XPathNavigator current)
     {
       PopravekNapotniceV3.WriteHistorySections(runtime, current);
     }
 
     /// <summary>
-    /// The rest of cjn's header row, after the left-floated specialty span: the right-floated
-    /// span with the issue date. WriteIssueDate closes its span, so the row is left open for cjn
+    /// The rest of WriteSpecialtyRow's header row, after the left-floated specialty span: the right-floated
+    /// span with the issue date. WriteIssueDate closes its span, so the row is left open for WriteSpecialtyRow
     /// to close.
     /// </summary>
-    private static void cjq(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void CallIssueDate(XmlQueryRuntime runtime, XPathNavigator current)
     {
       PopravekNapotniceV3.WriteIssueDate(runtime, current);
     }
 
     /// <summary>
     /// Written inside IzvajalecV3's row, after the "box left" provider box is closed: box 2, the
-    /// doctor box ("box right"), which then calls cjs. Both boxes are closed again before this
+    /// doctor box ("box right"), which then calls WriteInsuredPersonAndPeriod. Both boxes are closed again before this
     /// returns, so IzvajalecV3's WriteEndElement still closes its row.
     /// </summary>
-    private static void cjr(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void CallDoctorBox(XmlQueryRuntime runtime, XPathNavigator current)
     {
       PopravekNapotniceV3.WriteDoctorBox(runtime, current);
     }
 
     /// <summary>
     /// Written after the doctor box, still inside IzvajalecV3's row: the insured person's data
-    /// (cjy's box-content div, which goes on through cjz and cka), then the period code from cjx,
+    /// (WriteInsuredPersonContent's box-content div, which goes on through WriteGenderAndAddress and WritePostCodeTownAndContacts), then the period code from WriteValidityPeriod,
     /// which may write nothing. Nothing is left open.
     /// </summary>
-    private static void cjs(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteInsuredPersonAndPeriod(XmlQueryRuntime runtime, XPathNavigator current)
     {
-      PopravekNapotniceV3.cjy(runtime, current);
-      PopravekNapotniceV3.cjx(runtime, current);
+      PopravekNapotniceV3.WriteInsuredPersonContent(runtime, current);
+      PopravekNapotniceV3.WriteValidityPeriod(runtime, current);
     }
 
     /// <summary>

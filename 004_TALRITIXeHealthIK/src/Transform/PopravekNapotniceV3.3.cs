@@ -364,7 +364,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         
         /// <summary>
         /// Writes box 2, the doctor box: a "Tip zdravnika:" line with the doctor type, a line
-        /// break, then "Zdravnik:" followed by ckb's output. cjs is called only after the box is
+        /// break, then "Zdravnik:" followed by WriteDoctorDetails's output. WriteInsuredPersonAndPeriod is called only after the box is
         /// closed.
         /// </summary>
         private static void WriteDoctorBox(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
@@ -596,17 +596,17 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Zdravnik:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            // ckb writes inside box-content, directly after the "Zdravnik: " label and before
+            // WriteDoctorDetails writes inside box-content, directly after the "Zdravnik: " label and before
             // either box is closed.
-            ckb(runtime, current);
+            WriteDoctorDetails(runtime, current);
             // This closes box-content.
             output.WriteEndElement();
             // This closes the "box right" div, so anything written after this point lands outside
             // the doctor box.
             output.WriteEndElement();
-            // cjs runs after both ends, so its output is a sibling after the doctor box, not part
+            // WriteInsuredPersonAndPeriod runs after both ends, so its output is a sibling after the doctor box, not part
             // of it. Moving this call above the ends would place that output inside the box.
-            cjs(runtime, current);
+            WriteInsuredPersonAndPeriod(runtime, current);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace TALRITIX.eHealth.IK.Transform {
     
     internal static partial class PopravekNapotniceV3 {
         
-        private static void cjx(XmlQueryRuntime runtime, XPathNavigator navigator) {
+        private static void WriteValidityPeriod(XmlQueryRuntime runtime, XPathNavigator navigator) {
             XmlQueryOutput output = runtime.Output;
             // Translate with an empty replacement deletes every P and every M, so "P12" becomes
             // "12". A missing element gives "".
@@ -24,7 +24,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
         }
         
-        private static void cjy(XmlQueryRuntime runtime, XPathNavigator navigator) {
+        private static void WriteInsuredPersonContent(XmlQueryRuntime runtime, XPathNavigator navigator) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
@@ -80,13 +80,13 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Spol:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            // The gender helper also writes the address lines and then calls cka. All of that
+            // The gender helper also writes the address lines and then calls WritePostCodeTownAndContacts. All of that
             // output lands inside this div, which is closed only after it returns.
-            cjz(runtime, navigator);
+            WriteGenderAndAddress(runtime, navigator);
             output.WriteEndElement();
         }
         
-        private static void cjz(XmlQueryRuntime runtime, XPathNavigator navigator) {
+        private static void WriteGenderAndAddress(XmlQueryRuntime runtime, XPathNavigator navigator) {
             XmlQueryOutput output = runtime.Output;
             string gender;
             // at0020 is tested first, so a document with both codes shows "Moški". If neither code
@@ -132,7 +132,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Pošta:");
             output.WriteEndElement();
             output.WriteStringUnchecked(" ");
-            cka(runtime, navigator);
+            WritePostCodeTownAndContacts(runtime, navigator);
         }
         
         // Finds the first element in document order along the given child path; when value is set, the last step must have that value.

@@ -9,7 +9,7 @@ namespace TALRITIX.eHealth.IK.Transform
     internal static partial class PopravekNapotniceV3
     {
         
-        private static void cka(XmlQueryRuntime input, XPathNavigator context)
+        private static void WritePostCodeTownAndContacts(XmlQueryRuntime input, XPathNavigator context)
         {
             XmlQueryOutput output = input.Output;
             // This first value has no label. Each value ends with a line break.
@@ -37,7 +37,7 @@ namespace TALRITIX.eHealth.IK.Transform
             WriteEmptyElement(output, "br");
         }
         
-        private static void ckb(XmlQueryRuntime input, XPathNavigator context)
+        private static void WriteDoctorDetails(XmlQueryRuntime input, XPathNavigator context)
         {
             XmlQueryOutput output = input.Output;
             // In this block the last step uses namespace index 6, while earlier steps use 1.
@@ -64,15 +64,15 @@ namespace TALRITIX.eHealth.IK.Transform
         }
         
         /// <summary>
-        /// The root goes to cjk, and elements recurse into their children. Attribute, text and
+        /// The root goes to ProcessDocumentRoot, and elements recurse into their children. Attribute, text and
         /// whitespace values are copied. Comments and processing instructions print nothing.
         /// </summary>
-        private static void ckc(XmlQueryRuntime input, XPathNavigator context)
+        private static void ApplyBuiltInTemplates(XmlQueryRuntime input, XPathNavigator context)
         {
             XmlQueryOutput output = input.Output;
             if (context.NodeType == XPathNodeType.Root)
             {
-                cjk(input, context);
+                ProcessDocumentRoot(input, context);
                 return;
             }
 
@@ -83,7 +83,7 @@ namespace TALRITIX.eHealth.IK.Transform
                 children.Create(context);
                 while (children.MoveNext())
                 {
-                    ckc(input, children.Current);
+                    ApplyBuiltInTemplates(input, children.Current);
                 }
             }
             else if (nodeType == XPathNodeType.Attribute

@@ -111,10 +111,10 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndRoot();
         }
         
-        // Template for the document root: ckc sends the root node here. The page (<html> and
+        // Template for the document root: ApplyBuiltInTemplates sends the root node here. The page (<html> and
         // everything in it) is written by Content, the same method Root calls.
         [DebuggerHiddenAttribute()]
-        private static void cjk(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navCtxt) {
+        private static void ProcessDocumentRoot(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator navCtxt) {
             Content(runtime, navCtxt);
         }
         
@@ -413,7 +413,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteEndElementUnchecked("div");
                 output.WriteEndElementUnchecked("div");
             }
-            cjr(runtime, navCtxt);
+            CallDoctorBox(runtime, navCtxt);
             output.WriteEndElement();
             // call template(mkb)
             {
@@ -554,7 +554,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 output.WriteEndElementUnchecked("div");
                 output.WriteEndElement();
             }
-            cjn(runtime, navCtxt);
+            WriteSpecialtyRow(runtime, navCtxt);
         }
     }
 }

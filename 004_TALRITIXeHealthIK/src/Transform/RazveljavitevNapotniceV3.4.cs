@@ -530,7 +530,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             // Called by cjg after the "Pošta:" label and its space, inside the box-content div
             // that cjf closes once cjg returns: the post code, then town, phone and e-mail under
             // their labels, as the correction's stylesheet writes them at the same place
-            // (PopravekNapotniceV3.cka). Nothing is left open.
+            // (PopravekNapotniceV3.WritePostCodeTownAndContacts). Nothing is left open.
             XmlQueryOutput output = runtime.Output;
             output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 56, 1, 57, 1, 58, 1, 62, 1, 63, 1, 5, 1));
             WriteLineAndLabel(output, "Kraj:");
