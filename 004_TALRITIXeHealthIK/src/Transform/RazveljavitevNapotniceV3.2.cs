@@ -14,7 +14,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         /// contextNode, and all boxes go to the single runtime.Output, so this must run before
         /// anything that writes after these boxes.
         /// </summary>
-        private static void ciz(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WritePatientReferralValidityBoxes(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
@@ -104,10 +104,10 @@ namespace TALRITIX.eHealth.IK.Transform {
             // has text content even when the flag text is absent.
             output.WriteStringUnchecked("\u00A0");
             output.WriteEndElementUnchecked("div");
-            // cjf writes the body of box 3 after the title div has been closed explicitly. The
-            // WriteEndElement that follows closes the outer "box left" div, so cjf has to return
+            // WriteInsuredPersonContent writes the body of box 3 after the title div has been closed explicitly. The
+            // WriteEndElement that follows closes the outer "box left" div, so WriteInsuredPersonContent has to return
             // with its own elements balanced.
-            cjf(runtime, contextNode);
+            WriteInsuredPersonContent(runtime, contextNode);
             output.WriteEndElement();
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -208,20 +208,20 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.StartElementContentUnchecked();
             output.WriteStringUnchecked("5 - VELJAVNOST");
             output.WriteEndElementUnchecked("div");
-            // cjd writes the body of box 5, and the WriteEndElement after it closes the outer div.
-            // The same balancing rule as for cjf applies.
-            cjd(runtime, contextNode);
+            // WriteValidityContent writes the body of box 5, and the WriteEndElement after it closes the outer div.
+            // The same balancing rule as for WriteInsuredPersonContent applies.
+            WriteValidityContent(runtime, contextNode);
             output.WriteEndElement();
-            // Control passes to cja, which in turn calls cjb. One call to ciz therefore writes the
+            // Control passes to WriteAuthorisationScopeBox, which in turn calls WriteUrgencyAndReasonBoxes. One call to WritePatientReferralValidityBoxes therefore writes the
             // boxes in the order 3, 4, 5, 6, 8, 7.
-            cja(runtime, contextNode);
+            WriteAuthorisationScopeBox(runtime, contextNode);
         }
         
         /// <summary>
-        /// Writes box 6 and then calls cjb. Calling this method alone still produces boxes 8 and 7
+        /// Writes box 6 and then calls WriteUrgencyAndReasonBoxes. Calling this method alone still produces boxes 8 and 7
         /// after box 6.
         /// </summary>
-        private static void cja(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteAuthorisationScopeBox(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -370,14 +370,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             }
             output.WriteEndElementUnchecked("div");
             output.WriteEndElement();
-            cjb(runtime, contextNode);
+            WriteUrgencyAndReasonBoxes(runtime, contextNode);
         }
         
         /// <summary>
         /// Writes box 8 (urgency level) and then box 7 (reason for treatment), in that order. The
-        /// body of box 7 comes from cjc.
+        /// body of box 7 comes from WriteTreatmentReason.
         /// </summary>
-        private static void cjb(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
+        private static void WriteUrgencyAndReasonBoxes(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -566,7 +566,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("7 - RAZLOG OBRAVNAVE");
             output.WriteEndElementUnchecked("div");
             // This content div is opened with the checked call and is closed, together with the
-            // outer box, by the two checked WriteEndElement calls after cjc returns. cjc must
+            // outer box, by the two checked WriteEndElement calls after WriteTreatmentReason returns. WriteTreatmentReason must
             // leave the element nesting as it found it, or those calls will close the wrong
             // elements.
             output.WriteStartElementLocalName("div");
@@ -579,7 +579,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Razlog obrav.:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            cjc(runtime, contextNode);
+            WriteTreatmentReason(runtime, contextNode);
             // The first call closes the box-content div and the second closes the outer "box
             // right" div of box 7.
             output.WriteEndElement();

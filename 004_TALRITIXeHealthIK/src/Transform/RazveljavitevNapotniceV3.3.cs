@@ -63,7 +63,7 @@ namespace TALRITIX.eHealth.IK.Transform
             return null;
         }
 
-        private static void cjc(XmlQueryRuntime runtime, XPathNavigator outerXml)
+        private static void WriteTreatmentReason(XmlQueryRuntime runtime, XPathNavigator outerXml)
         {
             XmlQueryOutput output = runtime.Output;
             // An empty reason code anywhere suppresses all output, even if another occurrence
@@ -99,7 +99,7 @@ namespace TALRITIX.eHealth.IK.Transform
             }
         }
 
-        private static void cjd(XmlQueryRuntime runtime, XPathNavigator outerXml)
+        private static void WriteValidityContent(XmlQueryRuntime runtime, XPathNavigator outerXml)
         {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
@@ -145,9 +145,9 @@ namespace TALRITIX.eHealth.IK.Transform
             output.WriteStringUnchecked("Perioda:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            // cje writes the period inside the still-open div, so the closing call must stay after
+            // WriteValidityPeriod writes the period inside the still-open div, so the closing call must stay after
             // it.
-            cje(runtime, outerXml);
+            WriteValidityPeriod(runtime, outerXml);
             output.WriteEndElement();
         }
     }

@@ -6,7 +6,7 @@ namespace TALRITIX.eHealth.IK.Transform {
     internal static partial class RazveljavitevNapotniceV3 {
         
         // Methods
-        private static void cje(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteValidityPeriod(XmlQueryRuntime runtime, XPathNavigator context) {
             ElementContentIterator level0 = new ElementContentIterator();
             ElementContentIterator level1 = new ElementContentIterator();
             ElementContentIterator level2 = new ElementContentIterator();
@@ -157,9 +157,9 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(XsltFunctions.Translate(code, "PM", ""));
         }
 
-        private static void cjf(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteInsuredPersonContent(XmlQueryRuntime runtime, XPathNavigator context) {
             // Opens the "box-content" div and writes labelled lines for insurance number, birth
-            // date, surname and first name. cjg then fills in sex and address before this method
+            // date, surname and first name. WriteGenderAndAddress then fills in sex and address before this method
             // closes the div. Each value is the first match of its path. An empty string is
             // written when the path is missing, so the label still appears.
             ElementContentIterator level0 = new ElementContentIterator();
@@ -173,7 +173,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             XmlQueryOutput output = runtime.Output;
             string ns = runtime.GetAtomizedName(1);
             output.WriteStartElementLocalName("div");
-            // The four prefixes are declared on the div itself. The elements cjg writes with their
+            // The four prefixes are declared on the div itself. The elements WriteGenderAndAddress writes with their
             // own declarations of the same prefixes sit inside it.
             output.WriteNamespaceDeclaration("oe", "http://schemas.openehr.org/v1");
             output.WriteNamespaceDeclaration("r", "http://schemas.oceanehr.com/templates");
@@ -335,17 +335,17 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Spol:");
             output.WriteEndElementUnchecked("b");
             output.WriteStringUnchecked(" ");
-            // cjg writes its content into the still-open div, so the div must be closed only after
+            // WriteGenderAndAddress writes its content into the still-open div, so the div must be closed only after
             // it returns.
-            cjg(runtime, context);
-            // Closes the div opened at the start of this method, after cjg and cjh have written
+            WriteGenderAndAddress(runtime, context);
+            // Closes the div opened at the start of this method, after WriteGenderAndAddress and WritePostCodeTownAndContacts have written
             // into it.
             output.WriteEndElement();
         }
 
-        private static void cjg(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void WriteGenderAndAddress(XmlQueryRuntime runtime, XPathNavigator context) {
             // Writes the sex line, the address line and the "Pošta:" label, then hands the rest to
-            // cjh. All of it lands inside the div opened by cjf, which closes it after this method
+            // WritePostCodeTownAndContacts. All of it lands inside the div opened by WriteInsuredPersonContent, which closes it after this method
             // returns. Nine iterators are needed because the address path is one level deeper than
             // any other search here.
             ElementContentIterator level0 = new ElementContentIterator();
@@ -420,7 +420,7 @@ namespace TALRITIX.eHealth.IK.Transform {
                 sex = found ? "Ženski" : "Nedoločeno";
             }
             output.WriteStringUnchecked(sex);
-            // Unlike the br and b elements in cjf, these are started by local name and repeat the
+            // Unlike the br and b elements in WriteInsuredPersonContent, these are started by local name and repeat the
             // four prefix declarations.
             output.WriteStartElementLocalName("br");
             output.WriteNamespaceDeclarationUnchecked("oe", "http://schemas.openehr.org/v1");
@@ -521,14 +521,14 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked("Pošta:");
             output.WriteEndElement();
             output.WriteStringUnchecked(" ");
-            // cjh continues writing inside the div from cjf, after the "Pošta:" label and its
+            // WritePostCodeTownAndContacts continues writing inside the div from WriteInsuredPersonContent, after the "Pošta:" label and its
             // space.
-            cjh(runtime, context);
+            WritePostCodeTownAndContacts(runtime, context);
         }
 
-        private static void cjh(XmlQueryRuntime runtime, XPathNavigator context) {
-            // Called by cjg after the "Pošta:" label and its space, inside the box-content div
-            // that cjf closes once cjg returns: the post code, then town, phone and e-mail under
+        private static void WritePostCodeTownAndContacts(XmlQueryRuntime runtime, XPathNavigator context) {
+            // Called by WriteGenderAndAddress after the "Pošta:" label and its space, inside the box-content div
+            // that WriteInsuredPersonContent closes once WriteGenderAndAddress returns: the post code, then town, phone and e-mail under
             // their labels, as the correction's stylesheet writes them at the same place
             // (PopravekNapotniceV3.WritePostCodeTownAndContacts). Nothing is left open.
             XmlQueryOutput output = runtime.Output;
@@ -543,7 +543,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElement();
         }
 
-        // A line break, then a bold label and a space, as cjg writes "Naslov:" and "Pošta:".
+        // A line break, then a bold label and a space, as WriteGenderAndAddress writes "Naslov:" and "Pošta:".
         private static void WriteLineAndLabel(XmlQueryOutput output, string label) {
             output.WriteStartElementLocalName("br");
             output.WriteEndElement();
@@ -554,10 +554,10 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(" ");
         }
 
-        private static void cjj(XmlQueryRuntime runtime, XPathNavigator context) {
+        private static void ProcessDocumentRoot(XmlQueryRuntime runtime, XPathNavigator context) {
             // The document template. Root passes the input's root node, and the page starts with
-            // cir, which writes <html> and chains on to every box of the form.
-            cir(runtime, context);
+            // WriteHtmlPage, which writes <html> and chains on to every box of the form.
+            WriteHtmlPage(runtime, context);
         }
     }
 }

@@ -105,7 +105,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartRoot();
-            cjj(runtime, runtime.ExternalContext.DefaultDataSource);
+            ProcessDocumentRoot(runtime, runtime.ExternalContext.DefaultDataSource);
             output.WriteEndRoot();
         }
         
@@ -138,7 +138,7 @@ namespace TALRITIX.eHealth.IK.Transform {
             return null;
         }
         
-        private static void cir(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        private static void WriteHtmlPage(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("html");
@@ -224,12 +224,12 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteEndElementUnchecked("h1");
             output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 2, 1, 3, 1, 7, 1, 5, 1, 5, 6));
             output.WriteEndElementUnchecked("div");
-            cis(runtime, context);
+            WriteProviderRow(runtime, context);
             output.WriteEndElement();
             output.WriteEndElement();
         }
         
-        private static void cis(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        private static void WriteProviderRow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
@@ -276,12 +276,12 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 9, 1, 10, 1, 11, 1, 13, 1, 17, 1, 5, 1, 15, 6, 16, 6));
             output.WriteEndElementUnchecked("div");
             output.WriteEndElementUnchecked("div");
-            ciy(runtime, context);
+            CallBoxesThreeToEight(runtime, context);
             output.WriteEndElement();
-            cit(runtime, context);
+            WriteDiagnosisAndServiceTypeBoxes(runtime, context);
         }
         
-        private static void cit(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        private static void WriteDiagnosisAndServiceTypeBoxes(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
         {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             output.WriteStartElementLocalName("div");
@@ -348,22 +348,22 @@ namespace TALRITIX.eHealth.IK.Transform {
             output.WriteStringUnchecked(FirstValue(runtime, context, 0, 1, 8, 1, 22, 1, 23, 1, 5, 1, 15, 6, 16, 6));
             output.WriteEndElementUnchecked("div");
             output.WriteEndElement();
-            ciu(runtime, context);
+            WriteNothingAfterServiceTypeBox(runtime, context);
         }
         
-        private static void ciu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        private static void WriteNothingAfterServiceTypeBox(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
         {
-            // Called by cit after boxes 9 and 10 are closed, inside the page div that cir closes.
+            // Called by WriteDiagnosisAndServiceTypeBoxes after boxes 9 and 10 are closed, inside the page div that WriteHtmlPage closes.
             // Nothing in the class says what follows box 10, so this writes nothing and leaves no
             // element open.
         }
         
-        private static void ciy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+        private static void CallBoxesThreeToEight(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
         {
-            // Called by cis inside the height:62px row div, after box 1 has been closed; cis
-            // closes the row when this returns. It writes no box of its own and passes on to ciz,
+            // Called by WriteProviderRow inside the height:62px row div, after box 1 has been closed; WriteProviderRow
+            // closes the row when this returns. It writes no box of its own and passes on to WritePatientReferralValidityBoxes,
             // which writes boxes 3, 4, 5, 6, 8 and 7 and returns with its elements balanced.
-            ciz(runtime, context);
+            WritePatientReferralValidityBoxes(runtime, context);
         }
     }
 }
