@@ -175,7 +175,7 @@ namespace TALRITIX.eHealth.IK.Transform {
         }
         
         /// <summary>
-        /// Writes the last two rows of an entry, in the way ccu does for a cancelled dispensation.
+        /// Writes the last two rows of an entry, in the way RazveljavitevIzdajeZdravila.WriteUrgencyAndDetailRows does for a cancelled dispensation.
         /// The third row holds only WriteUrgentTreatmentCell's urgent-treatment cell, which spans the three columns that
         /// WriteEntryFirstRow's rowspan of 3 leaves free, and takes the same shading as the first two rows. The
         /// detail row is one cell spanning all six columns with a nested table of label and value

@@ -99,7 +99,7 @@ namespace TALRITIX.eHealth.IK.Transform
         }
         
         /// <summary>
-        /// Calls the document template, WriteDiagnosisAndServiceTypeBoxes: the first template in name order and the only one
+        /// Calls the document template, WriteDiagnosisAndServiceTypeBoxes: the only template
         /// that no other template calls. The class has no template that writes an html element, so
         /// the output is the sequence of top-level boxes that the chain from WriteDiagnosisAndServiceTypeBoxes writes.
         /// Root encloses that sequence (boxes and loose text) in one html element, because the
@@ -892,7 +892,7 @@ namespace TALRITIX.eHealth.IK.Transform
             WriteRemainingSections(runtime, contextNode);
         }
         /// <summary>
-        /// Writes nothing of its own. It hands on, in name order, to the templates that no other
+        /// Writes nothing of its own. It hands on to the templates that no other
         /// template calls: sections 6 to 10 (renderPotekZdravljenja, which writes 10 through
         /// renderAlergije), the priority and reason boxes (renderUtemeljitev201602, which writes the
         /// reason through WriteReferralReason), and the insured-person box (WriteInsuredPersonBox, which goes on to WriteAfterAddress and WriteNumberValidityAndScopeBoxes).
