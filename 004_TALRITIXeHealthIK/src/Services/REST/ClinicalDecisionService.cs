@@ -27,8 +27,6 @@ namespace TALRITIX.eHealth.IK.Services.REST
         /// </summary>
         private static readonly ILog Log = Logger.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private static readonly object SecurityProtocolLock = new object();
-
         /// <summary>
         /// Set to true in the constructor and never changed afterwards.
         /// </summary>
@@ -198,7 +196,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // previous value is restored in finally. Requests on other threads started in
                 // between also use TLS 1.2.
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     currentSecurityProtocol = ServicePointManager.SecurityProtocol;
@@ -268,7 +266,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug($"[CLINICALDECISION API REQUEST] GET {MaskApiKey(uriLog)}");
 
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     currentSecurityProtocol = ServicePointManager.SecurityProtocol;
@@ -338,7 +336,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug($"[CLINICALDECISION API REQUEST] GET {MaskApiKey(uriLog)}");
 
                 var currentSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     currentSecurityProtocol = ServicePointManager.SecurityProtocol;

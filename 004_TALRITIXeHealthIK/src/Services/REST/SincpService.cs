@@ -30,8 +30,6 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private SecurityToken securityTokenHeader;
         private static readonly ILog Log = Logger.GetLogger(MethodInfo.GetCurrentMethod().DeclaringType);
 
-        private static readonly object SecurityProtocolLock = new object();
-
         public SincpService(IVarnostnaShema varnostnaShema)
         {
             // Read once from configuration; later configuration changes do not reach an existing
@@ -99,7 +97,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // method below.
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;
@@ -164,7 +162,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;
@@ -227,7 +225,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;
@@ -302,7 +300,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;
@@ -381,7 +379,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;
@@ -500,7 +498,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
 
                 SecurityProtocolType OldProtocol = ServicePointManager.SecurityProtocol;
 
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     OldProtocol = ServicePointManager.SecurityProtocol;

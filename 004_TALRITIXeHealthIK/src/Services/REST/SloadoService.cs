@@ -24,8 +24,6 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private const string AuthHeaderPrefix = "Bearer";
         private const string ApplicationJsonContentType = "application/json";
 
-        private static readonly object SecurityProtocolLock = new object();
-
         private readonly bool useDefaultAuth;
 
         private SecureString token;
@@ -154,7 +152,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 client.Headers.Add(HttpRequestHeader.UserAgent, UserAgent);
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
@@ -205,7 +203,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                     string.Format($"{AuthHeaderPrefix} {token.ConvertFromSecureString()}"));
                 client.Encoding = Encoding.UTF8;
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     tmpSecurityProtocol = ServicePointManager.SecurityProtocol;

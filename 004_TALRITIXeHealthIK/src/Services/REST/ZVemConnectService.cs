@@ -29,8 +29,6 @@ namespace TALRITIX.eHealth.IK.Services.REST
         private static readonly ILog Log = Logger.GetLogger(System.Reflection.MethodBase.GetCurrentMethod()
             .DeclaringType);
 
-        private static readonly object SecurityProtocolLock = new object();
-
         private SecurityTokenJwt securityTokenHeader;
 
         /// <summary>
@@ -95,7 +93,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 // restored in finally. Other connections in the process get their original setting
                 // back after this call.
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
@@ -176,7 +174,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                           "Accept: " + ApplicationJsonContentType);
 
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
@@ -280,7 +278,7 @@ namespace TALRITIX.eHealth.IK.Services.REST
                 Log.Debug("Body: " + jsonBody);
 
                 SecurityProtocolType tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
-                lock (SecurityProtocolLock)
+                lock (SecurityProtocolGuard.Lock)
                 try
                 {
                     tmpSecurityProtocol = ServicePointManager.SecurityProtocol;
