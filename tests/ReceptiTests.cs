@@ -20,7 +20,7 @@ namespace Tests
     /// <summary>A prescriber (organisation 10000001) and a pharmacist (10000002), both the test user, signed in at the stand-in.</summary>
     public class ReceptiSeja
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ReceptiSeja).Assembly.Location), "../../../.."));
+        internal static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ReceptiSeja).Assembly.Location), "../../../.."));
         static string B64 => File.ReadAllText(Path.Combine(System.Environment.GetEnvironmentVariable("HOME"), ".ehealth-test-certs/user.b64")).Trim();
 
         public readonly IRecepti Zdravnik = Prijava("10000001");
@@ -257,6 +257,23 @@ namespace Tests
             var seznam = sincp.PridobiSeznamReceptov(S91SiNCPCountry.HR, new SiNCPPatientId { ClassCode = "2.16.840.1.113883.2.7.3.1.1", Id = "12345678901" }, null);
             Ok(seznam);
             Assert.Equal("HR-EP-1001", Assert.Single(seznam.SeznamReceptov).DocumentHandle.Id);
+        }
+
+        [Fact]
+        public void RecepiSiNCP_DispensationGivesThePharmacysCityAndPostalCode_ThenDiscarded()
+        {
+            var sincp = seja.Farmacevt.Recepti_SiNCP;
+            string Primer(string ime) => File.ReadAllText(Path.Combine(ReceptiSeja.Root, "example", ime));
+            var izdaja = Primer("recepti-sincp-izdaja.xml").Replace("<Naziv>Testna lekarna</Naziv></Institution>",
+                "<Naziv>Testna lekarna</Naziv><Naslov><Posta><Sifra>1000</Sifra><Naziv>Ljubljana</Naziv></Posta></Naslov></Institution>");
+
+            var odgovor = new System.Xml.XmlDocument { InnerXml = sincp.OddajIzdajoZdravilaXml("HR", Primer("recepti-sincp-pin.xml"), izdaja) };
+            var razveljavitev = new System.Xml.XmlDocument { InnerXml = sincp.RazveljaviIzdajoZdravilaXml("HR", Primer("recepti-sincp-pin.xml"), Primer("recepti-sincp-razveljavitev.xml")) };
+
+            Assert.Equal("OK", odgovor.SelectSingleNode("//Status").InnerText);
+            Assert.Equal("OK", razveljavitev.SelectSingleNode("//Status").InnerText);
+            var cda = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(odgovor.SelectSingleNode("//SincpCdaDocumentData").InnerText));
+            Assert.True(cda.Contains("<addr><city>Ljubljana</city><postalCode>1000</postalCode><country>SI</country></addr>"), cda);
         }
 
         // Rules the prescription jobs rest on.

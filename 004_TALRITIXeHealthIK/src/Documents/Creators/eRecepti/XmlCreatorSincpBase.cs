@@ -619,15 +619,15 @@ namespace TALRITIX.eHealth.IK.Documents.Creators.eRecepti
             }
 
             var organizationAddrCity = "";
-            if (!string.IsNullOrWhiteSpace(izdajaZdravila.Institution?.Naslov?.Posta?.Sifra))
+            if (!string.IsNullOrWhiteSpace(izdajaZdravila.Institution?.Naslov?.Posta?.Naziv))
             {
-                organizationAddrCity = templates.OrganizationAddrCityNode.Replace("#CITY#", SecurityElement.Escape(izdajaZdravila.Institution.Naslov.Posta.Sifra));
+                organizationAddrCity = templates.OrganizationAddrCityNode.Replace("#CITY#", SecurityElement.Escape(izdajaZdravila.Institution.Naslov.Posta.Naziv));
             }
 
             var organizationAddrPostalCode = "";
-            if (!string.IsNullOrWhiteSpace(izdajaZdravila.Institution?.Naslov?.Posta?.Naziv))
+            if (!string.IsNullOrWhiteSpace(izdajaZdravila.Institution?.Naslov?.Posta?.Sifra))
             {
-                organizationAddrPostalCode = templates.OrganizationAddrPostalCodeNode.Replace("#POSTALCODE#", SecurityElement.Escape(izdajaZdravila.Institution.Naslov.Posta.Naziv));
+                organizationAddrPostalCode = templates.OrganizationAddrPostalCodeNode.Replace("#POSTALCODE#", SecurityElement.Escape(izdajaZdravila.Institution.Naslov.Posta.Sifra));
             }
 
             var organizationAddrState = "";
