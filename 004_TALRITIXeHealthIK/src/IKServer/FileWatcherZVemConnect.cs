@@ -270,7 +270,7 @@ namespace TALRITIX.eHealth.IK.IKServer
 
         public DateTime GetRefreshTokenExpirationDate()
         {
-            var request = SerializationHelper.Serialize(new GetTokenExpirationDate
+            var request = SerializationHelper.Serialize(new GetRefreshTokenExpirationDate
             {
                 application = Application.ZVemConnect.GetValue(),
                 applicationVersion = 1

@@ -185,6 +185,16 @@ namespace TALRITIX.eHealth.IK.Model.Remote
     }
 
     /// <summary>
+    /// Vrne čas poteka osvežilnega žetona (odgovor v Reply).
+    /// </summary>
+    [Serializable]
+    public class GetRefreshTokenExpirationDate
+    {
+        public string application { get; set; }
+        public int applicationVersion { get; set; }
+    }
+
+    /// <summary>
     /// Ali ima uporabnik pooblastilo za institucijo (odgovor v Reply).
     /// </summary>
     [Serializable]
