@@ -651,6 +651,7 @@ namespace TALRITIX.eHealth.IK.IKServer
          var request = SerializationHelper.Serialize(new VrniSeznamNapotnicV3Operation
          {
             pacientZzzsId = pacientZzzsId,
+            zdravnikId = zdravnikId,
             datumOd = SerializationHelper.Serialize(datumOd),
             datumDo = SerializationHelper.Serialize(datumDo),
             statusi = statusiArray,

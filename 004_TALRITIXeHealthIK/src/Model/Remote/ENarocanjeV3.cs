@@ -89,6 +89,7 @@ namespace TALRITIX.eHealth.IK.Model.Remote
     public class VrniSeznamNapotnicV3Operation
     {
         public string pacientZzzsId { get; set; }
+        public string zdravnikId { get; set; }
         public string datumOd { get; set; }
         public string datumDo { get; set; }
         public string[] statusi { get; set; }
